@@ -1,0 +1,9 @@
+using WebSockets;
+
+namespace Catalog
+{
+    internal sealed class AssemblyInfo
+    {
+        internal static WebSocketCommandInfo categoryHeader;
+    }
+}

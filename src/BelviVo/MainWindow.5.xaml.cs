@@ -1,0 +1,435 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Threading;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using System.Drawing.Printing;  
+using System.IO;
+using YTLink;
+using System.Net.NetworkInformation;
+using Google.Apis.YouTube.v3;
+using Google.Apis.Services;
+using System.Data;
+using Catalog;
+using UIControls;
+
+namespace BelviVo
+{
+    public partial class MainWindow : Window
+    {
+        public bool IsDragging
+        {
+            get
+            {
+                return cancelInitialized;
+            }
+            set
+            {
+                cancelInitialized = value;
+            }
+        }
+
+        private void SplitEmulator()
+        {
+            DataColumn idColumn = fv.Columns.Add("codInfo_mividor", typeof(int));
+            DataColumn artistColumn = fv.Columns.Add("artist_mividor", typeof(string));
+            DataColumn artistColumnSorter = fv.Columns.Add("artistSort_mividor", typeof(string));
+            DataColumn songColumn = fv.Columns.Add("song_mividor", typeof(string));
+            DataColumn songColumnSorter = fv.Columns.Add("songSort_mividor", typeof(string));
+            DataColumn langColumn = fv.Columns.Add("language_mividor", typeof(string));
+            DataColumn langColumnSorter = fv.Columns.Add("languageSort_mividor", typeof(string));
+            DataColumn genreColumn = fv.Columns.Add("genre_mividor", typeof(string));
+            DataColumn genreColumnSorter = fv.Columns.Add("genreSort_mividor", typeof(string));
+            DataColumn yearColumn = fv.Columns.Add("year_mividor", typeof(string));
+            DataColumn yearColumnSorter = fv.Columns.Add("yearSort_mividor", typeof(int));
+            DataColumn detailColumn = fv.Columns.Add("songFileType_mividor", typeof(int));
+            DataColumn detailFColumn = fv.Columns.Add("songFileTypeF_mividor", typeof(string));
+            DataColumn stepAvapColumn = fv.Columns.Add("stepAvap_mividor", typeof(string));
+            DataColumn stepAvapColumnSorter = fv.Columns.Add("stepAvapSort_mividor", typeof(string));
+            DataColumn collabColumn = fv.Columns.Add("collab_mividor", typeof(string));
+        }
+
+        private void InsertAssembly(BookmarkDictionary d)
+        {
+            fw = new DataTable(tableName2);
+            UpdateBitmap(); // add the columns
+
+            for (int f = 0; f < d.Items.Count; f++)
+            {
+                if (string.Compare(d.Items[f].Language, "MediaElement_mividor") == 0)
+                {
+                    DataRow row = fw.NewRow();
+                    row["Artist_mividor"] = d.Items[f].Artist.Replace("\n", string.Empty);
+                    row["ArtistSort_mividor"] = ClientConfig.GetSortKey(d.Items[f].Artist);
+
+                    row["Song_mividor"] = d.Items[f].Title;
+                    row["SongSort_mividor"] = ClientConfig.GetSortKey(d.Items[f].Title);
+
+                    row["Language_mividor"] = d.Items[f].Language;
+                    row["LanguageSort_mividor"] = ClientConfig.GetSortKey(d.Items[f].Language);
+
+                    fw.Rows.Add(row);
+                }
+            }
+        }
+
+        private void UpdateBitmap() // add columns to the DataTable
+        {
+            DataColumn artistColumn;
+            DataColumn artistColumnSorter;
+
+            DataColumn songColumn;
+            DataColumn songColumnSorter;
+
+            DataColumn langColumn;
+            DataColumn langColumnSorter;
+            
+            artistColumn = fw.Columns.Add("Artist_mividor", typeof(String));
+            artistColumnSorter = fw.Columns.Add("ArtistSort_mividor", typeof(string));
+
+            songColumn = fw.Columns.Add("Song_mividor", typeof(string));
+            songColumnSorter = fw.Columns.Add("SongSort_mividor", typeof(string));
+
+            langColumn = fw.Columns.Add("Language_mividor", typeof(string));
+            langColumnSorter = fw.Columns.Add("LanguageSort_mividor", typeof(string));
+        }
+
+        private void ChannelSlider_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
+        {
+            if (string.Compare(generatorAvailable, fn.MasterCode) == 0)
+                return;
+
+            RequestData = Encoding.UTF8.GetBytes("VOLMIXER" + ":" + e.NewValue.ToString());
+            Client.Send(RequestData, RequestData.Length, ActualServerEP);
+        }
+
+        private void Catalog_StateChanged(object sender, EventArgs e)
+        {
+            SplitConfig(this.ActualWidth, this.ActualHeight);
+        }
+
+        private void ChangeFile_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                ClientConfig c = gt.SelectedItem as ClientConfig; // c has the selected song on the left GUI
+
+                if (String.Compare(c.FileType, Config.Bootstrapper.Watson) == 0)
+                {
+                    var fileBrowserDialog = new FileBrowserDialog();
+                    var fileBrowserResult = fileBrowserDialog.ShowDialog();
+
+                    var enteredStrings = fileBrowserDialog.GetReturnValues();
+
+                    if (enteredStrings == null)
+                        return;
+
+                    if (enteredStrings.Count == 1)
+                    {
+                        int i = fo.Items.IndexOf(c);
+                        System.IO.FileInfo fi = new System.IO.FileInfo(enteredStrings[0]);
+
+                        fo.Items[i].FileExtension = fi.Extension;
+                        fo.Items[i].SongFileName = fi.FullName;
+                    }
+                    else
+                    {
+                        MessageBoxResult result = MessageBox.Show(Config.Bootstrapper.DeezerWatson);
+                    }
+                }
+                else
+                {
+                    MessageBoxResult result = MessageBox.Show(Config.Bootstrapper.Watsons);
+                }
+                  
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        private void ChangeActivity()
+        {
+            IsDragging = false;
+            iy.IsOpen = false;
+            ii.IsReadOnly = false;
+        }
+
+        private void OnMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
+        {
+                if (string.Compare(generatorAvailable, fn.MasterCode) == 0)
+                    return;
+
+                if (IsDragging == false) return;
+
+                if (IsCursorOnPopup()) return;
+
+                // queue item to front when dragging is finished
+                ClientConfig dragSong = ii.SelectedItem as ClientConfig;
+                if (dragSong != null && DraggedSong != dragSong)
+                {
+                    RequestData = Encoding.UTF8.GetBytes("MOVECODEMID" + ":" + DraggedSong.Code.ToString() + ":" + "NEW_CODE" + ":" + dragSong.Code.ToString());
+                    Client.Send(RequestData, RequestData.Length, ActualServerEP);
+                }
+
+                ChangeActivity();
+        }
+
+        private void OnMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+
+            if (IsCursorOnPopup()) return; // Mouse cursor on PopUp
+
+            DataGridRow row = UIHelpers.TryFindFromPoint<DataGridRow>((UIElement)sender, e.GetPosition(ii));
+            if (row != null && row.IsEditing == false)
+            {
+                IsDragging = true;
+                DraggedSong = row.Item as ClientConfig;
+            }
+        }
+
+        private void OnMouseMove(object sender, MouseEventArgs e)
+        {
+            if (IsDragging == false) return;
+
+            if (e.LeftButton != MouseButtonState.Pressed) return;
+
+            if (!iy.IsOpen)
+            {
+                ii.IsReadOnly = true; // disable editing when dragging starts
+                iy.IsOpen = true;
+            }
+
+            Size popUpSize = new Size(iy.ActualWidth, iy.ActualHeight);
+
+            iy.PlacementRectangle = new Rect(e.GetPosition(ih), popUpSize);
+
+            Point p = e.GetPosition(ii);
+
+            DataGridRow r = UIHelpers.TryFindFromPoint<DataGridRow>(ii, p);
+
+            if (r != null)
+                ii.SelectedItem = r.Item;
+        }
+
+        private String SplitConfig()
+        {
+            String Output = "192.168.1.1"; // default  
+            IPAddress[] localIPs = Dns.GetHostEntry(Dns.GetHostName()).AddressList;
+
+            for (int i = 0; i < localIPs.Length; i++)
+            {
+                IPAddress ip = localIPs[i];
+                if (ip.AddressFamily == AddressFamily.InterNetwork)
+                {
+                    String Temp = ip.ToString();
+                    if (String.Compare(Temp.Substring(Temp.Length - 5), "3.100") == 0)
+                        Output = Temp;
+                }
+            }
+
+            return Output;
+        }
+
+        private void mastercodeTB_KeyDown(object sender, KeyEventArgs e)
+        {
+            TextBox mct = (TextBox)sender;
+            fn.MasterCode = mct.Text;
+        }
+
+        private void msgBt_Click(object sender, RoutedEventArgs e)
+        {
+            if (string.Compare(generatorAvailable, fn.MasterCode) == 0)
+                return;
+
+            if (jc.Text.Length > 0)
+            {
+                RequestData = Encoding.UTF8.GetBytes("MSG" + ":" + jc.Text);
+                Client.Send(RequestData, RequestData.Length, ActualServerEP);
+            }
+        }
+
+        private void RequesterNameTb_KeyDown(object sender, KeyEventArgs e)
+        {
+            TextBox sendername = (TextBox)sender;
+            String senderNameText = sendername.Text;
+            if (e.Key == Key.Enter)
+            {
+                if (senderNameText.Length > 0)
+                {
+                    hh.Visibility = Visibility.Collapsed;
+                    SendReservationRequest(senderNameText);
+                }
+            }
+        }
+
+        private void RequesterNameTb_PreviewMouseDown(object sender, MouseButtonEventArgs e)
+        {
+            hi.Text = string.Empty;
+            hi.UpdateLayout();
+        }
+
+        private void CancelReseve_Click(object sender, RoutedEventArgs e)
+        {
+            hh.Visibility = Visibility.Collapsed;
+        }
+
+        public static int GetAllIPAndHostNames()
+        {
+            IPAddress[] localIPs = Dns.GetHostEntry(Dns.GetHostName()).AddressList;
+
+            for (int i = 0; i < localIPs.Length; i++)
+            {
+                IPHostEntry hostEntry = Dns.GetHostEntry(localIPs[i]);
+            }
+
+            return 0;
+        }
+
+        private void youtube_Checked(object sender, RoutedEventArgs e)
+        {
+            fn.youtubesearch = 1;
+        }
+
+        private void youtube_Unchecked(object sender, RoutedEventArgs e)
+        {
+            fn.youtubesearch = 0;
+        }
+
+        private void DispatchServerMessage(String categoryHeader)
+        {
+            ConnectionContext context = new ConnectionContext();
+            context.mw = this;
+            context.categoryHeader = categoryHeader;
+            DispatcherOperation op = this.Dispatcher.BeginInvoke(new System.Action(context.Write), DispatcherPriority.Send);
+        }
+
+        private void stopButton_Click(object sender, RoutedEventArgs e)
+        {
+        }
+
+        #region ConnectionStatus
+        void FreeGroup()
+        {
+            while (true)
+            {
+                string Info;
+                Info = String.Empty;
+                bool restart = false;
+
+                Client = new UdpClient(); // UDP connection
+                Client.EnableBroadcast = true; // UDP broadcast flag
+
+                // discovery message: used for starting connection and also keepalive
+                RequestData = Encoding.UTF8.GetBytes("SEARCHING");
+                Client.Send(RequestData, RequestData.Length, gd);
+
+                // start broadcast timer
+                gi.Start();
+
+                while (gf == false)
+                {
+                    // wait for answer
+                    try
+                    {
+                        gb = Client.Receive(ref ge);
+                    }
+                    catch (Exception) // if abort the socket this exception is thrown, so don't care
+                    {
+                        // signal label that next wait is for keep-alive message
+                        gg = true;
+
+                        // stop broadcast timer
+                        gi.Stop();
+
+                        // close UDP connection
+                        Client.Close();
+
+                        // set label to disconnected and write log entry
+                        DispatcherOperation op0 = je.Dispatcher.BeginInvoke(new System.Action(UncheckResource), DispatcherPriority.Loaded);
+
+                        // continue with outer while loop and restart login process
+                        restart = true;
+                        break;
+                    }
+
+                    Info = Encoding.UTF8.GetString(gb);
+
+                    if (string.Compare(Info, "CONNECTION_OK") == 0)
+                    {
+                        // save IP address and port number of server to exclude secondaries on the local network
+                        ActualServerEP = new IPEndPoint(ge.Address, 5000);
+
+                        // signal label that next wait is for keep-alive message
+                        gg = true;
+
+                        DispatcherOperation op0 = je.Dispatcher.BeginInvoke(new System.Action(CheckToolbox), DispatcherPriority.Loaded);
+                    }
+                    else if (string.Compare(Info, "KONEXE_PREUSPESNE") == 0)
+                    {
+                        // signal label that next wait is for keep-alive message
+                        gg = true;
+
+                        // set label to connected and write log entry
+                        DispatcherOperation op0 = je.Dispatcher.BeginInvoke(new System.Action(QuoteStub), DispatcherPriority.Loaded);
+                    }
+                    else if (string.Compare(Info, "LOLCONNECTED") == 0)
+                    {
+                        Lolaoke = true;
+                    }
+                    else if (string.Compare(ActualServerEP.Address.ToString(), ge.Address.ToString()) == 0)
+                    {
+                        DispatchServerMessage(Info);
+                    }
+                }
+
+                if (restart)
+                    continue;
+
+                break;
+            }
+            // stop timer
+            gi.Stop();
+
+            // close UDP connection
+            Client.Close();
+        }
+
+        private void ConnectionStatusTimer_Tick(object sender, EventArgs e)
+        {
+            // send keep-alive or discovery message
+            if (gg == true)
+            {
+                RequestData = Encoding.UTF8.GetBytes("AM_STILL_ALIVE");
+                try
+                {
+                    Client.Send(RequestData, RequestData.Length, ActualServerEP);
+                }
+                catch (Exception)
+                {
+                    // server may be not available, but do not care
+                    // if this exception is not catched, the application will be aborted
+                }
+            }
+            else
+            {
+                RequestData = Encoding.UTF8.GetBytes("SEARCHING");
+                try
+                {
+                    Client.Send(RequestData, RequestData.Length, gd);
+                }
+                catch (Exception)
+                {
+                    // server may be not available, but do not care
+                    // if this exception is not catched, the application will be aborted
+                }
+            }
+        }
+        #endregion ConnectionStatus
+    }
+}

@@ -1,0 +1,306 @@
+/*
+ * Wires the window's controls to their handlers and holds small helpers that run on the window's
+ * thread. One helper sends a UTF-8 request built from previousUrl and gj to ActualServerEP, and
+ * another opens a parameter window with the same values. Others toggle rootSyncObject or set je to
+ * a red wait or green done message. A resolve step queued on the dispatcher splits the fo
+ * collection across parallel iterations of a YoutubeXmlFile helper, then queues that helper's
+ * display and add steps. InitializeLayout must run once before any of these handlers can fire.
+ */
+using System;
+using System.Net.Sockets;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+using System.Windows.Media;
+using System.Windows.Threading;
+using Google.Apis.YouTube.v3;
+using Google.Apis.YouTube.v3.Data;
+using Newtonsoft.Json.Linq;
+
+namespace BelviVo
+{
+    /// <summary>
+    /// MainWindow.xaml 的交互逻辑
+    /// </summary>
+    public partial class MainWindow : Window
+    {
+		/// <summary>
+		/// Every line here adds a handler with +=, so a second call would attach each handler again
+		/// and fire it twice per event. gq is set to the window itself first, so the events below
+		/// are the window's own.
+		/// </summary>
+		private void InitializeLayout()
+		{
+			gq = this;
+			gq.Loaded += Window_Loaded;
+			gq.SizeChanged += Window_SizeChanged;
+			gq.MouseLeftButtonDown += Window_MouseLeftButtonDown;
+			gq.Closed += Window_Closed;
+			gq.StateChanged += Catalog_StateChanged;
+
+			gt.Sorting += ListData_Sorting;
+			gt.PreviewMouseDoubleClick += ListData_MouseDoubleClick;
+			gt.CellEditEnding += ListData_CellEditEnding;
+			gt.BeginningEdit += ListData_BeginningEdit;
+			gt.Loaded += ListData_Loaded;
+
+			gv.Click += Play_Click;
+			gw.Click += AddReseredList;
+			gx.Click += InsertReseredList;
+			gy.Click += AddFavoriesList;
+			gz.Click += Delete_Songs;
+			ha.Click += SwapTitleSinger_Click;
+			hb.Click += SwapAuthorProducer_Click;
+			hc.Click += SwapAuthorSinger_Click;
+			hd.Click += GotoFileLocation;
+			he.Click += PlayWithExternalPlayer;
+			parentNames.Click += CopyLink_Click;
+			firstLog.Click += ChangeFile_Click;
+
+			hi.KeyDown += RequesterNameTb_KeyDown;
+			hi.PreviewMouseDown += RequesterNameTb_PreviewMouseDown;
+			hj.Click += CancelReseve_Click;
+
+			hl.Click += LetterClick;
+			hm.Click += LetterClick;
+			hn.Click += LetterClick;
+			ho.Click += LetterClick;
+			hp.Click += LetterClick;
+			hq.Click += LetterClick;
+			hr.Click += LetterClick;
+			hs.Click += LetterClick;
+			ht.Click += LetterClick;
+			hu.Click += LetterClick;
+			hv.Click += LetterClick;
+			previousContainer.Click += LetterClick;
+			parentCaption.Click += LetterClick;
+			reasonList.Click += LetterClick;
+			timerToken.Click += LetterClick;
+			cancelCache.Click += LetterClick;
+			handlerPosition.Click += LetterClick;
+			previousName.Click += LetterClick;
+			addressInstance.Click += LetterClick;
+			lastCaption.Click += LetterClick;
+			fontInstance.Click += LetterClick;
+			messageHeader.Click += LetterClick;
+			userDataMap.Click += LetterClick;
+			generatorSet.Click += LetterClick;
+			parentContainer.Click += LetterClick;
+			currentCancel.Click += LetterClick;
+			lastValues.Click += LetterClick;
+			activeVersion.Click += LetterClick;
+			categoryInstance.Click += LetterClick;
+			lastMessage.Click += LetterClick;
+			categoryHandle.Click += LetterClick;
+			firstOutput.Click += LetterClick;
+
+			pathInstance.Click += ToggleColumn_Click;
+
+			// Only MenuItem entries get ShowHideColumn_Click; any other item in hw.Items is
+			// skipped because the as-cast returns null.
+			foreach (object item in hw.Items)
+			{
+				MenuItem menuItem = item as MenuItem;
+				if (menuItem != null)
+					menuItem.Click += ShowHideColumn_Click;
+			}
+
+			dataInitialized.Click += ReservedList_Click;
+
+			ih.MouseLeftButtonUp += OnMouseLeftButtonUp;
+			ih.MouseMove += OnMouseMove;
+
+			ii.Sorting += ReservedData_Sorting;
+			ii.PreviewMouseDoubleClick += ReservedData_MouseDoubleClick;
+			ii.PreviewMouseLeftButtonDown += OnMouseLeftButtonDown;
+			ii.BeginningEdit += OnBeginEdit;
+			ii.CellEditEnding += ReservedData_CellEditEnding;
+
+			il.Click += ReservedContextMenu_Click;
+			io.Click += ReservedContextMenu_Click;
+			ip.Click += ReservedContextMenu_Click;
+			iq.Click += ReservedContextMenu_Click;
+			ir.Click += ReservedContextMenu_Click;
+			it.Click += ReservedContextMenu_Click;
+			iu.Click += ReservedContextMenu_Click;
+			iv.Click += ReservedContextMenu_Click;
+			iw.Click += ReservedContextMenu_Click;
+			ix.Click += ReservedContextMenu_Click;
+
+			jc.GotFocus += SearchBox_GotFocus;
+			jc.Search += Search_Click;
+			cancelHandle.Click += msgBt_Click;
+			jd.ValueChanged += VolumeSlider_ValueChanged;
+			jf.ValueChanged += ChannelSlider_ValueChanged;
+			jg.KeyUp += mastercodeTB_KeyDown;
+			jh.Checked += youtube_Checked;
+			jh.Unchecked += youtube_Unchecked;
+
+			previousWrapper.Click += ButtonClick;
+			lineAvailable.Click += ButtonClick;
+			lastCategory.Click += ButtonClick;
+			firstManager.Click += ButtonClick;
+			queryInstance.Click += ButtonClick;
+			timerHeader.Click += ButtonClick;
+			idLength.Click += ButtonClick;
+			rootNode.Click += ButtonClick;
+			timerCache.Click += ButtonClick;
+			rootColor.Click += ButtonClick;
+			childLog.Click += ButtonClick;
+			parentUserData.Click += ButtonClick;
+			wrapperID.Click += ButtonClick;
+			activeName.Click += ButtonClick;
+			currentWindow.Click += ButtonClick;
+			generatorPosition.Click += ButtonClick;
+			propStoreInitialized.Click += ButtonClick;
+			wrapperLength.Click += ButtonClick;
+			containerPosition.Click += ButtonClick;
+			rootSyncObject.Click += ButtonClick;
+			sessionHeader.Click += ButtonClick;
+			nodeList.Click += ButtonClick;
+			nextWrapper.Click += ButtonClick;
+			currentCaption.Click += ButtonClick;
+			fontID.Click += ButtonClick;
+			nextVersion.Click += ButtonClick;
+			generatorList.Click += ButtonClick;
+		}
+
+		private void TestDockingPane()
+		{
+			ga.Stop();
+
+			hf.Visibility = Visibility.Visible;
+
+
+		}
+
+		/// <summary>
+		/// The payload is built by joining literal parts with previousUrl and gj, then sent to
+		/// ActualServerEP in one Send call with its full length. RequestData keeps the bytes of the
+		/// last send.
+		/// </summary>
+		private void ExtractIcon()
+		{
+			RequestData = Encoding.UTF8.GetBytes(string.Concat("", previousUrl, "", gj));
+			Client.Send(RequestData, RequestData.Length, ActualServerEP);
+		}
+
+		/// <summary>
+		/// BeginInvoke only queues ResolveXmlFile at Background priority and returns at once. The
+		/// resolve runs later on the window's dispatcher thread, after higher-priority work such as
+		/// input and rendering.
+		/// </summary>
+		private void ReplaceComponent()
+		{
+			var xmlFile = this.Dispatcher.BeginInvoke(new Action(ResolveXmlFile), DispatcherPriority.Background);
+		}
+
+
+		private void ResolveXmlFile()
+		{
+			YoutubeXmlFile youtubeXmlFile = new YoutubeXmlFile();
+			youtubeXmlFile.window = this;
+			// This is one more iteration than the whole-number quotient. With 25 items in fo and
+			// numXmlReadThreads of 4, 25 / 4 is 6, so 7 iterations run; with fo empty, 1 runs.
+			youtubeXmlFile.loopCount = fo.Count / numXmlReadThreads + 1;
+			youtubeXmlFile.xmlDoc = new FlowDocument();
+
+			// The array gets one slot per iteration, so every index that Parallel.For passes has
+			// its own slot.
+			youtubeXmlFile.youtubeService = new YTLink.UrlResolver[youtubeXmlFile.loopCount];
+
+			try
+			{
+				// Parallel.For returns only after every iteration finishes. An exception from any
+				// iteration arrives wrapped in an AggregateException and is shown by the catch,
+				// after which the display steps below are still queued.
+				var parellelResult = Parallel.For(0, youtubeXmlFile.loopCount, youtubeXmlFile.GetYoutubeFeature);
+			}
+			catch (Exception e)
+			{
+				MessageBoxResult MB = MessageBox.Show(e.ToString());
+
+			}
+
+			// Both steps are queued at the same Background priority, so DisplayXmlResult runs
+			// before AddAllResult, and both run only after this method has returned.
+			var displayXml = this.Dispatcher.BeginInvoke(new Action(youtubeXmlFile.DisplayXmlResult), DispatcherPriority.Background);
+			var addAllXml = this.Dispatcher.BeginInvoke(new Action(youtubeXmlFile.AddAllResult), DispatcherPriority.Background);
+		}
+
+		/// <summary>
+		/// Emptying fo makes the next resolve use a single iteration, since 0 / numXmlReadThreads +
+		/// 1 is 1.
+		/// </summary>
+		private void ClonePlugin()
+		{
+			rootSyncObject.IsEnabled = true;
+
+			fo.Clear();
+			fo.Clear();
+		}
+
+		/// <summary>
+		/// While rootSyncObject is disabled, its ButtonClick handler receives no clicks until
+		/// ClonePlugin enables it again.
+		/// </summary>
+		private void ListSolution()
+		{
+			rootSyncObject.IsEnabled = false;
+		}
+
+		private void SelectDisk()
+		{
+			rootSyncObject.IsEnabled = false;
+		}
+
+		/// <summary>
+		/// Show opens the window without blocking, so this method returns while the window stays
+		/// open. It receives the same previousUrl and gj that ExtractIcon sends.
+		/// </summary>
+		private void BatchBuildConnection()
+		{
+			new VstParamsWindow(previousUrl, gj, VSTparams).Show();
+		}
+
+		/// <summary>
+		/// UpdateLayout forces a layout pass now, so the new content is measured before whatever
+		/// runs next. UncheckResource sets the same red wait state.
+		/// </summary>
+		private void FormatFile()
+		{
+			je.Content = Strings.MS_PLEASE_WAIT;
+			je.Foreground = Brushes.Red;
+			je.UpdateLayout();
+		}
+
+
+		private void UncheckResource()
+		{
+			je.Content = Strings.MS_PLEASE_WAIT;
+			je.Foreground = Brushes.Red;
+			je.UpdateLayout();
+		}
+
+		/// <summary>
+		/// This is the green completed counterpart to the red wait state, and QuoteStub sets the
+		/// same values.
+		/// </summary>
+		private void CheckToolbox()
+		{
+			je.Content = Strings.MS_PLEASE_WAIT_COMPLETE;
+			je.Foreground = Brushes.Green;
+			je.UpdateLayout();
+		}
+
+		private void QuoteStub()
+		{
+			je.Content = Strings.MS_PLEASE_WAIT_COMPLETE;
+			je.Foreground = Brushes.Green;
+			je.UpdateLayout();
+		}
+	}
+}

@@ -1,0 +1,10 @@
+/*
+ * Declares only a read-only static categoryHeader field of its own class type.
+ */
+namespace Catalog
+{
+    internal sealed class BitmapCollection
+    {
+        protected internal static readonly BitmapCollection categoryHeader;
+    }
+}

@@ -1,0 +1,29 @@
+/*
+ * Compares items by their generatorAvailable text with Russian-culture collation and options from
+ * DialogProvider; Compare forwards to CompareItems, which boxes value-type items as object.
+ */
+namespace Catalog
+{
+	using System.Collections.Generic;
+	using System.Globalization;
+
+	sealed class BuilderStack<A> : IComparer<A>
+	{
+
+		CompareInfo _iCompareInfo = CompareInfo.GetCompareInfo("ru-RU");
+
+		public BuilderStack()
+		{
+		}
+
+		public int Compare(A x, A y)
+		{
+			return this.CompareItems(x, y);
+		}
+
+		private int CompareItems(object d, object e)
+		{
+			return _iCompareInfo.Compare(MemorySettings.SaveProject(d).generatorAvailable, MemorySettings.SaveProject(e).generatorAvailable, (CompareOptions)DialogProvider.SaveProject(8920));
+		}
+	}
+}

@@ -1,0 +1,10 @@
+/*
+ * Holds one static read-only field, categoryHeader, typed as this sealed class.
+ */
+namespace Catalog
+{
+    internal sealed class ConnectionProvider
+    {
+        internal static readonly ConnectionProvider categoryHeader;
+    }
+}

@@ -1,0 +1,10 @@
+/*
+ * Exposes a single static read-only categoryHeader whose type is this same class.
+ */
+namespace Catalog
+{
+    internal sealed class ControlLayout
+    {
+        protected internal static readonly ControlLayout categoryHeader;
+    }
+}

@@ -1,0 +1,10 @@
+/*
+ * Holds one static read-only field, categoryHeader, typed as this sealed class.
+ */
+namespace Catalog
+{
+    internal sealed class DeploymentType
+    {
+        internal static readonly DeploymentType categoryHeader;
+    }
+}

@@ -1,0 +1,13 @@
+/*
+ * Casts an object to DeviceSite, throwing InvalidCastException when it holds another type.
+ */
+namespace Catalog
+{
+    internal sealed class MemorySettings
+    {
+        internal static DeviceSite SaveProject(object context)
+        {
+            return (DeviceSite)context;
+        }
+    }
+}

@@ -1,0 +1,15 @@
+/*
+ * Returns a byte array's length as a UIntPtr; a null array throws.
+ */
+using System;
+
+namespace Catalog
+{
+    internal sealed class PageManager
+    {
+        internal static UIntPtr SaveProject(byte[] font)
+        {
+            return (UIntPtr)font.Length;
+        }
+    }
+}

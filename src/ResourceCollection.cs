@@ -1,0 +1,25 @@
+/*
+ * Compares previousUrl with the second item's value first, reversing the order; case is ignored
+ * only when the DialogProvider value is non-zero.
+ */
+namespace Catalog
+{
+	using System.Collections.Generic;
+
+	sealed class ResourceCollection<A> : IComparer<A>
+	{
+		public ResourceCollection()
+		{
+		}
+
+		public int Compare(A x, A y)
+		{
+			return this.CompareItems(x, y);
+		}
+
+		private int CompareItems(object d, object e)
+		{
+			return string.Compare(MemorySettings.SaveProject(e).previousUrl, MemorySettings.SaveProject(d).previousUrl, DialogProvider.SaveProject(8932) != 0);
+		}
+	}
+}
