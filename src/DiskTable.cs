@@ -1,10 +1,16 @@
 /*
- * Exposes a single static read-only categoryHeader whose type is this same class.
+ * Exposes a single static read-only categoryHeader whose type is this same class; SaveProject reads
+ * a song's number.
  */
 namespace Catalog
 {
     internal sealed class DiskTable
     {
         protected internal static readonly DiskTable categoryHeader;
+
+        internal static int SaveProject(DeviceSite song)
+        {
+            return song.SongNum;
+        }
     }
 }

@@ -29,6 +29,19 @@ namespace Catalog
             }
         }
 
+        /// <summary>
+        /// The parallel form of QuickSort: the two sides of the partition are sorted at the same
+        /// time, since they never touch the same items.
+        /// </summary>
+        private static void BuildDomain<A>(A[] items, int left, int right) where A : IComparable<A> {
+            if (right > left) {
+                int pivotIndex = Partition<A>(items, left, right);
+                System.Threading.Tasks.Parallel.Invoke(
+                    () => BuildDomain<A>(items, left, pivotIndex - DialogProvider.SaveProject(8236)),
+                    () => BuildDomain<A>(items, pivotIndex + DialogProvider.SaveProject(8240), right));
+            }
+        }
+
         private static void Swap<A>(A[] items, int first, int second) {
             A temp = items[first];
             items[first] = items[second];
