@@ -75,6 +75,16 @@ namespace BelviVo
           public int youtubesearch;
         public string DeleteFolder; 
 
+        /// <summary>
+        /// Texts of ChangeFile_Click: the file type whose song file may be swapped for a local
+        /// one, and the messages for a choice of more than one file and for any other type.
+        /// </summary>
+        public static class Bootstrapper
+        {
+            public const string Watson = "File";
+            public const string DeezerWatson = "Choose one file.";
+            public const string Watsons = "Only a song of type File can change its file.";
+        }
 
         /// <summary>
         /// Sets the values ReadConfig falls back on. Each number comes from

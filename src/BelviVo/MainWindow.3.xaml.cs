@@ -53,72 +53,72 @@ namespace BelviVo
                     {
                         case "ev":
                             if (column.Visibility == Visibility.Visible)
-                                fn.ShowEV = true;
+                                fn.ShowEV = 1;
                             else if (column.Visibility == Visibility.Hidden)
-                                fn.ShowEV = false;
+                                fn.ShowEV = 0;
                             break;
 
                         case "type":
                             if (column.Visibility == Visibility.Visible)
-                                fn.ShowType = true;
+                                fn.ShowType = 1;
                             else if (column.Visibility == Visibility.Hidden)
-                                fn.ShowType = false;
+                                fn.ShowType = 0;
                             break;
 
                         case "class":
                             if (column.Visibility == Visibility.Visible)
-                                fn.ShowClass = true;
+                                fn.ShowClass = 1;
                             else if (column.Visibility == Visibility.Hidden)
-                                fn.ShowClass = false;
+                                fn.ShowClass = 0;
                             break;
 
                         case "tone":
                             if (column.Visibility == Visibility.Visible)
-                                fn.ShowTone = true;
+                                fn.ShowTone = 1;
                             else if (column.Visibility == Visibility.Hidden)
-                                fn.ShowTone = false;
+                                fn.ShowTone = 0;
                             break;
 
                         case "tempo":
                             if (column.Visibility == Visibility.Visible)
-                                fn.ShowTempo = true;
+                                fn.ShowTempo = 1;
                             else if (column.Visibility == Visibility.Hidden)
-                                fn.ShowTempo = false;
+                                fn.ShowTempo = 0;
                             break;
 
                         case "title":
                             if (column.Visibility == Visibility.Visible)
-                                fn.ShowTitle = true;
+                                fn.ShowTitle = 1;
                             else if (column.Visibility == Visibility.Hidden)
-                                fn.ShowTitle = false;
+                                fn.ShowTitle = 0;
                             break;
 
                         case "singer":
                             if (column.Visibility == Visibility.Visible)
-                                fn.ShowSinger = true;
+                                fn.ShowSinger = 1;
                             else if (column.Visibility == Visibility.Hidden)
-                                fn.ShowSinger = false;
+                                fn.ShowSinger = 0;
                             break;
 
                         case "author":
                             if (column.Visibility == Visibility.Visible)
-                                fn.ShowAuthor = true;
+                                fn.ShowAuthor = 1;
                             else if (column.Visibility == Visibility.Hidden)
-                                fn.ShowAuthor = false;
+                                fn.ShowAuthor = 0;
                             break;
 
                         case "producer":
                             if (column.Visibility == Visibility.Visible)
-                                fn.ShowProducer = true;
+                                fn.ShowProducer = 1;
                             else if (column.Visibility == Visibility.Hidden)
-                                fn.ShowProducer = false;
+                                fn.ShowProducer = 0;
                             break;
 
                         case "lyric":
                             if (column.Visibility == Visibility.Visible)
-                                fn.ShowLyric = true;
+                                fn.ShowLyric = 1;
                             else if (column.Visibility == Visibility.Hidden)
-                                fn.ShowLyric = false;
+                                fn.ShowLyric = 0;
                             break;
 
                         default:

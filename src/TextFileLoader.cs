@@ -1,0 +1,17 @@
+/*
+ * One entry read by ActionToken: its id, its keywords and the date keys (yyyymmdd) of its keyword
+ * attributes.
+ */
+using System.Collections.Generic;
+
+namespace Catalog
+{
+    internal sealed class TextFileLoader
+    {
+        public List<long> categoryHeader;
+
+        public List<string> kh;
+
+        public string ki;
+    }
+}
