@@ -2,9 +2,9 @@
  * STAND-IN for the outside UIControls library (its search box), which is not part of this
  * source. Only the members the window calls: a TextBox that raises Search when Enter is pressed,
  * and EventArgs.Signal, the library's end-of-window notice, which has nothing to release here.
- * EventArgs sits in BelviVo.UIControls: the window calls it as UIControls.EventArgs from inside
- * namespace BelviVo, while files with `using UIControls;` keep System.EventArgs unambiguous.
+ * The alias keeps a bare EventArgs meaning System.EventArgs in files that also use UIControls.
  */
+global using EventArgs = System.EventArgs;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -22,10 +22,7 @@ namespace UIControls
                 Search(this, new RoutedEventArgs());
         }
     }
-}
 
-namespace BelviVo.UIControls
-{
     public static class EventArgs
     {
         public static void Signal(Window window)
