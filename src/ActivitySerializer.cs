@@ -1,10 +1,15 @@
 /*
- * Holds one static read-only field, categoryHeader, typed as this sealed class.
+ * Holds one static read-only categoryHeader typed as this class; SaveProject gives the type of a song.
  */
 namespace Catalog
 {
     internal sealed class ActivitySerializer
     {
         protected internal static readonly ActivitySerializer categoryHeader;
+
+        internal static string SaveProject(DeviceSite song)
+        {
+            return song.Type;
+        }
     }
 }

@@ -1,10 +1,17 @@
 /*
- * Declares only a read-only static categoryHeader field of its own class type.
+ * Saves the song list.
  */
+using BelviVo;
+
 namespace Catalog
 {
     internal sealed class Directory
     {
         internal static readonly Directory categoryHeader;
+
+        internal static void SaveProject(MainWindow window)
+        {
+            window.SaveList();
+        }
     }
 }

@@ -1,10 +1,17 @@
 /*
- * Exposes a single static read-only categoryHeader whose type is this same class.
+ * Shows the songs doubled by title and singer.
  */
+using BelviVo;
+
 namespace Catalog
 {
     internal sealed class DomainTree
     {
         internal static readonly DomainTree categoryHeader;
+
+        internal static void SaveProject(MainWindow window)
+        {
+            window.CheckDup();
+        }
     }
 }

@@ -354,6 +354,7 @@ namespace BelviVo
             if (rw.Value)
             {
                 await Task.Run(() => { });
+                SaveCatalogue();
             }
         }
 
@@ -593,7 +594,7 @@ namespace BelviVo
         {
             try
             {
-                if (ActivityManager.SaveProject(AspectManager.SaveProject(fm), AddinStream.SaveProject(7082)))
+                if (ActivityManager.SaveProject(AspectManager.SaveProject(fs), AddinStream.SaveProject(7082)))
                 {
                     if(fn.ForceName == DialogProvider.SaveProject(6628))
                     {

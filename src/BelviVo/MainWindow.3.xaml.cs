@@ -168,43 +168,43 @@ namespace BelviVo
             // in gt.
             if (e.Column.Header.ToString() == "EV")
             {
-                SongBase temp = (SongBase)gt.SelectedItem;
+                DeviceSite temp = (DeviceSite)gt.SelectedItem;
                 // The write happens only when IndexLookup returns a negative value for the song.
                 if (IndexLookup(temp) < 0)
                 {
                     TextBox tb = e.EditingElement as TextBox;
-                    int index = ((List<SongBase>)fo).IndexOf(temp);
-                    ((List<SongBase>)fo)[index].EV = tb.Text;
+                    int index = fo.IndexOf(temp);
+                    fo[index].Language = tb.Text;
                 }
              }
             else if (e.Column.Header.ToString() == "Type")
             {
-                SongBase temp = (SongBase)gt.SelectedItem;
+                DeviceSite temp = (DeviceSite)gt.SelectedItem;
                 if (IndexLookup(temp) < 0)
                 {
                     TextBox tb = e.EditingElement as TextBox;
-                    int index = ((List<SongBase>)fo).IndexOf(temp);
-                    ((List<SongBase>)fo)[index].Type = tb.Text;
+                    int index = fo.IndexOf(temp);
+                    fo[index].Type = tb.Text;
                 }
             }
             else if (e.Column.Header.ToString() == "Class")
             {
-                SongBase temp = (SongBase)gt.SelectedItem;
+                DeviceSite temp = (DeviceSite)gt.SelectedItem;
                 if (IndexLookup(temp) < 0)
                 {
                     TextBox tb = e.EditingElement as TextBox;
-                    int index = ((List<SongBase>)fo).IndexOf(temp);
-                    ((List<SongBase>)fo)[index].Class = tb.Text;
+                    int index = fo.IndexOf(temp);
+                    fo[index].Classified = tb.Text;
                 }
             }
             else if (e.Column.Header.ToString() == "Lyricist")
             {
-                SongBase temp = (SongBase)gt.SelectedItem;
+                DeviceSite temp = (DeviceSite)gt.SelectedItem;
                 if (IndexLookup(temp) < 0)
                 {
                     TextBox tb = e.EditingElement as TextBox;
-                    int index = ((List<SongBase>)fo).IndexOf(temp);
-                    ((List<SongBase>)fo)[index].Lyricist = tb.Text;
+                    int index = fo.IndexOf(temp);
+                    fo[index].Lyric = tb.Text;
                 }
             }
         }
@@ -217,13 +217,13 @@ namespace BelviVo
         {
             if (e.Column.Header.ToString() == "ID")
             {
-                SongBase temp = (SongBase)ii.SelectedItem;
+                DeviceSite temp = (DeviceSite)ii.SelectedItem;
 
                 TextBox tb = e.EditingElement as TextBox;
                 // The entry is located by reference in fo.ReservedSet, so the edited object itself
                 // gets the new ID.
                 int index = fo.ReservedSet.IndexOf(temp);
-                fo.ReservedSet[index].ID = tb.Text;
+                fo.ReservedSet[index].SongNum = int.Parse(tb.Text);
 
                 // The message is "7", then IndexLookup's result, then "#songtitle#0#", then the
                 // new ID. For a lookup result of 12 and an ID of "345" it reads

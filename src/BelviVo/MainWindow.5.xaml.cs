@@ -117,9 +117,9 @@ namespace BelviVo
         {
             try
             {
-                ClientConfig c = gt.SelectedItem as ClientConfig; // c has the selected song on the left GUI
+                DeviceSite c = gt.SelectedItem as DeviceSite; // c has the selected song on the left GUI
 
-                if (String.Compare(c.FileType, Config.Bootstrapper.Watson) == 0)
+                if (String.Compare(c.Type, Config.Bootstrapper.Watson) == 0)
                 {
                     var fileBrowserDialog = new FileBrowserDialog();
                     var fileBrowserResult = fileBrowserDialog.ShowDialog();
@@ -134,8 +134,8 @@ namespace BelviVo
                         int i = fo.Items.IndexOf(c);
                         System.IO.FileInfo fi = new System.IO.FileInfo(enteredStrings[0]);
 
-                        fo.Items[i].FileExtension = fi.Extension;
-                        fo.Items[i].SongFileName = fi.FullName;
+                        fo.Items[i].Type = fi.Extension;
+                        fo.Items[i].SongPath = fi.FullName;
                     }
                     else
                     {
@@ -170,10 +170,10 @@ namespace BelviVo
                 if (IsCursorOnPopup()) return;
 
                 // queue item to front when dragging is finished
-                ClientConfig dragSong = ii.SelectedItem as ClientConfig;
-                if (dragSong != null && DraggedSong != dragSong)
+                DeviceSite dragSong = ii.SelectedItem as DeviceSite;
+                if (dragSong != null && DraggedItem != dragSong)
                 {
-                    RequestData = Encoding.UTF8.GetBytes("MOVECODEMID" + ":" + DraggedSong.Code.ToString() + ":" + "NEW_CODE" + ":" + dragSong.Code.ToString());
+                    RequestData = Encoding.UTF8.GetBytes("MOVECODEMID" + ":" + DraggedItem.SongNum.ToString() + ":" + "NEW_CODE" + ":" + dragSong.SongNum.ToString());
                     Client.Send(RequestData, RequestData.Length, ActualServerEP);
                 }
 
@@ -189,7 +189,7 @@ namespace BelviVo
             if (row != null && row.IsEditing == false)
             {
                 IsDragging = true;
-                DraggedSong = row.Item as ClientConfig;
+                DraggedItem = row.Item as DeviceSite;
             }
         }
 

@@ -46,6 +46,7 @@ namespace BelviVo
 			gt.CellEditEnding += ListData_CellEditEnding;
 			gt.BeginningEdit += ListData_BeginningEdit;
 			gt.Loaded += ListData_Loaded;
+			dataGrid.Sorting += SongColumn_Sorting;
 
 			gv.Click += Play_Click;
 			gw.Click += AddReseredList;
@@ -170,7 +171,7 @@ namespace BelviVo
 
 		private void TestDockingPane()
 		{
-			ga.Stop();
+			findRoot.Stop();
 
 			hf.Visibility = Visibility.Visible;
 

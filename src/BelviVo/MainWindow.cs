@@ -46,11 +46,11 @@ namespace BelviVo
                 foreach (object obj in this.gt.SelectedItems)
                 {
                     DeviceSite song = (DeviceSite)obj;
-                    song.ListTag = "CMD_47098";
+                    song.Requester = "CMD_47098";
                     // Index 0 places each song ahead of the earlier ones, so with several songs
                     // selected the last one handled ends up first.
                     fo.childMessage.Insert(0, song);
-                    string title = song.Title;
+                    string title = song.SongTitle;
                     //  Removing ':'
                     title = title.Replace(':', ';');
                     //  Replacing ':' to '؛' (Arabic semicolon)
@@ -60,7 +60,7 @@ namespace BelviVo
                     // Colons are taken out of the title and category because ':' separates the
                     // fields of each line. For example, a title "Love: Part-2" becomes "Love;
                     // Partـ2" and a category "pop:80s" becomes "pop؛80s".
-                    string category = song.CategoryString;
+                    string category = song.Type;
                     if (category.Contains(':'))
                     {
                         category = category.Replace(':', '؛');
@@ -68,14 +68,14 @@ namespace BelviVo
                     // A positive Code sends the song's CurrentSF as the first field; a zero or
                     // negative Code sends the number itself, so Code -3 gives
                     // "-3:title:category\n".
-                    if (song.Code > 0)
+                    if (song.SongNum > 0)
                     {
-                        string[] parameters = { result, song.CurrentSF, ":", title, ":", category, "\n" };
+                        string[] parameters = { result, song.SongPath, ":", title, ":", category, "\n" };
                         result = string.Concat(parameters);
                     }
                     else
                     {
-                        string[] parameters = { result, song.Code.ToString(), ":", title, ":", category, "\n" };
+                        string[] parameters = { result, song.SongNum.ToString(), ":", title, ":", category, "\n" };
                         result = string.Concat(parameters);
                     }
                 }
@@ -109,7 +109,7 @@ namespace BelviVo
                 foreach (object obj in this.gt.SelectedItems)
                 {
                     DeviceSite song = (DeviceSite)obj;
-                    this.fo.sg(song.Code);
+                    this.fo.sg(song.SongNum);
                 }
             }
             catch (Exception ex)
@@ -135,14 +135,14 @@ namespace BelviVo
                     DeviceSite song = (DeviceSite)obj;
                     for (int i = 0; i < fo.Songs.Count; ++i)
                     {
-                        if (fo.Songs[i].Code == song.Code)
+                        if (fo.Songs[i].SongNum == song.SongNum)
                         {
                             //  re-arrange the queue.
                             string stkSinger = fo.Songs[i].Singer;
                             // Singer is held in a temporary first so it survives being
                             // overwritten; running the command twice restores the original values.
-                            fo.Songs[i].Singer = fo.Songs[i].Title;
-                            fo.Songs[i].Title = stkSinger;
+                            fo.Songs[i].Singer = fo.Songs[i].SongTitle;
+                            fo.Songs[i].SongTitle = stkSinger;
                             break;
                         }
                     }
@@ -170,7 +170,7 @@ namespace BelviVo
                     DeviceSite song = (DeviceSite)obj;
                     for (int i = 0; i < fo.Songs.Count; ++i)
                     {
-                        if (fo.Songs[i].Code == song.Code)
+                        if (fo.Songs[i].SongNum == song.SongNum)
                         {
                             //  Re-arrange the queue.
                             string stkProducer = fo.Songs[i].Author;
@@ -203,7 +203,7 @@ namespace BelviVo
                     DeviceSite song = (DeviceSite)obj;
                     for (int i = 0; i < fo.Songs.Count; ++i)
                     {
-                        if (fo.Songs[i].Code == song.Code)
+                        if (fo.Songs[i].SongNum == song.SongNum)
                         {
                             //  Re-arrange the queue.
                             string stkProducer = fo.Songs[i].Author;
@@ -235,13 +235,13 @@ namespace BelviVo
             // Any category other than "yt" is treated as a local path, and handing it to
             // explorer.exe opens it with the program the shell associates with it. "yt" songs
             // instead go through InsertAssembly, and the result is opened in wmplayer.exe.
-            if (song.Category != "yt")
+            if (song.Type != "yt")
             {
-                Process.Start("explorer.exe", song.CurrentSF);
+                Process.Start("explorer.exe", song.SongPath);
             }
             else
             {
-                string sourceHR = this.InsertAssembly(song.CurrentSF);
+                string sourceHR = this.InsertAssembly(song.SongPath);
                 Process externalListener = Process.Start("wmplayer.exe", sourceHR);
             }
         }
@@ -256,9 +256,9 @@ namespace BelviVo
             DeviceSite song = (DeviceSite)this.gt.SelectedItem;
             // For any other category nothing is copied, and the clipboard keeps its previous
             // content.
-            if (song.Category == "yt")
+            if (song.Type == "yt")
             {
-                Clipboard.SetText(this.InsertAssembly(song.CurrentSF));
+                Clipboard.SetText(this.InsertAssembly(song.SongPath));
             }
         }
 
@@ -270,11 +270,11 @@ namespace BelviVo
         private void GotoFileLocation(object sender, RoutedEventArgs e)
         {
             DeviceSite song = (DeviceSite)this.gt.SelectedItem;
-            if (song.Category != "yt")
+            if (song.Type != "yt")
             {
                 // DirectoryName gives the parent folder, so C:\Karaoke\song.mp4 yields C:\Karaoke
                 // and explorer opens the folder rather than playing the file.
-                FileInfo fi = new FileInfo(song.CurrentSF);
+                FileInfo fi = new FileInfo(song.SongPath);
                 Process externalListener = Process.Start("explorer.exe", fi.DirectoryName);
             }
             else
@@ -376,10 +376,10 @@ namespace BelviVo
             if (toPlay != null)
             {
                 // The clicked menu item's header becomes the song's ListTag.
-                toPlay.ListTag = (sender as MenuItem).Header.ToString();
+                toPlay.Requester = (sender as MenuItem).Header.ToString();
                 // For example, Code 12 and title Hello give CMD_33540:cod:12:ttl:Hello.
                 this.RequestData = Encoding.UTF8.GetBytes("CMD_33540" + ":" +
-                                        "cod" + ":" + toPlay.Code.ToString() + ":" + "ttl" + ":" + toPlay.Title);
+                                        "cod" + ":" + toPlay.SongNum.ToString() + ":" + "ttl" + ":" + toPlay.SongTitle);
                 int nSentBytes = this.Client.Send(RequestData, RequestData.Length, ActualServerEP);
             }
         }

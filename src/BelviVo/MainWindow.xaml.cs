@@ -104,6 +104,7 @@ namespace BelviVo
             else
                 System.IO.Directory.CreateDirectory(topDir);
             Catalog.WindowHelper.SaveProject(this);
+            InitializeLayout();
             Catalog.ViewDictionary.SaveProject(slider, Catalog.DialogProvider.SaveProject(8120) != 0);
             Catalog.MenuItemAttribute.SaveProject(slider, Catalog.NodeResolver.SaveProject(this.FindResource(Catalog.AddinStream.SaveProject(8985))));
 

@@ -1,0 +1,14 @@
+/*
+ * Tells whether two strings are equal, ordinal; two nulls are equal.
+ */
+
+namespace Catalog
+{
+    internal sealed class ActivityManager
+    {
+        internal static bool SaveProject(string a, string b)
+        {
+            return a == b;
+        }
+    }
+}

@@ -1,0 +1,15 @@
+/*
+ * Casts an object to a WPF Button, throwing InvalidCastException otherwise.
+ */
+using System.Windows.Controls;
+
+namespace Catalog
+{
+    internal sealed class DriveEditor
+    {
+        internal static Button SaveProject(object o)
+        {
+            return (Button)o;
+        }
+    }
+}
