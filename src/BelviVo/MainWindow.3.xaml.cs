@@ -168,7 +168,7 @@ namespace BelviVo
             // in gt.
             if (e.Column.Header.ToString() == "EV")
             {
-                DeviceSite temp = (DeviceSite)gt.SelectedItem;
+                Catalog.DeviceSite temp = (Catalog.DeviceSite)gt.SelectedItem;
                 // The write happens only when IndexLookup returns a negative value for the song.
                 if (IndexLookup(temp) < 0)
                 {
@@ -179,7 +179,7 @@ namespace BelviVo
              }
             else if (e.Column.Header.ToString() == "Type")
             {
-                DeviceSite temp = (DeviceSite)gt.SelectedItem;
+                Catalog.DeviceSite temp = (Catalog.DeviceSite)gt.SelectedItem;
                 if (IndexLookup(temp) < 0)
                 {
                     TextBox tb = e.EditingElement as TextBox;
@@ -189,7 +189,7 @@ namespace BelviVo
             }
             else if (e.Column.Header.ToString() == "Class")
             {
-                DeviceSite temp = (DeviceSite)gt.SelectedItem;
+                Catalog.DeviceSite temp = (Catalog.DeviceSite)gt.SelectedItem;
                 if (IndexLookup(temp) < 0)
                 {
                     TextBox tb = e.EditingElement as TextBox;
@@ -199,7 +199,7 @@ namespace BelviVo
             }
             else if (e.Column.Header.ToString() == "Lyricist")
             {
-                DeviceSite temp = (DeviceSite)gt.SelectedItem;
+                Catalog.DeviceSite temp = (Catalog.DeviceSite)gt.SelectedItem;
                 if (IndexLookup(temp) < 0)
                 {
                     TextBox tb = e.EditingElement as TextBox;
@@ -217,7 +217,7 @@ namespace BelviVo
         {
             if (e.Column.Header.ToString() == "ID")
             {
-                DeviceSite temp = (DeviceSite)ii.SelectedItem;
+                Catalog.DeviceSite temp = (Catalog.DeviceSite)ii.SelectedItem;
 
                 TextBox tb = e.EditingElement as TextBox;
                 // The entry is located by reference in fo.ReservedSet, so the edited object itself

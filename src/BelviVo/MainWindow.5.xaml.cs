@@ -64,14 +64,14 @@ namespace BelviVo
                 if (string.Compare(d.Items[f].Language, "MediaElement_mividor") == 0)
                 {
                     DataRow row = fw.NewRow();
-                    row["Artist_mividor"] = d.Items[f].Artist.Replace("\n", string.Empty);
-                    row["ArtistSort_mividor"] = ClientConfig.GetSortKey(d.Items[f].Artist);
+                    row["Artist_mividor"] = d.Items[f].Singer.Replace("\n", string.Empty);
+                    row["ArtistSort_mividor"] = DeviceSite.rw(d.Items[f].Singer);
 
-                    row["Song_mividor"] = d.Items[f].Title;
-                    row["SongSort_mividor"] = ClientConfig.GetSortKey(d.Items[f].Title);
+                    row["Song_mividor"] = d.Items[f].SongTitle;
+                    row["SongSort_mividor"] = DeviceSite.rw(d.Items[f].SongTitle);
 
                     row["Language_mividor"] = d.Items[f].Language;
-                    row["LanguageSort_mividor"] = ClientConfig.GetSortKey(d.Items[f].Language);
+                    row["LanguageSort_mividor"] = DeviceSite.rw(d.Items[f].Language);
 
                     fw.Rows.Add(row);
                 }
