@@ -1,20 +1,20 @@
 /*
- * Groups three strings; the constructor assigns each by name, although Item3 is declared before
- * Item2.
+ * Groups three strings of one link entry: the title it belongs to, the link, and a second text;
+ * the constructor assigns each by name, although childMessage is declared before query.
  */
 namespace Catalog
 {
     internal sealed class BuilderLoader
     {
-        public string Item1;
-        public string Item3;
-        public string Item2;
+        public string categoryHeader;
+        public string childMessage;
+        public string query;
         
         public BuilderLoader(string item1, string item2, string item3)
         {
-            Item1 = item1;
-            Item2 = item2;
-            Item3 = item3;
+            categoryHeader = item1;
+            query = item2;
+            childMessage = item3;
         }
     }
 }

@@ -61,12 +61,12 @@ namespace BelviVo
             }
 
             /// <summary>
-            /// Returns the int that WindowOptions.SaveProject computes for the video, unchanged,
+            /// Returns the int that DialogProvider.SaveProject computes for the video, unchanged,
             /// which makes it usable as a selector over VideoInfo items.
             /// </summary>
             internal int SaveProject(VideoInfo video)
             {
-                return WindowOptions.SaveProject(video);
+                return DialogProvider.SaveProject(video);
             }
 
             /// <summary>
@@ -108,18 +108,18 @@ namespace BelviVo
 
         /// <summary>
         /// Holds one int and tests videos against it. With categoryHeader set to 3, only videos for
-        /// which WindowOptions.SaveProject returns 3 pass.
+        /// which DialogProvider.SaveProject returns 3 pass.
         /// </summary>
         private sealed class PackageResolver
         {
             public int categoryHeader;
 
             /// <summary>
-            /// Recomputes WindowOptions.SaveProject on every call. Nothing is cached per video.
+            /// Recomputes DialogProvider.SaveProject on every call. Nothing is cached per video.
             /// </summary>
             internal bool SaveProject(VideoInfo video)
             {
-                return WindowOptions.SaveProject(video) == categoryHeader;
+                return DialogProvider.SaveProject(video) == categoryHeader;
             }
         }
 
