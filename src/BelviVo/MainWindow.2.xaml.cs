@@ -693,7 +693,7 @@ namespace BelviVo
             try
             {
                 var query = VectorSerializer.SaveProject(AddinStream.SaveProject(1103), line);
-                var videoResponses = ConnectionInfo.SplitConfig(categoryHeader, query, DialogProvider.SaveProject(6732) != 0);
+                var videoResponses = ConnectionInfo.SplitConfig(req, query, DialogProvider.SaveProject(6732) != 0);
 
                 int maxNum = videoResponses.Max((YTLink.VideoInfo i) => DialogProvider.SaveProject(i));
                 return DirectoryConverter.SaveProject(videoResponses.First((YTLink.VideoInfo i) => DialogProvider.SaveProject(i) == maxNum));

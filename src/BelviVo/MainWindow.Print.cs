@@ -1,0 +1,106 @@
+/*
+ * The window's members that only printing and the online (YouTube) search and links use: the
+ * print job that ResolveXmlFile runs slice by slice, the slice size, the search's start and the
+ * state it keeps across its awaits, and the per-slice step that attaches link entries to songs.
+ */
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+using Catalog;
+using Google.Apis.YouTube.v3;
+using Google.Apis.YouTube.v3.Data;
+
+namespace BelviVo
+{
+    public partial class MainWindow : Window
+    {
+        /// <summary>
+        /// How many songs of fo one print slice holds: the same stored factor by which
+        /// StreamContext turns a slice index into its range, so the slices cover all of fo.
+        /// </summary>
+        private readonly int numXmlReadThreads = DialogProvider.SaveProject(10672);
+
+        /// <summary>
+        /// Starts the search for query: the catalogue, then YouTube when online search is on.
+        /// </summary>
+        private Task SplitConfig(string query)
+        {
+            XmlFileSettings search = default(XmlFileSettings);
+            search.lj = AsyncTaskMethodBuilder.Create();
+            search.lk = this;
+            search.ll = query;
+            search.categoryHeader = -1;
+            search.lj.Start(ref search);
+            return search.lj.Task;
+        }
+
+        /// <summary>
+        /// One print job as ResolveXmlFile drives it: GetYoutubeFeature queues the table of one
+        /// slice, DisplayXmlResult adds the tables to xmlDoc and AddAllResult prints it, each
+        /// through the DeploymentManager that holds the tables.
+        /// </summary>
+        private sealed class YoutubeXmlFile
+        {
+            public MainWindow window;
+            public int loopCount;
+            public FlowDocument xmlDoc;
+            public YTLink.UrlResolver[] youtubeService;
+            private DeploymentManager job;
+
+            private DeploymentManager Job
+            {
+                get
+                {
+                    return LazyInitializer.EnsureInitialized(ref job, () => new DeploymentManager
+                    {
+                        categoryHeader = new Table[loopCount],
+                        lt = xmlDoc,
+                        lu = loopCount,
+                        lv = window
+                    });
+                }
+            }
+
+            internal void GetYoutubeFeature(int index)
+            {
+                Job.SaveProject(index);
+            }
+
+            internal void DisplayXmlResult()
+            {
+                Job.SaveProject();
+            }
+
+            internal void AddAllResult()
+            {
+                Job.SplitConfig();
+            }
+        }
+
+        private partial struct XmlFileSettings
+        {
+            public int categoryHeader;
+            public AsyncTaskMethodBuilder lj;
+            public MainWindow lk;
+            public string ll;
+            private SearchResource.ListRequest lm;
+            private TaskAwaiter ln;
+            private TaskAwaiter<SearchListResponse> lo;
+        }
+
+        private sealed partial class ConditionHelper
+        {
+            /// <summary>
+            /// Attaches the link entries to the songs of slice index, mo songs a slice.
+            /// </summary>
+            internal void SaveProject(int index)
+            {
+                mp.SplitConfig(index * mo, (index + 1) * mo, categoryHeader);
+            }
+        }
+    }
+}
