@@ -1,18 +1,12 @@
 /*
- * The window's members that only printing and the online (YouTube) search and links use: the
- * print job that ResolveXmlFile runs slice by slice, the slice size, the search's start and the
- * state it keeps across its awaits, and the per-slice step that attaches link entries to songs.
+ * The window's members that only printing and the online links use: the print job that
+ * ResolveXmlFile runs slice by slice, the slice size, and the per-slice step that attaches link
+ * entries to songs.
  */
-using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using System.Threading;
-using System.Threading.Tasks;
 using System.Windows;
-using System.Windows.Controls;
 using System.Windows.Documents;
 using Catalog;
-using Google.Apis.YouTube.v3;
-using Google.Apis.YouTube.v3.Data;
 
 namespace BelviVo
 {
@@ -23,20 +17,6 @@ namespace BelviVo
         /// StreamContext turns a slice index into its range, so the slices cover all of fo.
         /// </summary>
         private readonly int numXmlReadThreads = DialogProvider.SaveProject(10672);
-
-        /// <summary>
-        /// Starts the search for query: the catalogue, then YouTube when online search is on.
-        /// </summary>
-        private Task SplitConfig(string query)
-        {
-            XmlFileSettings search = default(XmlFileSettings);
-            search.lj = AsyncTaskMethodBuilder.Create();
-            search.lk = this;
-            search.ll = query;
-            search.categoryHeader = -1;
-            search.lj.Start(ref search);
-            return search.lj.Task;
-        }
 
         /// <summary>
         /// One print job as ResolveXmlFile drives it: GetYoutubeFeature queues the table of one
@@ -79,17 +59,6 @@ namespace BelviVo
             {
                 Job.SplitConfig();
             }
-        }
-
-        private partial struct XmlFileSettings
-        {
-            public int categoryHeader;
-            public AsyncTaskMethodBuilder lj;
-            public MainWindow lk;
-            public string ll;
-            private SearchResource.ListRequest lm;
-            private TaskAwaiter ln;
-            private TaskAwaiter<SearchListResponse> lo;
         }
 
         private sealed partial class ConditionHelper
