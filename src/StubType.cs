@@ -1,6 +1,7 @@
 /*
  * Wraps a document paginator for printing: every page gets the full page size (first size) and
  * the wrapped content is laid out inside it, moved in by the margin (second size) on each side.
+ * A page past the end stays DocumentPage.Missing, which ends the writing.
  */
 using System.Windows;
 using System.Windows.Documents;
@@ -24,6 +25,8 @@ namespace Catalog
         public override DocumentPage GetPage(int pageNumber)
         {
             DocumentPage page = categoryHeader.GetPage(pageNumber);
+            if (page == DocumentPage.Missing)
+                return page;
             ContainerVisual moved = new ContainerVisual();
             moved.Children.Add(page.Visual);
             moved.Transform = new TranslateTransform(margin.Width, margin.Height);
