@@ -1,0 +1,21 @@
+/*
+ * Returns the song list of a catalogue: for fo the list the song grid shows, for the user's store
+ * every song it holds.
+ */
+using System.Collections.ObjectModel;
+
+namespace Catalog
+{
+    internal sealed class OptionsType
+    {
+        internal static ObservableCollection<DeviceSite> SaveProject(SongCatalog catalog)
+        {
+            return catalog;
+        }
+
+        internal static ObservableCollection<DeviceSite> SaveProject(BookmarkDictionary store)
+        {
+            return store.Items;
+        }
+    }
+}

@@ -1,0 +1,183 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace Catalog.Tests
+{
+    public class CatalogueTests
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "catalogue-" + System.Guid.NewGuid().ToString("N"));
+
+        public CatalogueTests()
+        {
+            System.IO.Directory.CreateDirectory(folder);
+            Dictionary<int, object> values = new Dictionary<int, object>
+            {
+                // quicksort bounds and steps
+                { 8220, 0 }, { 8224, 1 }, { 8228, 0 }, { 8232, 1 }, { 8236, 1 }, { 8240, 1 },
+                { 8260, 2 }, { 8264, 1 }, { 8268, 0 }, { 8272, 1 }, { 8276, 1 },
+                // comparer options and results
+                { 8912, 0 }, { 8916, 0 }, { 8920, 0 }, { 8924, 0 }, { 8928, 1 }, { 8932, 1 },
+                { 8944, -1 }, { 8948, 1 }, { 8952, -1 }, { 8956, 1 }, { 8936, 1 }, { 8940, 1 },
+                { 8900, 1 }, { 8904, -1 }, { 8908, 0 }, { 8960, -1 }, { 8964, 1 },
+                // record layout: one '|' separator, 19 fields in argument order
+                { 7644, 1 }, { 7648, 0 }, { 7652, (int)'|' }, { 7656, 19 },
+            };
+            for (int i = 0; i < 19; i++)
+                values.Add(7660 + 4 * i, i);
+            Hidden.Use(values);
+        }
+
+        private static DeviceSite Song(int number, string title, string singer, string author = "x", string path = "p")
+        {
+            return new DeviceSite(number, title, singer, "", author, "", path + number, "", "", "", 0, "", 0, false, 0, "", "", 0.5f, "");
+        }
+
+        private SongCatalog Catalogue(params DeviceSite[] songs)
+        {
+            BookmarkDictionary store = new BookmarkDictionary(folder, "songs.txt", "deleted");
+            foreach (DeviceSite song in songs)
+                store.Items.Add(song);
+            return new SongCatalog(store);
+        }
+
+        private static string Titles(IEnumerable<DeviceSite> songs)
+        {
+            return string.Join(",", songs.Select(s => s.SongTitle));
+        }
+
+        [Fact]
+        public async Task SearchMatchesEveryFoldedKeyAndListsByTitle()
+        {
+            SongCatalog fo = Catalogue(Song(1, "Đêm Nay", "Lam"), Song(2, "Anh Yeu Em", "Hà Anh", "Trịnh"), Song(3, "Biển", "Tuấn"), Song(4, "Em", "Mỹ"));
+            await fo.sb("ĐEM");
+            Assert.Equal("Đêm Nay", Titles(fo));
+            await fo.sb("ha anh");
+            Assert.Equal("Anh Yeu Em", Titles(fo));
+            await fo.sb("trinh");
+            Assert.Equal("Anh Yeu Em", Titles(fo));
+            await fo.sb("aye");
+            Assert.Equal("Anh Yeu Em", Titles(fo));
+            await fo.sb("em");
+            Assert.Equal("Em,Đêm Nay,Anh Yeu Em", Titles(fo));
+        }
+
+        [Fact]
+        public async Task EmptyQueryShowsAllAndNoMatchShowsNone()
+        {
+            SongCatalog fo = Catalogue(Song(1, "Cỏ", "A"), Song(2, "Bão", "B"), Song(3, "Ánh", "C"));
+            await fo.sb("");
+            Assert.Equal("Ánh,Bão,Cỏ", Titles(fo));
+            await fo.sb("zzz");
+            Assert.Empty(fo);
+        }
+
+        [Theory]
+        [InlineData("SongNum", "c,a,b")]
+        [InlineData("SongTitle", "a,b,c")]
+        [InlineData("Singer", "b,c,a")]
+        [InlineData("Author", "a,c,b")]
+        [InlineData("Producer", "c,b,a")]
+        public async Task ColumnSortsBothWays(string column, string ascending)
+        {
+            SongCatalog fo = Catalogue(Song(2, "a", "Zed", "ann"), Song(3, "b", "amy", "Zoe"), Song(1, "c", "Bob", "Bo"));
+            fo.Songs[0].Producer = "z";
+            fo.Songs[1].Producer = "M";
+            fo.Songs[2].Producer = "a";
+            await fo.sb("");
+            await fo.Sort(ListSortDirection.Ascending, column);
+            Assert.Equal(ascending, Titles(fo));
+            await fo.Sort(ListSortDirection.Descending, column);
+            Assert.Equal(string.Join(",", ascending.Split(',').Reverse()), Titles(fo));
+        }
+
+        [Fact]
+        public async Task SecondClickReversesAndTiesKeepTheirOrder()
+        {
+            SongCatalog fo = Catalogue(Song(1, "c", "Lam"), Song(2, "a", "An"), Song(3, "b", "Lam"));
+            await fo.sb("");
+            fo.SaveProject();
+            Assert.Equal("c,b,a", Titles(fo));
+            await fo.Sort(ListSortDirection.Ascending, "Singer");
+            Assert.Equal("a,c,b", Titles(fo));
+            await fo.Sort(ListSortDirection.Ascending, "Unknown");
+            Assert.Equal("a,c,b", Titles(fo));
+        }
+
+        [Fact]
+        public async Task FavouritesAreAddedListedAndDropped()
+        {
+            SongCatalog fo = Catalogue(Song(1, "a", "x"), Song(2, "b", "y"), Song(3, "c", "z"));
+            fo.sg(3);
+            await fo.SaveProject(new List<int> { 1 });
+            await fo.SplitConfig();
+            Assert.Equal("a,c", Titles(fo));
+            await fo.SplitConfig(new List<int> { 3 });
+            Assert.Equal("a", Titles(fo));
+            await fo.SplitConfig();
+            Assert.Equal("a", Titles(fo));
+        }
+
+        [Fact]
+        public async Task PopularListsTheMostReservedFirst()
+        {
+            SongCatalog fo = Catalogue(Song(1, "a", "x"), Song(2, "b", "y"), Song(3, "c", "z"));
+            foreach (int i in new[] { 0, 1, 1, 1, 2, 2 })
+                fo.childMessage.Insert(0, fo.Songs[i]);
+            await fo.sd(2);
+            Assert.Equal("b,c", Titles(fo));
+        }
+
+        [Fact]
+        public async Task TitleAndSingerDoublesAreShownThenRemoved()
+        {
+            SongCatalog fo = Catalogue(Song(1, "Em", "Lam"), Song(2, "em ", "LAM"), Song(3, "Em", "An"), Song(4, "Mưa", "An"));
+            fo.BuildDomain();
+            Assert.Equal(new[] { 1, 2 }, fo.Select(s => s.SongNum));
+            fo.InsertAssembly();
+            Assert.Equal(new[] { 1, 3, 4 }, fo.Songs.Select(s => s.SongNum));
+            await fo.sb("");
+            fo.BuildDomain();
+            Assert.Empty(fo);
+        }
+
+        [Fact]
+        public void FileDoublesAreShownThenRemoved()
+        {
+            DeviceSite first = Song(1, "a", "x"), second = Song(2, "b", "y"), third = Song(3, "c", "z");
+            second.SongPath = first.SongPath.ToUpper();
+            SongCatalog fo = Catalogue(first, second, third);
+            fo.UpdateBitmap();
+            Assert.Equal("a,b", Titles(fo));
+            fo.SplitEmulator();
+            Assert.Equal("a,c", Titles(fo.Songs));
+            Assert.Equal("a", Titles(fo));
+        }
+
+        [Fact]
+        public void RenumberCountsFromOneInCatalogueOrder()
+        {
+            SongCatalog fo = Catalogue(Song(7, "a", "x"), Song(7, "b", "y"), Song(40, "c", "z"));
+            fo.ChangeActivity();
+            Assert.Equal(new[] { 1, 2, 3 }, fo.Songs.Select(s => s.SongNum));
+        }
+
+        [Fact]
+        public async Task SavedCatalogueLoadsBackByTitle()
+        {
+            DeviceSite song = Song(5, "Mưa", "Lam, An", "Trịnh");
+            song.Favorite = 2;
+            SongCatalog fo = Catalogue(song, Song(6, "Biển", "Tuấn"));
+            await fo.TestDockingPane();
+            File.AppendAllText(Path.Combine(folder, "songs.txt"), "short|line\r\n", System.Text.Encoding.Unicode);
+            SongCatalog back = Catalogue();
+            Assert.Equal("Biển,Mưa", Titles(back.Songs));
+            DeviceSite loaded = back.Songs[1];
+            Assert.Equal(new object[] { 5, "An, Lam", "Trịnh", "p5", 2, 0.5f },
+                new object[] { loaded.SongNum, loaded.Singer, loaded.Author, loaded.SongPath, loaded.Favorite, loaded.PeakVolume });
+        }
+    }
+}
