@@ -35,7 +35,6 @@ namespace BelviVo
         private int gn;
         private int go;
         private MainWindow gq;
-        private int numXmlReadThreads = 4;
         private readonly CommandParam param = new CommandParam();
 
         /// <summary>fn is the settings object the constructor loads into config.</summary>
