@@ -354,6 +354,7 @@ namespace BelviVo
             if (rw.Value)
             {
                 await Task.Run(() => { });
+                SaveCatalogue();
             }
         }
 
@@ -593,7 +594,7 @@ namespace BelviVo
         {
             try
             {
-                if (ActivityManager.SaveProject(AspectManager.SaveProject(fm), AddinStream.SaveProject(7082)))
+                if (ActivityManager.SaveProject(AspectManager.SaveProject(fs), AddinStream.SaveProject(7082)))
                 {
                     if(fn.ForceName == DialogProvider.SaveProject(6628))
                     {
@@ -693,7 +694,7 @@ namespace BelviVo
             try
             {
                 var query = VectorSerializer.SaveProject(AddinStream.SaveProject(1103), line);
-                var videoResponses = ConnectionInfo.SplitConfig(categoryHeader, query, DialogProvider.SaveProject(6732) != 0);
+                var videoResponses = ConnectionInfo.SplitConfig(req, query, DialogProvider.SaveProject(6732) != 0);
 
                 int maxNum = videoResponses.Max((YTLink.VideoInfo i) => DialogProvider.SaveProject(i));
                 return DirectoryConverter.SaveProject(videoResponses.First((YTLink.VideoInfo i) => DialogProvider.SaveProject(i) == maxNum));
