@@ -1,0 +1,77 @@
+/*
+ * The window's part of talking to the player (the server). Discovery and keep-alive (FreeGroup,
+ * ConnectionStatusTimer_Tick) name the end points, receive buffer, flags and timer that the
+ * constructor sets up with gd, ge, gb, gf, gg and gi. ConnectionContext handles, on the window's
+ * thread, each message the found player sends: a name, then its values, joined by ':'. The
+ * player's own message names are not in this source; they are the names of the window's fields
+ * they fill (the effect lists and VSTparams), and PLAYED for a song that leaves the queue.
+ */
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Windows.Threading;
+using Catalog;
+
+namespace BelviVo
+{
+    public partial class MainWindow
+    {
+        /// <summary>
+        /// Where discovery goes: the address in the ServerIP setting (127.0.0.1 for a player on
+        /// this machine), or the broadcast end point when the setting holds no address.
+        /// </summary>
+        private IPEndPoint gd
+        {
+            get
+            {
+                IPAddress address;
+                return IPAddress.TryParse(fn.ServerIP, out address) ? new IPEndPoint(address, ep_to_remote_broadcast.Port) : ep_to_remote_broadcast;
+            }
+        }
+
+        /// <summary>The sender of the last datagram received.</summary>
+        private ref IPEndPoint ge { get { return ref ep_from_remote; } }
+
+        private byte[] gb { get { return receiveBuffer; } set { receiveBuffer = value; } }
+
+        /// <summary>Set at close: FreeGroup stops listening.</summary>
+        private bool gf { get { return isStopping; } set { isStopping = value; } }
+
+        /// <summary>Set once the player answered: the timer then sends keep-alives, not discovery.</summary>
+        private bool gg { get { return isConnected; } set { isConnected = value; } }
+
+        /// <summary>The one-second discovery and keep-alive timer.</summary>
+        private DispatcherTimer gi { get { return time7; } }
+
+        private sealed class ConnectionContext
+        {
+            public MainWindow mw;
+            public string categoryHeader;
+
+            internal void Write()
+            {
+                string[] parts = categoryHeader.Split(':');
+                List<string> values = parts.Skip(1).ToList();
+                switch (parts[0])
+                {
+                    case "AVAILABLEVST": mw.AvailableVST = values; break;
+                    case "MIC1VST": mw.MIC1VST = values; break;
+                    case "MIC2VST": mw.MIC2VST = values; break;
+                    case "MUSICVST": mw.MUSICVST = values; break;
+                    case "MUSICRTVST": mw.MUSICRTVST = values; break;
+                    case "MASTERVST": mw.MASTERVST = values; break;
+                    case "VSTPARAMS":
+                        // The answer to GetVSTparams: the parameters of the effect it asked for.
+                        mw.VSTparams = values;
+                        mw.BatchBuildConnection();
+                        break;
+                    case "PLAYED":
+                        DeviceSite song = mw.fo.ReservedSet.FirstOrDefault(s => values.Count > 0 && s.SongNum.ToString() == values[0]);
+                        if (song != null)
+                            mw.fo.ReservedSet.Remove(song);
+                        break;
+                }
+            }
+        }
+    }
+}
