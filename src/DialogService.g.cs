@@ -157,7 +157,7 @@ namespace Catalog {
                 string str1 = AddinStream.SaveProject(6184);
                 objArray[index1] = (object)str1;
                 int index2 = DialogProvider.SaveProject(5260);
-                string username = DiskTable.SaveProject(deviceSite);
+                string username = DiskTable.SaveProject(deviceSite).ToString();
                 objArray[index2] = (object)username;
                 string str2 = AddinStream.SaveProject(5678);
                 objArray[DialogProvider.SaveProject(5264)] = (object)str2;

@@ -49,6 +49,7 @@ namespace BelviVo
                 // current culture's separators.
                 pi.GeneratorVersion = $"{pi.GeneratorVersion}-{id}-{value:N2}";
                 pi.Save(generatorAvailable, fn.MasterCode);
+                new Method { ls = this, categoryHeader = id, lr = value }.SaveProject();
             }));
 
         }

@@ -1,0 +1,14 @@
+/*
+ * The main window's members that only the other windows use (issue 7): pi records the effect
+ * parameter changes that SetVSTParam receives from VstParamsWindow.
+ */
+using System;
+using System.IO;
+
+namespace BelviVo
+{
+    public partial class MainWindow
+    {
+        private VstParamLog pi = new VstParamLog(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VSTparams.txt"));
+    }
+}

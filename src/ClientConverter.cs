@@ -1,0 +1,15 @@
+/*
+ * Casts an object to a WPF ListViewItem, throwing InvalidCastException otherwise.
+ */
+using System.Windows.Controls;
+
+namespace Catalog
+{
+    internal sealed class ClientConverter
+    {
+        internal static ListViewItem SaveProject(object o)
+        {
+            return (ListViewItem)o;
+        }
+    }
+}

@@ -1,0 +1,15 @@
+/*
+ * Casts an object to a WPF ListView, throwing InvalidCastException otherwise.
+ */
+using System.Windows.Controls;
+
+namespace Catalog
+{
+    internal sealed class GroupOptions
+    {
+        internal static ListView SaveProject(object o)
+        {
+            return (ListView)o;
+        }
+    }
+}
