@@ -251,6 +251,8 @@ namespace BelviVo
             {
                 RequestData = Encoding.UTF8.GetBytes("MSG" + ":" + jc.Text);
                 Client.Send(RequestData, RequestData.Length, ActualServerEP);
+                hf.Visibility = Visibility.Hidden;
+                findRoot.Start();
             }
         }
 

@@ -46,6 +46,8 @@ namespace BelviVo
 			gt.CellEditEnding += ListData_CellEditEnding;
 			gt.BeginningEdit += ListData_BeginningEdit;
 			gt.Loaded += ListData_Loaded;
+			gt.SelectionChanged += ListData_SelectionChanged;
+			gt.PreviewMouseLeftButtonDown += ListData_PreviewMouseLeftButtonDown;
 			dataGrid.Sorting += SongColumn_Sorting;
 
 			gv.Click += Play_Click;
@@ -119,6 +121,7 @@ namespace BelviVo
 			ii.PreviewMouseLeftButtonDown += OnMouseLeftButtonDown;
 			ii.BeginningEdit += OnBeginEdit;
 			ii.CellEditEnding += ReservedData_CellEditEnding;
+			ii.CellEditEnding += OnEndEdit;
 
 			il.Click += ReservedContextMenu_Click;
 			io.Click += ReservedContextMenu_Click;
