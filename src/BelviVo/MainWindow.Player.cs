@@ -2,15 +2,15 @@
  * The window's part of talking to the player (the server). Discovery and keep-alive (FreeGroup,
  * ConnectionStatusTimer_Tick) name the end points, receive buffer, flags and timer that the
  * constructor sets up with gd, ge, gb, gf, gg and gi. ConnectionContext handles, on the window's
- * thread, each message the found player sends: a name, then its values, joined by ':'. The
- * player's own message names are not in this source; they are the names of the window's fields
- * they fill (the effect lists and VSTparams), and PLAYED for a song that leaves the queue.
+ * thread, each message the found player sends: a name, then its values, joined by ':'. Nothing
+ * else fills the effect lists (the settings window reads them) or VSTparams and opens their window
+ * (BatchBuildConnection). The player's own message names are not in this source: here they are the
+ * names of the fields they fill.
  */
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Windows.Threading;
-using Catalog;
 
 namespace BelviVo
 {
@@ -54,21 +54,16 @@ namespace BelviVo
                 List<string> values = parts.Skip(1).ToList();
                 switch (parts[0])
                 {
-                    case "AVAILABLEVST": mw.AvailableVST = values; break;
+                    case "AvailableVST": mw.AvailableVST = values; break;
                     case "MIC1VST": mw.MIC1VST = values; break;
                     case "MIC2VST": mw.MIC2VST = values; break;
                     case "MUSICVST": mw.MUSICVST = values; break;
                     case "MUSICRTVST": mw.MUSICRTVST = values; break;
                     case "MASTERVST": mw.MASTERVST = values; break;
-                    case "VSTPARAMS":
+                    case "VSTparams":
                         // The answer to GetVSTparams: the parameters of the effect it asked for.
                         mw.VSTparams = values;
                         mw.BatchBuildConnection();
-                        break;
-                    case "PLAYED":
-                        DeviceSite song = mw.fo.ReservedSet.FirstOrDefault(s => values.Count > 0 && s.SongNum.ToString() == values[0]);
-                        if (song != null)
-                            mw.fo.ReservedSet.Remove(song);
                         break;
                 }
             }
