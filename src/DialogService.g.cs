@@ -152,7 +152,7 @@ namespace Catalog {
                 EmulatorManager.SaveProject(deviceSite, QueueProvider.SaveProject(sender).Header.ToString());
                 BelviVo.MainWindow mainWindow = this.mainWindow;
                 Encoding utF8 = Encoding.UTF8;
-                object[] objArray = FormTable.SaveProject(DialogProvider.SaveProject(5252));
+                object[] objArray = new object[DialogProvider.SaveProject(5252)];
                 int index1 = DialogProvider.SaveProject(5256);
                 string str1 = AddinStream.SaveProject(6184);
                 objArray[index1] = (object)str1;

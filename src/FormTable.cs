@@ -1,14 +1,15 @@
 /*
- * Makes an empty object array of the given length.
+ * Gives the dispatcher priority with the given number, at which the window queues its work.
  */
+using System.Windows.Threading;
 
 namespace Catalog
 {
     internal sealed class FormTable
     {
-        internal static object[] SaveProject(int length)
+        internal static DispatcherPriority SaveProject(int priority)
         {
-            return new object[length];
+            return (DispatcherPriority)priority;
         }
     }
 }
