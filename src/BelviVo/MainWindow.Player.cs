@@ -4,7 +4,7 @@
  * constructor sets up with gd, ge, gb, gf, gg and gi. ConnectionContext handles, on the window's
  * thread, each message the found player sends: a name, then its values, joined by ':'. Nothing
  * else fills the effect lists (the settings window reads them) or VSTparams and opens their window
- * (BatchBuildConnection). The player's own message names are not in this source: here they are the
+ * (BatchBuildConnection), nor the player's master code that the command gates compare. The player's own message names are not in this source: here they are the
  * names of the fields they fill.
  */
 using System.Collections.Generic;
@@ -64,6 +64,11 @@ namespace BelviVo
                         // The answer to GetVSTparams: the parameters of the effect it asked for.
                         mw.VSTparams = values;
                         mw.BatchBuildConnection();
+                        break;
+                    case "MasterCode":
+                        // The player's own code, read nowhere else: the commands that drive the
+                        // player go out only while the code typed in jg (fn.MasterCode) matches it.
+                        mw.generatorAvailable = string.Join(":", values);
                         break;
                 }
             }
