@@ -59,7 +59,16 @@ namespace BelviVo
                     case "MIC2VST": mw.MIC2VST = values; break;
                     case "MUSICVST": mw.MUSICVST = values; break;
                     case "MUSICRTVST": mw.MUSICRTVST = values; break;
-                    case "MASTERVST": mw.MASTERVST = values; break;
+                    case "MASTERVST":
+                        mw.MASTERVST = values;
+                        // The last list of the answer the effects button asked for (versionCache):
+                        // the effects window opens on the lists now filled.
+                        if (mw.versionCache)
+                        {
+                            mw.versionCache = false;
+                            i.categoryHeader.SaveProject();
+                        }
+                        break;
                     case "VSTparams":
                         // The answer to GetVSTparams: the parameters of the effect it asked for.
                         mw.VSTparams = values;
