@@ -152,12 +152,12 @@ namespace Catalog {
                 EmulatorManager.SaveProject(deviceSite, QueueProvider.SaveProject(sender).Header.ToString());
                 BelviVo.MainWindow mainWindow = this.mainWindow;
                 Encoding utF8 = Encoding.UTF8;
-                object[] objArray = FormTable.SaveProject(DialogProvider.SaveProject(5252));
+                object[] objArray = new object[DialogProvider.SaveProject(5252)];
                 int index1 = DialogProvider.SaveProject(5256);
                 string str1 = AddinStream.SaveProject(6184);
                 objArray[index1] = (object)str1;
                 int index2 = DialogProvider.SaveProject(5260);
-                string username = DiskTable.SaveProject(deviceSite);
+                string username = DiskTable.SaveProject(deviceSite).ToString();
                 objArray[index2] = (object)username;
                 string str2 = AddinStream.SaveProject(5678);
                 objArray[DialogProvider.SaveProject(5264)] = (object)str2;

@@ -49,6 +49,7 @@ namespace BelviVo
                 // current culture's separators.
                 pi.GeneratorVersion = $"{pi.GeneratorVersion}-{id}-{value:N2}";
                 pi.Save(generatorAvailable, fn.MasterCode);
+                new Method { ls = this, categoryHeader = id, lr = value }.SaveProject();
             }));
 
         }
@@ -354,6 +355,7 @@ namespace BelviVo
             if (rw.Value)
             {
                 await Task.Run(() => { });
+                SaveCatalogue();
             }
         }
 
@@ -593,7 +595,7 @@ namespace BelviVo
         {
             try
             {
-                if (ActivityManager.SaveProject(AspectManager.SaveProject(fm), AddinStream.SaveProject(7082)))
+                if (ActivityManager.SaveProject(AspectManager.SaveProject(fs), AddinStream.SaveProject(7082)))
                 {
                     if(fn.ForceName == DialogProvider.SaveProject(6628))
                     {
@@ -693,7 +695,7 @@ namespace BelviVo
             try
             {
                 var query = VectorSerializer.SaveProject(AddinStream.SaveProject(1103), line);
-                var videoResponses = ConnectionInfo.SplitConfig(categoryHeader, query, DialogProvider.SaveProject(6732) != 0);
+                var videoResponses = ConnectionInfo.SplitConfig(req, query, DialogProvider.SaveProject(6732) != 0);
 
                 int maxNum = videoResponses.Max((YTLink.VideoInfo i) => DialogProvider.SaveProject(i));
                 return DirectoryConverter.SaveProject(videoResponses.First((YTLink.VideoInfo i) => DialogProvider.SaveProject(i) == maxNum));

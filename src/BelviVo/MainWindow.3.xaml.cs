@@ -53,72 +53,72 @@ namespace BelviVo
                     {
                         case "ev":
                             if (column.Visibility == Visibility.Visible)
-                                fn.ShowEV = true;
+                                fn.ShowEV = 1;
                             else if (column.Visibility == Visibility.Hidden)
-                                fn.ShowEV = false;
+                                fn.ShowEV = 0;
                             break;
 
                         case "type":
                             if (column.Visibility == Visibility.Visible)
-                                fn.ShowType = true;
+                                fn.ShowType = 1;
                             else if (column.Visibility == Visibility.Hidden)
-                                fn.ShowType = false;
+                                fn.ShowType = 0;
                             break;
 
                         case "class":
                             if (column.Visibility == Visibility.Visible)
-                                fn.ShowClass = true;
+                                fn.ShowClass = 1;
                             else if (column.Visibility == Visibility.Hidden)
-                                fn.ShowClass = false;
+                                fn.ShowClass = 0;
                             break;
 
                         case "tone":
                             if (column.Visibility == Visibility.Visible)
-                                fn.ShowTone = true;
+                                fn.ShowTone = 1;
                             else if (column.Visibility == Visibility.Hidden)
-                                fn.ShowTone = false;
+                                fn.ShowTone = 0;
                             break;
 
                         case "tempo":
                             if (column.Visibility == Visibility.Visible)
-                                fn.ShowTempo = true;
+                                fn.ShowTempo = 1;
                             else if (column.Visibility == Visibility.Hidden)
-                                fn.ShowTempo = false;
+                                fn.ShowTempo = 0;
                             break;
 
                         case "title":
                             if (column.Visibility == Visibility.Visible)
-                                fn.ShowTitle = true;
+                                fn.ShowTitle = 1;
                             else if (column.Visibility == Visibility.Hidden)
-                                fn.ShowTitle = false;
+                                fn.ShowTitle = 0;
                             break;
 
                         case "singer":
                             if (column.Visibility == Visibility.Visible)
-                                fn.ShowSinger = true;
+                                fn.ShowSinger = 1;
                             else if (column.Visibility == Visibility.Hidden)
-                                fn.ShowSinger = false;
+                                fn.ShowSinger = 0;
                             break;
 
                         case "author":
                             if (column.Visibility == Visibility.Visible)
-                                fn.ShowAuthor = true;
+                                fn.ShowAuthor = 1;
                             else if (column.Visibility == Visibility.Hidden)
-                                fn.ShowAuthor = false;
+                                fn.ShowAuthor = 0;
                             break;
 
                         case "producer":
                             if (column.Visibility == Visibility.Visible)
-                                fn.ShowProducer = true;
+                                fn.ShowProducer = 1;
                             else if (column.Visibility == Visibility.Hidden)
-                                fn.ShowProducer = false;
+                                fn.ShowProducer = 0;
                             break;
 
                         case "lyric":
                             if (column.Visibility == Visibility.Visible)
-                                fn.ShowLyric = true;
+                                fn.ShowLyric = 1;
                             else if (column.Visibility == Visibility.Hidden)
-                                fn.ShowLyric = false;
+                                fn.ShowLyric = 0;
                             break;
 
                         default:
@@ -168,43 +168,43 @@ namespace BelviVo
             // in gt.
             if (e.Column.Header.ToString() == "EV")
             {
-                SongBase temp = (SongBase)gt.SelectedItem;
+                Catalog.DeviceSite temp = (Catalog.DeviceSite)gt.SelectedItem;
                 // The write happens only when IndexLookup returns a negative value for the song.
                 if (IndexLookup(temp) < 0)
                 {
                     TextBox tb = e.EditingElement as TextBox;
-                    int index = ((List<SongBase>)fo).IndexOf(temp);
-                    ((List<SongBase>)fo)[index].EV = tb.Text;
+                    int index = fo.IndexOf(temp);
+                    fo[index].Language = tb.Text;
                 }
              }
             else if (e.Column.Header.ToString() == "Type")
             {
-                SongBase temp = (SongBase)gt.SelectedItem;
+                Catalog.DeviceSite temp = (Catalog.DeviceSite)gt.SelectedItem;
                 if (IndexLookup(temp) < 0)
                 {
                     TextBox tb = e.EditingElement as TextBox;
-                    int index = ((List<SongBase>)fo).IndexOf(temp);
-                    ((List<SongBase>)fo)[index].Type = tb.Text;
+                    int index = fo.IndexOf(temp);
+                    fo[index].Type = tb.Text;
                 }
             }
             else if (e.Column.Header.ToString() == "Class")
             {
-                SongBase temp = (SongBase)gt.SelectedItem;
+                Catalog.DeviceSite temp = (Catalog.DeviceSite)gt.SelectedItem;
                 if (IndexLookup(temp) < 0)
                 {
                     TextBox tb = e.EditingElement as TextBox;
-                    int index = ((List<SongBase>)fo).IndexOf(temp);
-                    ((List<SongBase>)fo)[index].Class = tb.Text;
+                    int index = fo.IndexOf(temp);
+                    fo[index].Classified = tb.Text;
                 }
             }
             else if (e.Column.Header.ToString() == "Lyricist")
             {
-                SongBase temp = (SongBase)gt.SelectedItem;
+                Catalog.DeviceSite temp = (Catalog.DeviceSite)gt.SelectedItem;
                 if (IndexLookup(temp) < 0)
                 {
                     TextBox tb = e.EditingElement as TextBox;
-                    int index = ((List<SongBase>)fo).IndexOf(temp);
-                    ((List<SongBase>)fo)[index].Lyricist = tb.Text;
+                    int index = fo.IndexOf(temp);
+                    fo[index].Lyric = tb.Text;
                 }
             }
         }
@@ -217,13 +217,13 @@ namespace BelviVo
         {
             if (e.Column.Header.ToString() == "ID")
             {
-                SongBase temp = (SongBase)ii.SelectedItem;
+                Catalog.DeviceSite temp = (Catalog.DeviceSite)ii.SelectedItem;
 
                 TextBox tb = e.EditingElement as TextBox;
                 // The entry is located by reference in fo.ReservedSet, so the edited object itself
                 // gets the new ID.
                 int index = fo.ReservedSet.IndexOf(temp);
-                fo.ReservedSet[index].ID = tb.Text;
+                fo.ReservedSet[index].SongNum = int.Parse(tb.Text);
 
                 // The message is "7", then IndexLookup's result, then "#songtitle#0#", then the
                 // new ID. For a lookup result of 12 and an ID of "345" it reads

@@ -46,6 +46,9 @@ namespace BelviVo
 			gt.CellEditEnding += ListData_CellEditEnding;
 			gt.BeginningEdit += ListData_BeginningEdit;
 			gt.Loaded += ListData_Loaded;
+			gt.SelectionChanged += ListData_SelectionChanged;
+			gt.PreviewMouseLeftButtonDown += ListData_PreviewMouseLeftButtonDown;
+			dataGrid.Sorting += SongColumn_Sorting;
 
 			gv.Click += Play_Click;
 			gw.Click += AddReseredList;
@@ -118,6 +121,7 @@ namespace BelviVo
 			ii.PreviewMouseLeftButtonDown += OnMouseLeftButtonDown;
 			ii.BeginningEdit += OnBeginEdit;
 			ii.CellEditEnding += ReservedData_CellEditEnding;
+			ii.CellEditEnding += OnEndEdit;
 
 			il.Click += ReservedContextMenu_Click;
 			io.Click += ReservedContextMenu_Click;
@@ -170,7 +174,7 @@ namespace BelviVo
 
 		private void TestDockingPane()
 		{
-			ga.Stop();
+			findRoot.Stop();
 
 			hf.Visibility = Visibility.Visible;
 
