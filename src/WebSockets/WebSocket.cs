@@ -219,6 +219,11 @@ namespace WebSockets
             catch (ObjectDisposedException)
             {
             }
+            catch (Exception e)
+            {
+                // A command that fails ends the session through its Error event, not the process.
+                FireError(e);
+            }
             BuildDomain();
         }
 
