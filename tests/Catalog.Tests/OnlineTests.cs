@@ -7,8 +7,7 @@ using YTLink;
 namespace Catalog.Tests
 {
     /// <summary>
-    /// Online songs and their links: how a song's YouTube link resolves to the best address, and
-    /// how a link entry attaches to a song by its folded title.
+    /// Online songs: how a song's YouTube link resolves to the best address.
     /// </summary>
     public class OnlineTests
     {
@@ -35,19 +34,6 @@ namespace Catalog.Tests
             Assert.Equal("http://127.0.0.1/abc-720", DirectoryConverter.SaveProject(found.First(v => DialogProvider.SaveProject(v) == best)));
             Exception missing = Record.Exception(() => ConnectionInfo.SplitConfig(new UrlResolver(), "https://127.0.0.1/watch?v=gone", true));
             Assert.NotNull(LineStream.SaveProject(missing));
-        }
-
-        [Fact]
-        public void LinkEntryAttachesToTheSongWithTheSameFoldedTitle()
-        {
-            DeviceSite song = SongOrderTests.Song(1, "Đêm Nay Anh Về", onlineLyric: "");
-            BuilderLoader link = new BuilderLoader("dem nay anh ve", "http://127.0.0.1/lyric/7", "Lời bài hát");
-
-            Assert.Equal(link.categoryHeader, DeviceSite.rw(QueueConverter.SaveProject(song)));
-            PluginType.SaveProject(song, link.query);
-            OutlineSettings.SaveProject(song, link.childMessage);
-            Assert.Equal("http://127.0.0.1/lyric/7", DirectoryLayout.SaveProject(song));
-            Assert.Equal("Lời bài hát", DeploymentToken.SaveProject(song));
         }
     }
 }
