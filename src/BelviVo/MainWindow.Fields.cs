@@ -60,6 +60,9 @@ namespace BelviVo
             fo = new SongCatalog(userSettings);
             gt.ItemsSource = fo;
             ii.ItemsSource = fo.ReservedSet;
+            // The download thread adds its songs to both lists the grids show.
+            System.Windows.Data.BindingOperations.EnableCollectionSynchronization(fo, mutex);
+            System.Windows.Data.BindingOperations.EnableCollectionSynchronization(fo.Songs, mutex);
             OutlineManager stateMachine = default(OutlineManager);
             stateMachine.ml = this;
             stateMachine.mk = AsyncVoidMethodBuilder.Create();
