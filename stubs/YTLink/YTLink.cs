@@ -3,7 +3,8 @@
  * video; YouTube can't be reached here. Resolving reads the local list named by the environment
  * variable CATALOG_YTLINK_VIDEOS: one address a line, videoId<TAB>resolution<TAB>address. The
  * video id is taken from the link (its v= parameter, else its last path segment) and every line
- * with that id is returned; a link with none throws VideoNotAvailableException.
+ * with that id is returned; a link with none throws VideoNotAvailableException. No address is
+ * built in: every answer comes from that file.
  */
 using System;
 using System.Collections.Generic;

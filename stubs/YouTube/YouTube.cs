@@ -5,7 +5,8 @@
  * by the environment variable CATALOG_YOUTUBE_VIDEOS: one video a line,
  * kind<TAB>videoId<TAB>title<TAB>definition(high|standard)<TAB>thumbnail URL. It keeps the lines
  * whose title holds every word of the query (case ignored), of the requested type and video
- * definition, in file order (by title when Order is Title), up to MaxResults.
+ * definition, in file order (by title when Order is Title), up to MaxResults. No answer is built
+ * in: without the file a search fails.
  */
 using System;
 using System.Collections.Generic;
