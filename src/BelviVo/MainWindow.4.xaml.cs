@@ -372,9 +372,13 @@ namespace BelviVo
                                 // separator differs from it throws, ends the whole download and
                                 // leaves later records unread.
                                 DeviceSite song = new DeviceSite(int.Parse(array4[DialogProvider.SaveProject(7660)]), array4[DialogProvider.SaveProject(7664)], array4[DialogProvider.SaveProject(7668)], array4[DialogProvider.SaveProject(7672)], array4[DialogProvider.SaveProject(7676)], array4[DialogProvider.SaveProject(7680)], array4[DialogProvider.SaveProject(7684)], array4[DialogProvider.SaveProject(7688)], array4[DialogProvider.SaveProject(7692)], array4[DialogProvider.SaveProject(7696)], int.Parse(array4[DialogProvider.SaveProject(7700)]), array4[DialogProvider.SaveProject(7704)], int.Parse(array4[DialogProvider.SaveProject(7708)]), bool.Parse(array4[DialogProvider.SaveProject(7712)]), int.Parse(array4[DialogProvider.SaveProject(7716)]), array4[DialogProvider.SaveProject(7720)], array4[DialogProvider.SaveProject(7724)], float.Parse(array4[DialogProvider.SaveProject(7728)]), array4[DialogProvider.SaveProject(7732)]);
-                                // Each song is added to two collections reached through fo.
-                                OutlineScope.SaveProject(this.fo).Add(song);
-                                OptionsType.SaveProject(this.fo).Add(song);
+                                // Each song is added to two collections reached through fo,
+                                // under the lock the grids read them with.
+                                lock (this.mutex)
+                                {
+                                    OutlineScope.SaveProject(this.fo).Add(song);
+                                    OptionsType.SaveProject(this.fo).Add(song);
+                                }
                             }
                             // Every record in the range is written as received, so the file keeps
                             // malformed lines that were not turned into songs.
