@@ -1,7 +1,6 @@
 /*
- * The window's members that only printing and the online links use: the print job that
- * ResolveXmlFile runs slice by slice, the slice size, and the per-slice step that attaches link
- * entries to songs.
+ * The window's members that only printing uses: the print job that ResolveXmlFile runs slice
+ * by slice, and the slice size.
  */
 using System.Threading;
 using System.Windows;
@@ -58,17 +57,6 @@ namespace BelviVo
             internal void AddAllResult()
             {
                 Job.SplitConfig();
-            }
-        }
-
-        private sealed partial class ConditionHelper
-        {
-            /// <summary>
-            /// Attaches the link entries to the songs of slice index, mo songs a slice.
-            /// </summary>
-            internal void SaveProject(int index)
-            {
-                mp.SplitConfig(index * mo, (index + 1) * mo, categoryHeader);
             }
         }
     }
