@@ -2,7 +2,9 @@
  * STAND-IN for the obfuscator's store of the program's own strings and constants, which is not
  * part of this source. It decodes nothing: every lookup reads a plain table of key<TAB>value
  * lines from the file that the environment variable CATALOG_HIDDEN_VALUES names, and throws a
- * KeyNotFoundException naming the key when there is no such file or key. No table ships.
+ * KeyNotFoundException naming the key and its kind when there is no such file or key. Strings
+ * and numbers are two key spaces: a string's line writes its key with the prefix s (s8985), a
+ * number's line the plain key (8116). No table ships.
  */
 using System;
 using System.Collections.Generic;
@@ -17,11 +19,11 @@ namespace Catalog
 
         private static Dictionary<string, string> table;
 
-        internal static string Lookup(int key)
+        internal static string Lookup(int key, bool text)
         {
             string value;
-            if (!Table().TryGetValue(key.ToString(CultureInfo.InvariantCulture), out value))
-                throw new KeyNotFoundException("hidden value " + key + " is not in the table that CATALOG_HIDDEN_VALUES names");
+            if (!Table().TryGetValue((text ? "s" : "") + key.ToString(CultureInfo.InvariantCulture), out value))
+                throw new KeyNotFoundException("hidden " + (text ? "string " : "number ") + key + " is not in the table that CATALOG_HIDDEN_VALUES names");
             return value;
         }
 
@@ -55,7 +57,7 @@ namespace Catalog
     {
         internal static string SaveProject(int key)
         {
-            return HiddenValues.Lookup(key);
+            return HiddenValues.Lookup(key, true);
         }
     }
 
@@ -64,17 +66,17 @@ namespace Catalog
     {
         internal static int SaveProject(int key)
         {
-            return int.Parse(HiddenValues.Lookup(key), CultureInfo.InvariantCulture);
+            return int.Parse(HiddenValues.Lookup(key, false), CultureInfo.InvariantCulture);
         }
 
         internal static double qr(int key)
         {
-            return double.Parse(HiddenValues.Lookup(key), CultureInfo.InvariantCulture);
+            return double.Parse(HiddenValues.Lookup(key, false), CultureInfo.InvariantCulture);
         }
 
         internal static float qq(int key)
         {
-            return float.Parse(HiddenValues.Lookup(key), CultureInfo.InvariantCulture);
+            return float.Parse(HiddenValues.Lookup(key, false), CultureInfo.InvariantCulture);
         }
     }
 }

@@ -1,9 +1,10 @@
 /*
  * STAND-IN for the karaoke player (the server), which can't be had: a small console program on
- * this machine (127.0.0.1 only) for the window to talk to. It takes its ports from the same
- * hidden-value table as the window (CATALOG_HIDDEN_VALUES): discovery on 8116, the song list on
- * 7552, uploads on 7744, and commands on 5000 as the window sends them. It answers SEARCHING with
- * CONNECTION_OK and each keep-alive with KONEXE_PREUSPESNE, prints every command, serves its own
+ * this machine (127.0.0.1 only) for the window to talk to. It reads its ports and separators as
+ * numbers (plain keys) from the same hidden-value table as the window (CATALOG_HIDDEN_VALUES):
+ * discovery on 8116, the song list on 7552, uploads on 7744, and commands on 5000 as the window
+ * sends them. It answers SEARCHING with CONNECTION_OK and each keep-alive with
+ * KONEXE_PREUSPESNE, prints every command, serves its own
  * song list (a file of tab-separated records, rejoined with the table's separators) after a
  * length header, saves each upload, and sends each line typed on its console to the window.
  *

@@ -14,7 +14,7 @@ namespace Catalog.Tests
         public CatalogueTests()
         {
             System.IO.Directory.CreateDirectory(folder);
-            Dictionary<int, object> values = new Dictionary<int, object>
+            Dictionary<int, object> numbers = new Dictionary<int, object>
             {
                 // quicksort bounds and steps
                 { 8220, 0 }, { 8224, 1 }, { 8228, 0 }, { 8232, 1 }, { 8236, 1 }, { 8240, 1 },
@@ -27,8 +27,9 @@ namespace Catalog.Tests
                 { 7644, 1 }, { 7648, 0 }, { 7652, (int)'|' }, { 7656, 19 },
             };
             for (int i = 0; i < 19; i++)
-                values.Add(7660 + 4 * i, i);
-            Hidden.Use(values);
+                numbers.Add(7660 + 4 * i, i);
+            // the same keys as strings: the Popular button's name and the download request
+            Hidden.Use(strings: new Dictionary<int, string> { { 7668, "Popular" }, { 8220, "LIST" } }, numbers: numbers);
         }
 
         private static DeviceSite Song(int number, string title, string singer, string author = "x", string path = "p")
@@ -175,6 +176,7 @@ namespace Catalog.Tests
             File.AppendAllText(Path.Combine(folder, "songs.txt"), "short|line\r\n", System.Text.Encoding.Unicode);
             SongCatalog back = Catalogue();
             Assert.Equal("Biển,Mưa", Titles(back.Songs));
+            Assert.Equal("Popular", AddinStream.SaveProject(7668));
             DeviceSite loaded = back.Songs[1];
             Assert.Equal(new object[] { 5, "An, Lam", "Trịnh", "p5", 2, 0.5f },
                 new object[] { loaded.SongNum, loaded.Singer, loaded.Author, loaded.SongPath, loaded.Favorite, loaded.PeakVolume });

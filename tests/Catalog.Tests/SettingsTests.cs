@@ -13,8 +13,8 @@ namespace Catalog.Tests
 {
     public class SettingsTests
     {
-        // Saved fields in ReadConfig's order, their read keys and SaveConfig's write keys. The test's
-        // key texts are the read keys' numbers, as 4368 is also a number the constructor reads.
+        // Saved fields in ReadConfig's order, their read keys and SaveConfig's write keys. The setting
+        // names are the fields' names; string 4368 names AuthorWidth while number 4368 is TempoWidth's default.
         private static readonly string[] Saved = { "TitleWide", "SingerWidth", "AuthorWidth", "ProducerWidth", "LyricWide", "ClassWidth", "ShowEV", "ShowType", "ShowClass", "ShowTone", "ShowTempo", "ShowAuthor", "ShowProducer", "ShowSinger", "ShowTitle", "SongListWidth", "SongListHeight", "ServerIP", "DeleteFolder", "MasterCode", "ForceName", "youtubesearch" };
         private static readonly int[] ReadKeys = { 4326, 4345, 4368, 4391, 4418, 4437, 4458, 4471, 4488, 4507, 4524, 4543, 4564, 4589, 4610, 4629, 4656, 4685, 4702, 4727, 4748, 4767 };
         private static readonly Dictionary<int, string> WriteKeys = new Dictionary<int, string> {
@@ -26,12 +26,12 @@ namespace Catalog.Tests
         // Constructor defaults are their keys; file name, "=" separator, two parts per line.
         private static void UseConfigTable()
         {
-            var t = new Dictionary<int, object> { { 5306, "ip0" }, { 5325, "code0" }, { 4293, "settings.txt" },
-                { 4112, 1 }, { 4116, 0 }, { 4120, (int)'=' }, { 4124, 2 }, { 4128, 0 }, { 4336, -1 } };
-            for (int k = 4344; k <= 4428; k += 4) t[k] = k;
-            for (int i = 0; i < Saved.Length; i++) { t[ReadKeys[i]] = ReadKeys[i]; t[4248 + 4 * i] = 1; }
-            foreach (var w in WriteKeys) t[w.Key] = ReadKeys[Array.IndexOf(Saved, w.Value)] + "=";
-            Hidden.Use(t);
+            var strings = new Dictionary<int, string> { { 5306, "ip0" }, { 5325, "code0" }, { 4293, "settings.txt" } };
+            var numbers = new Dictionary<int, object> { { 4112, 1 }, { 4116, 0 }, { 4120, (int)'=' }, { 4124, 2 }, { 4128, 0 }, { 4336, -1 } };
+            for (int k = 4344; k <= 4428; k += 4) numbers[k] = k;
+            for (int i = 0; i < Saved.Length; i++) { strings[ReadKeys[i]] = Saved[i]; numbers[4248 + 4 * i] = 1; }
+            foreach (var w in WriteKeys) strings[w.Key] = w.Value + "=";
+            Hidden.Use(strings, numbers);
         }
 
         private static string NewDir()
@@ -89,10 +89,11 @@ namespace Catalog.Tests
 
         private static void UseEntryTable(string methodPath)
         {
-            Hidden.Use(new Dictionary<int, object> {
+            Hidden.Use(strings: new Dictionary<int, string> {
                 { 10556, "ID" }, { 10567, "Keywords" }, { 6441, "ALL" }, { 10504, "pw-default" }, { 10531, "code-default" },
-                { 10140, 45 }, { 388, "/" }, { 10152, (int)'|' }, { 6431, "valid" }, { 6436, "invalid" },
-                { 10570, "ftp://127.0.0.1/" }, { 10615, "RETR" }, { 10624, "user" }, { 10631, "pwd" }, { 10648, methodPath } });
+                { 388, "/" }, { 6431, "valid" }, { 6436, "invalid" },
+                { 10570, "ftp://127.0.0.1/" }, { 10615, "RETR" }, { 10624, "user" }, { 10631, "pwd" }, { 10648, methodPath } },
+                numbers: new Dictionary<int, object> { { 10140, 45 }, { 10152, (int)'|' } });
         }
 
         private const string Entries =

@@ -17,7 +17,7 @@ namespace Catalog.Tests
         /// <summary>Values this test picks for the comparers' and the sort's hidden constants.</summary>
         internal static void UseSortTable()
         {
-            Hidden.Use(new Dictionary<int, object>
+            Hidden.Use(strings: new Dictionary<int, string>(), numbers: new Dictionary<int, object>
             {
                 { 8900, 1 }, { 8904, -1 }, { 8908, 0 },
                 { 8912, 1 }, { 8916, 1 }, { 8920, 1 }, { 8924, 1 },

@@ -21,10 +21,13 @@ namespace Catalog.Tests
         public WebSocketTests()
         {
             // Command names, messages and thresholds are the test's own choice.
-            Hidden.Use(new Dictionary<int, object>
+            Hidden.Use(strings: new Dictionary<int, string>
             {
                 { 2214, "," }, { 3788, "X-Version" }, { 3831, "fixed, no version" }, { 3991, "fixed, server has {0}" },
-                { 4179, "no version" }, { 4242, "unreadable" }, { 2899, "closed {0} {1}" }, { 4080, 1000 }, { 4084, 1000 },
+                { 4179, "no version" }, { 4242, "unreadable" }, { 2899, "closed {0} {1}" },
+            }, numbers: new Dictionary<int, object>
+            {
+                { 4080, 1000 }, { 4084, 1000 },
                 { 4060, 21 }, { 4072, 22 }, { 4088, 23 }, { 4092, 24 }, { 4096, 25 }, { 4100, 26 }, { 4104, 27 },
             });
         }
