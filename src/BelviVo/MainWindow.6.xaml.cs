@@ -244,7 +244,7 @@ namespace BelviVo
 			rootSyncObject.IsEnabled = true;
 
 			fo.Clear();
-			fo.Clear();
+			fo.Songs.Clear();
 		}
 
 		/// <summary>
