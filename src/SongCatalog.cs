@@ -2,10 +2,11 @@
  * The song catalogue behind the main window's fo. The collection itself is the list the song grid
  * shows; Songs (also Items) holds every song of the user's store and childMessage (also
  * ReservedSet) the reserved queue. sb searches the folded keys of DeviceSite, sd lists the songs
- * reserved most often, sg and the list overloads add and drop favourites, the column sort uses one
- * comparer per column and direction, BuildDomain/InsertAssembly and UpdateBitmap/SplitEmulator
- * find and remove songs doubled by title and singer or by file, ChangeActivity renumbers the
- * catalogue and TestDockingPane saves it where the store reads it back.
+ * reserved most often, sg and the SplitConfig overloads add, list and drop favourites, the list
+ * overload of SaveProject deletes songs, the column sort uses one comparer per column and
+ * direction, BuildDomain/InsertAssembly and UpdateBitmap/SplitEmulator find and remove songs
+ * doubled by title and singer or by file, ChangeActivity renumbers the catalogue and
+ * TestDockingPane saves it where the store reads it back.
  */
 using System;
 using System.Collections.Generic;
@@ -108,11 +109,10 @@ namespace Catalog
             return Task.CompletedTask;
         }
 
-        /// <summary>Adds the songs with these numbers to the favourites.</summary>
+        /// <summary>Deletes the songs with these numbers from the catalogue and from the list shown.</summary>
         public Task SaveProject(List<int> codes)
         {
-            foreach (int code in codes)
-                sg(code);
+            Delete(store.Items.Where(s => codes.Contains(s.SongNum)));
             return Task.CompletedTask;
         }
 
@@ -192,7 +192,12 @@ namespace Catalog
 
         private void RemoveDoubles(Func<DeviceSite, string> key, StringComparer comparer)
         {
-            foreach (DeviceSite song in store.Items.GroupBy(key, comparer).SelectMany(g => g.Skip(1)).ToList())
+            Delete(store.Items.GroupBy(key, comparer).SelectMany(g => g.Skip(1)));
+        }
+
+        private void Delete(IEnumerable<DeviceSite> songs)
+        {
+            foreach (DeviceSite song in songs.ToList())
             {
                 store.Items.Remove(song);
                 Remove(song);

@@ -2,7 +2,7 @@
  * The main window's fields and members that the other parts of the class use but do not declare:
  * the catalogue fo, the song and reserve tables, the file and writer of a download, the start-up
  * thread, and the starters of the window's async state machines (start-up, search, column sort,
- * favourites and saving the list), with the small handlers the view is wired to.
+ * deleting songs and saving the list), with the small handlers the view is wired to.
  */
 using System;
 using System.Collections.Generic;
@@ -93,7 +93,7 @@ namespace BelviVo
             stateMachine.ma.Start(ref stateMachine);
         }
 
-        /// <summary>Hands the selected songs to the catalogue (out of the favourites when those are shown).</summary>
+        /// <summary>Deletes the selected songs from the catalogue (from the favourites when those are shown).</summary>
         private void Delete_Songs(object sender, RoutedEventArgs e)
         {
             FunctionProvider stateMachine = default(FunctionProvider);

@@ -113,13 +113,24 @@ namespace Catalog.Tests
         {
             SongCatalog fo = Catalogue(Song(1, "a", "x"), Song(2, "b", "y"), Song(3, "c", "z"));
             fo.sg(3);
-            await fo.SaveProject(new List<int> { 1 });
+            fo.sg(1);
             await fo.SplitConfig();
             Assert.Equal("a,c", Titles(fo));
             await fo.SplitConfig(new List<int> { 3 });
             Assert.Equal("a", Titles(fo));
             await fo.SplitConfig();
             Assert.Equal("a", Titles(fo));
+        }
+
+        [Fact]
+        public async Task DeleteRemovesTheSongsFromTheCatalogueAndTheSavedList()
+        {
+            SongCatalog fo = Catalogue(Song(1, "a", "x"), Song(2, "b", "y"), Song(3, "c", "z"));
+            await fo.sb("");
+            await fo.SaveProject(new List<int> { 2, 3 });
+            Assert.Equal("a", Titles(fo));
+            await fo.TestDockingPane();
+            Assert.Equal("a", Titles(Catalogue().Songs));
         }
 
         [Fact]
