@@ -101,7 +101,7 @@ namespace BelviVo
 
         private void ChannelSlider_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
-            if (string.Compare(generatorAvailable, fn.MasterCode) == 0)
+            if (string.Compare(generatorAvailable, fn.MasterCode) != 0)
                 return;
 
             RequestData = Encoding.UTF8.GetBytes("VOLMIXER" + ":" + e.NewValue.ToString());
@@ -162,7 +162,7 @@ namespace BelviVo
 
         private void OnMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-                if (string.Compare(generatorAvailable, fn.MasterCode) == 0)
+                if (string.Compare(generatorAvailable, fn.MasterCode) != 0)
                     return;
 
                 if (IsDragging == false) return;
@@ -244,7 +244,7 @@ namespace BelviVo
 
         private void msgBt_Click(object sender, RoutedEventArgs e)
         {
-            if (string.Compare(generatorAvailable, fn.MasterCode) == 0)
+            if (string.Compare(generatorAvailable, fn.MasterCode) != 0)
                 return;
 
             if (jc.Text.Length > 0)
