@@ -4,9 +4,9 @@
  * numbers (plain keys) from the same hidden-value table as the window (CATALOG_HIDDEN_VALUES):
  * discovery on 8116, the song list on 7552, uploads on 7744, and commands on 5000 as the window
  * sends them. It answers SEARCHING with CONNECTION_OK and each keep-alive with
- * KONEXE_PREUSPESNE, prints every command, serves its own
- * song list (a file of tab-separated records, rejoined with the table's separators) after a
- * length header, saves each upload, and sends each line typed on its console to the window.
+ * KONEXE_PREUSPESNE, prints every command, serves its own song list (a file of tab-separated
+ * records, rejoined with the table's separators) after a length header, saves each upload, and
+ * sends each line typed on its console to the window.
  *
  *   dotnet run --project stubs/Player [song list file] [upload folder]
  */
