@@ -88,7 +88,7 @@ namespace Catalog
             if (fileInfo.Exists)
             {
                 config.kk = true;
-                XmlTextReader reader = new XmlTextReader(configFilePath);
+                using XmlTextReader reader = new XmlTextReader(configFilePath);
                 // With no resolver, DTDs and external entities named in the file are not fetched.
                 reader.XmlResolver = null;
 
@@ -238,7 +238,7 @@ namespace Catalog
 
             if (xmlFileInfo.Exists)
             {
-                XmlTextReader xmlReader = new XmlTextReader(xmlFileInfo.FullName);
+                using XmlTextReader xmlReader = new XmlTextReader(xmlFileInfo.FullName);
                 xmlReader.XmlResolver = null;
 
                 while (xmlReader.Read())
@@ -329,7 +329,7 @@ namespace Catalog
                 // In passive mode the client opens the data connection to the server.
                 request.UsePassive = true;
                 request.Credentials = new NetworkCredential(cfgFtpUser, cfgFtpPwd);
-                FtpWebResponse response = (FtpWebResponse)request.GetResponse();
+                using FtpWebResponse response = (FtpWebResponse)request.GetResponse();
                 Stream responseStream = response.GetResponseStream();
                 // kl is replaced only after the response arrives, so a failed request leaves the
                 // previous list in place.
@@ -420,7 +420,7 @@ namespace Catalog
 
             try
             {
-                HttpWebResponse response = (HttpWebResponse)((HttpWebRequest)WebRequest.Create(remotePath)).GetResponse();
+                using HttpWebResponse response = (HttpWebResponse)((HttpWebRequest)WebRequest.Create(remotePath)).GetResponse();
                 Stream responseStream = response.GetResponseStream();
                 kl = new List<TextFileLoader>();
 

@@ -862,13 +862,11 @@ namespace Catalog
         /// </summary>
         internal static string rw(string d)
         {
-            ASCIIEncoding e = new ASCIIEncoding();
-
             d = d.Trim();
 
-            // Each input character writes at most one byte, so d.Length plus one terminator byte
+            // Each input character writes at most one character, so d.Length plus one terminator
             // always fits.
-            byte[] x = new byte[d.Length + 1];
+            char[] x = new char[d.Length + 1];
             int y = 0;
             char previous = '\0';
             int md;
@@ -882,7 +880,7 @@ namespace Catalog
                     // "a   b" gives "a b". Input is already trimmed, so there are no edge spaces
                     // to handle.
                     case ' ':
-                        if (previous != ' ') x[y++] = (byte)' ';
+                        if (previous != ' ') x[y++] = ' ';
                         break;
                     // Plain 'A' is listed with the accented forms; every other plain capital
                     // reaches the default branch and is lowercased there.
@@ -897,11 +895,11 @@ namespace Catalog
                     case 'ã':
                     case 'Ă':
                     case 'ă':
-                        x[y++] = (byte)'a';
+                        x[y++] = 'a';
                         break;
                     case 'Đ':
                     case 'đ':
-                        x[y++] = (byte)'d';
+                        x[y++] = 'd';
                         break;
                     case 'È':
                     case 'É':
@@ -909,7 +907,7 @@ namespace Catalog
                     case 'è':
                     case 'é':
                     case 'ê':
-                        x[y++] = (byte)'e';
+                        x[y++] = 'e';
                         break;
                     case 'Ì':
                     case 'Í':
@@ -917,7 +915,7 @@ namespace Catalog
                     case 'í':
                     case 'Ĩ':
                     case 'ĩ':
-                        x[y++] = (byte)'i';
+                        x[y++] = 'i';
                         break;
                     case 'Ò':
                     case 'Ó':
@@ -929,7 +927,7 @@ namespace Catalog
                     case 'õ':
                     case 'Ơ':
                     case 'ơ':
-                        x[y++] = (byte)'o';
+                        x[y++] = 'o';
                         break;
                     case 'Ù':
                     case 'Ú':
@@ -939,23 +937,23 @@ namespace Catalog
                     case 'ũ':
                     case 'Ư':
                     case 'ư':
-                        x[y++] = (byte)'u';
+                        x[y++] = 'u';
                         break;
                     case 'Ý':
                     case 'ý':
-                        x[y++] = (byte)'y';
+                        x[y++] = 'y';
                         break;
                     default:
                         // These ranges cover the Unicode Latin Extended Additional letters that
                         // carry stacked Vietnamese tone marks. Each block maps to its base vowel,
                         // so 'ạ' (U+1EA1) becomes 'a'.
-                        if (c >= '\u1EA0' && c <= '\u1EB7') x[y++] = (byte)'a';
-                        else if (c >= '\u1EB8' && c <= '\u1EC7') x[y++] = (byte)'e';
-                        else if (c >= '\u1EC8' && c <= '\u1ECB') x[y++] = (byte)'i';
-                        else if (c >= '\u1ECC' && c <= '\u1EE3') x[y++] = (byte)'o';
-                        else if (c >= '\u1EE4' && c <= '\u1EF1') x[y++] = (byte)'u';
-                        else if (c >= '\u1EF2' && c <= '\u1EF9') x[y++] = (byte)'y';
-                        else x[y++] = (byte)char.ToLower(c);
+                        if (c >= '\u1EA0' && c <= '\u1EB7') x[y++] = 'a';
+                        else if (c >= '\u1EB8' && c <= '\u1EC7') x[y++] = 'e';
+                        else if (c >= '\u1EC8' && c <= '\u1ECB') x[y++] = 'i';
+                        else if (c >= '\u1ECC' && c <= '\u1EE3') x[y++] = 'o';
+                        else if (c >= '\u1EE4' && c <= '\u1EF1') x[y++] = 'u';
+                        else if (c >= '\u1EF2' && c <= '\u1EF9') x[y++] = 'y';
+                        else x[y++] = char.ToLower(c);
                         break;
                 }
                 // previous holds the raw input character, so the space test above looks at the
@@ -963,11 +961,11 @@ namespace Catalog
                 previous = c;
             }
 
-            x[y] = 0;
+            x[y] = '\0';
 
             // new char[1] holds a single '\0'. TrimEnd therefore drops the terminator and any
-            // unused trailing bytes of the buffer.
-            return e.GetString(x).TrimEnd(new char[1]);
+            // unused trailing slots of the buffer.
+            return new string(x).TrimEnd(new char[1]);
         }
 
         /// <summary>
@@ -978,14 +976,12 @@ namespace Catalog
             // Builds a word-initial key. The first character is lowercased, and each later word
             // adds its folded first letter, with spaces dropped. "Tình Yêu Đôi Ta" gives 't', 'y',
             // 'd', 't', which is "tydt".
-            if (d.Length < 1)
+            if (d.Trim().Length < 1)
             {
                 return string.Empty;
             }
 
-            ASCIIEncoding e = new ASCIIEncoding();
-
-            byte[] x = new byte[d.Length + 1];
+            char[] x = new char[d.Length + 1];
 
             // The buffer was sized before trimming, so it stays large enough for the trimmed
             // string.
@@ -993,7 +989,7 @@ namespace Catalog
 
             // The first character is only lowercased, never passed through the folding table
             // below.
-            x[0] = (byte)char.ToLower(d[0]);  //把 _SongNo. 的 char 轉小寫排入
+            x[0] = char.ToLower(d[0]);  //把 _SongNo. 的 char 轉小寫排入
 
             int y = 1;
 
@@ -1025,14 +1021,14 @@ namespace Catalog
                             case 'ã':
                             case 'Ă':
                             case 'ă':
-                                x[y++] = (byte)'a';
+                                x[y++] = 'a';
                                 break;
 
                             // 'ð' folds to 'd' in this key, but rw does not map it.
                             case 'ð':
                             case 'Đ':
                             case 'đ':
-                                x[y++] = (byte)'d';
+                                x[y++] = 'd';
                                 break;
 
                             case 'È':
@@ -1041,7 +1037,7 @@ namespace Catalog
                             case 'è':
                             case 'é':
                             case 'ê':
-                                x[y++] = (byte)'e';
+                                x[y++] = 'e';
                                 break;
 
                             case 'Ì':
@@ -1050,7 +1046,7 @@ namespace Catalog
                             case 'í':
                             case 'Ĩ':
                             case 'ĩ':
-                                x[y++] = (byte)'i';
+                                x[y++] = 'i';
                                 break;
 
                             case 'Ò':
@@ -1063,7 +1059,7 @@ namespace Catalog
                             case 'õ':
                             case 'Ơ':
                             case 'ơ':
-                                x[y++] = (byte)'o';
+                                x[y++] = 'o';
                                 break;
 
                             case 'Ù':
@@ -1074,22 +1070,22 @@ namespace Catalog
                             case 'ũ':
                             case 'Ư':
                             case 'ư':
-                                x[y++] = (byte)'u';
+                                x[y++] = 'u';
                                 break;
 
                             case 'Ý':
                             case 'ý':
-                                x[y++] = (byte)'y';
+                                x[y++] = 'y';
                                 break;
 
                             default:
-                                if (c >= '\u1EA0' && c <= '\u1EB7') x[y++] = (byte)'a';
-                                else if (c >= '\u1EB8' && c <= '\u1EC7') x[y++] = (byte)'e';
-                                else if (c >= '\u1EC8' && c <= '\u1ECB') x[y++] = (byte)'i';
-                                else if (c >= '\u1ECC' && c <= '\u1EE3') x[y++] = (byte)'o';
-                                else if (c >= '\u1EE4' && c <= '\u1EF1') x[y++] = (byte)'u';
-                                else if (c >= '\u1EF2' && c <= '\u1EF9') x[y++] = (byte)'y';
-                                else x[y++] = (byte)char.ToLower(c);
+                                if (c >= '\u1EA0' && c <= '\u1EB7') x[y++] = 'a';
+                                else if (c >= '\u1EB8' && c <= '\u1EC7') x[y++] = 'e';
+                                else if (c >= '\u1EC8' && c <= '\u1ECB') x[y++] = 'i';
+                                else if (c >= '\u1ECC' && c <= '\u1EE3') x[y++] = 'o';
+                                else if (c >= '\u1EE4' && c <= '\u1EF1') x[y++] = 'u';
+                                else if (c >= '\u1EF2' && c <= '\u1EF9') x[y++] = 'y';
+                                else x[y++] = char.ToLower(c);
                                 break;
                         }
                     }
@@ -1098,9 +1094,9 @@ namespace Catalog
                 if (d[aba] == ' ') @as = true;
             }
 
-            x[y] = 0;
+            x[y] = '\0';
 
-            string vbb = e.GetString(x);
+            string vbb = new string(x);
             // Splitting at the first '\0' drops the terminator and the unused part of the buffer.
             return vbb.Split(new char[] { '\0' })[0];
         }

@@ -78,11 +78,12 @@ namespace Catalog {
             {
                 try
                 {
-                    FileStream fileStream = new FileStream(this.requestersPath, (FileMode)DialogProvider.SaveProject(5240));
-                    StreamReader streamReader = new StreamReader(fileStream, Encoding.Unicode);
+                    using FileStream fileStream = new FileStream(this.requestersPath, (FileMode)DialogProvider.SaveProject(5240));
+                    using StreamReader streamReader = new StreamReader(fileStream, Encoding.Unicode);
                     do
                     {
                         string str = streamReader.ReadLine();
+                        if (str == null) break;
                         ListViewItem listViewItem = new ListViewItem();
                         listViewItem.Content = (object)str;
                         int index3 = this.RequesterLV.Items.Add((object)listViewItem);
@@ -103,8 +104,8 @@ namespace Catalog {
         {
             if (this.saveChanges)
             {
-                FileStream fileStream = new FileStream(this.requestersPath, (FileMode)DialogProvider.SaveProject(5248));
-                StreamWriter streamWriter = new StreamWriter(fileStream, Encoding.Unicode);
+                using FileStream fileStream = new FileStream(this.requestersPath, (FileMode)DialogProvider.SaveProject(5248));
+                using StreamWriter streamWriter = new StreamWriter(fileStream, Encoding.Unicode);
                 try
                 {
                     MenuItem ik = this.mainWindow.ik;

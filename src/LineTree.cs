@@ -1,6 +1,6 @@
 /*
  * Mirrors the strict test: only a strictly greater first DiskTable value takes the first branch,
- * and equal values fall through to the else result.
+ * equal values compare as 0 and smaller ones take the else result.
  */
 namespace Catalog
 {
@@ -16,6 +16,9 @@ namespace Catalog
 		{
 			if (DiskTable.SaveProject(MemorySettings.SaveProject(x)) > DiskTable.SaveProject(MemorySettings.SaveProject(y)))
 				return DialogProvider.SaveProject(8952);
+
+			else if (DiskTable.SaveProject(MemorySettings.SaveProject(x)) == DiskTable.SaveProject(MemorySettings.SaveProject(y)))
+				return 0;
 
 			else
 				return DialogProvider.SaveProject(8956);

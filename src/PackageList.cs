@@ -1,6 +1,6 @@
 /*
- * Compares the Value that ConditionList.SaveProject reads from each item directly; equal and
- * smaller values both take the else result.
+ * Compares the Value that ConditionList.SaveProject reads from each item directly; equal values
+ * compare as 0 and smaller ones take the else result.
  */
 namespace Catalog
 {
@@ -17,6 +17,11 @@ namespace Catalog
 			if (ConditionList.SaveProject(x).Value > ConditionList.SaveProject(y).Value)
 			{
 				return DialogProvider.SaveProject(8960);
+			}
+
+			else if (ConditionList.SaveProject(x).Value == ConditionList.SaveProject(y).Value)
+			{
+				return 0;
 			}
 
 			else

@@ -1,6 +1,6 @@
 /*
  * Orders by the DiskTable.SaveProject value; only a strictly smaller first value takes the first
- * branch, so a tie returns the same value as greater.
+ * branch, a tie compares as 0 and a greater one takes the else result.
  */
 namespace Catalog
 {
@@ -16,6 +16,9 @@ namespace Catalog
 		{
 			if (DiskTable.SaveProject(MemorySettings.SaveProject(x)) < DiskTable.SaveProject(MemorySettings.SaveProject(y)))
 				return DialogProvider.SaveProject(8944);
+
+			else if (DiskTable.SaveProject(MemorySettings.SaveProject(x)) == DiskTable.SaveProject(MemorySettings.SaveProject(y)))
+				return 0;
 
 			else
 				return DialogProvider.SaveProject(8948);

@@ -42,6 +42,9 @@ namespace Catalog.Tests
             Assert.Equal("Khoa, Vy", Song(1, "x", "Vy，Khoa").Singer);
             Assert.Equal(" Solo ", Song(1, "x", " Solo ").Singer);
             Assert.Equal(string.Empty, Song(1, "").jo);
+            // letters outside the folding table are kept whole
+            DeviceSite other = Song(1, "月亮 代表", "Ēva");
+            Assert.Equal(new[] { "月亮 代表", "月代", "ēva" }, new[] { other.childMessage, other.jo, other.generatorAvailable });
             // a copy folds again from the stored, joined values
             Assert.Equal("an, lam", new DeviceSite(song).generatorAvailable);
         }
@@ -116,9 +119,9 @@ namespace Catalog.Tests
             Assert.Equal(0, new CommandDesigner<DeviceSite>().Compare(Song(4, "xy"), three));
             Assert.Equal(new[] { 3, 2, 1 }, Order(new LineTree<DeviceSite>(), one, three, two));
             Assert.Equal(new[] { 1, 2, 3 }, Order(new ServerHelper<DeviceSite>(), three, one, two));
-            // a tie takes the else branch: not greater, not smaller
-            Assert.Equal(1, new LineTree<DeviceSite>().Compare(one, Song(1, "z")));
-            Assert.Equal(1, new ServerHelper<DeviceSite>().Compare(one, Song(1, "z")));
+            // a tie compares equal either way
+            Assert.Equal(0, new LineTree<DeviceSite>().Compare(one, Song(1, "z")));
+            Assert.Equal(0, new ServerHelper<DeviceSite>().Compare(one, Song(1, "z")));
 
             PackageList<KeyValuePair<int, int>> byCount = new PackageList<KeyValuePair<int, int>>();
             List<KeyValuePair<int, int>> counts = new List<KeyValuePair<int, int>>
@@ -127,7 +130,7 @@ namespace Catalog.Tests
             };
             counts.Sort(byCount);
             Assert.Equal(new[] { 11, 12, 10 }, counts.ConvertAll(p => p.Key));
-            Assert.Equal(1, byCount.Compare(counts[0], new KeyValuePair<int, int>(1, 5)));
+            Assert.Equal(0, byCount.Compare(counts[0], new KeyValuePair<int, int>(1, 5)));
         }
     }
 }
