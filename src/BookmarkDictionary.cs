@@ -48,7 +48,10 @@ namespace Catalog
             return Uri.TryCreate(link, UriKind.Absolute, out uri) && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps);
         }
 
-        /// <summary>Writes every song, one record a line, in UTF-16 like the download.</summary>
+        /// <summary>
+        /// Writes every song, one record a line, in UTF-16 and with invariant numbers like the
+        /// download.
+        /// </summary>
         internal void Save(IList<DeviceSite> songs)
         {
             char separator = (char)DialogProvider.SaveProject(7652);
@@ -60,7 +63,7 @@ namespace Catalog
                     song.Type, song.Classified, song.Tone, song.BPM, song.Language, song.Favorite, song.Swapped, song.jt, song.Lyric,
                     song.OnlineLyric, song.PeakVolume, song.Requester };
                 for (int i = 0; i < Fields.Length; i++)
-                    f[DialogProvider.SaveProject(Fields[i])] = Convert.ToString(values[i], CultureInfo.CurrentCulture);
+                    f[DialogProvider.SaveProject(Fields[i])] = Convert.ToString(values[i], CultureInfo.InvariantCulture);
                 lines.Add(string.Join(separator.ToString(), f));
             }
             File.WriteAllLines(path, lines, Encoding.Unicode);
@@ -86,7 +89,7 @@ namespace Catalog
                 for (int i = 0; i < Fields.Length; i++)
                     v[i] = f[DialogProvider.SaveProject(Fields[i])];
                 songs.Add(new DeviceSite(int.Parse(v[0]), v[1], v[2], v[3], v[4], v[5], v[6], v[7], v[8], v[9], int.Parse(v[10]), v[11],
-                    int.Parse(v[12]), bool.Parse(v[13]), int.Parse(v[14]), v[15], v[16], float.Parse(v[17]), v[18]));
+                    int.Parse(v[12]), bool.Parse(v[13]), int.Parse(v[14]), v[15], v[16], float.Parse(v[17], CultureInfo.InvariantCulture), v[18]));
             }
             return songs;
         }

@@ -150,19 +150,20 @@ namespace BelviVo
                     // The file is known to exist here, so OpenOrCreate opens it. The encoding must
                     // match the Encoding.Unicode that SaveConfig writes with, or the keys will not
                     // match.
-                    FileStream stream = new FileStream(VectorSerializer.SaveProject(dir, AddinStream.SaveProject(4293)), FileMode.OpenOrCreate);
-                    StreamReader reader = new StreamReader(stream, Encoding.Unicode);
+                    using FileStream stream = new FileStream(VectorSerializer.SaveProject(dir, AddinStream.SaveProject(4293)), FileMode.OpenOrCreate);
+                    using StreamReader reader = new StreamReader(stream, Encoding.Unicode);
                     // Builds the separator characters for Split: an array from
                     // DomainResolver.SaveProject with one slot overwritten by another character.
                     char[] ggg = DomainResolver.SaveProject(DialogProvider.SaveProject(4112));
                     ggg[DialogProvider.SaveProject(4116)] = (char)DialogProvider.SaveProject(4120);
                     char[] ggg1 = ggg;
                     // A do-while reads one line before it first checks Peek, so the body always
-                    // runs at least once for an existing file.
+                    // runs at least once for an existing file; an empty file gives null and ends it.
                     do
                     {
 
                     string linetemp=  reader.ReadLine();
+                    if (linetemp == null) break;
                     string[] linechars= linetemp.Split(ggg1);
                     // Only lines that split into exactly the expected number of parts are used.
                     // Other lines, and lines whose first part matches no key, are skipped without

@@ -170,10 +170,9 @@ namespace BelviVo
                 // int.ToString with no format uses the current culture.
                 parts[DialogProvider.SaveProject(10608)] = categoryHeader.ToString();
                 parts[DialogProvider.SaveProject(10612)] = AddinStream.SaveProject(5678);
-                // double.ToString depends on the current culture. For example, 4.5 is written as
-                // "4,5" under a culture that uses a decimal comma, so the receiver sees whatever
-                // the local settings produce.
-                parts[DialogProvider.SaveProject(10616)] = lr.ToString();
+                // The value is written in the invariant culture, so 4.5 is "4.5" under any user
+                // culture.
+                parts[DialogProvider.SaveProject(10616)] = lr.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 // TemplateService.SaveProject joins the filled array into one string, which is
                 // then encoded as UTF-8 into the shared buffer.
                 window.RequestData = encoding.GetBytes(TemplateService.SaveProject(parts));
@@ -877,11 +876,12 @@ namespace BelviVo
                             // selects another encoding.
                             StreamReader reader = new StreamReader(stream, Encoding.Unicode);
                             int next;
-                            // The do-while reads at least one line, so an empty file still adds
-                            // one menu item whose header is null.
+                            // The do-while reads at least one line; an empty file gives null and
+                            // adds no menu item.
                             do
                             {
                                 string line = reader.ReadLine();
+                                if (line == null) break;
                                 MenuItem item = new MenuItem();
                                 item.Header = line;
                                 // Each entry is wired to citem_Click, which receives the clicked
@@ -919,6 +919,7 @@ namespace BelviVo
                             do
                             {
                                 string line = reader.ReadLine();
+                                if (line == null) break;
                                 MenuItem item = new MenuItem();
                                 item.Header = line;
                                 item.Click += new RoutedEventHandler(ml.msg_Click);

@@ -363,8 +363,9 @@ namespace BelviVo
         /// For the column bound to one specific path, sorting is only intercepted when fp is set:
         /// the event is marked handled, fo is bound back as gt's ItemsSource, and grouping is
         /// cleared. Any other column flips its own SortDirection, with no direction becoming
-        /// Ascending, and records its header in fr. When childMessage is set, it then reloads
-        /// through fo.sd or fo.SplitConfig depending on fp.
+        /// Ascending, sorts the list by it in that direction in place of the grid's own sort, and
+        /// records its header in fr. When childMessage is set, it then reloads through fo.sd or
+        /// fo.SplitConfig depending on fp.
         /// </summary>
         private async void ListData_Sorting(object sender, DataGridSortingEventArgs e)
         {
@@ -388,6 +389,13 @@ namespace BelviVo
                     else
                         vt.SortDirection = vt.SortDirection == ListSortDirection.Ascending
                             ? ListSortDirection.Descending : ListSortDirection.Ascending;
+                    // The grid's own sort would flip the direction once more, so the list is
+                    // sorted here, in the direction just set, with only this column marked.
+                    e.Handled = true;
+                    foreach (DataGridColumn other in gt.Columns)
+                        if (other != vt) other.SortDirection = null;
+                    gt.Items.SortDescriptions.Clear();
+                    gt.Items.SortDescriptions.Add(new SortDescription(vt.SortMemberPath, vt.SortDirection.Value));
                     // fr holds the header text of the last sorted column. ReservedData_Sorting
                     // writes the same field, so whichever grid was sorted last decides its value.
                     fr = vt.Header.ToString();

@@ -380,9 +380,9 @@ namespace BelviVo
             if (generatorAvailable != fn.MasterCode)
                 return;
 
-            // The message is "31" followed by the new value. A value of 0.5 gives "310.5", but
-            // double.ToString uses the current culture, so a comma-decimal culture gives "310,5".
-            RequestData = Encoding.UTF8.GetBytes(string.Concat("31", e.NewValue.ToString()));
+            // The message is "31" followed by the new value in the invariant culture: a value of
+            // 0.5 gives "310.5" under any user culture.
+            RequestData = Encoding.UTF8.GetBytes(string.Concat("31", e.NewValue.ToString(CultureInfo.InvariantCulture)));
             int sendbytes = Client.Send(RequestData, RequestData.Length, ActualServerEP);
         }
 

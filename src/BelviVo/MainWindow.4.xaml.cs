@@ -128,8 +128,12 @@ namespace BelviVo
             // so the writer must exist before the thread starts.
             if (ActivityManager.SaveProject(name, AddinStream.SaveProject(7557)))
             {
-                // An existing stream is reused rather than reopened, so a second click while a
-                // download is still writing shares the same file and writer.
+                // fy stays set until the running download has closed it, so a second click
+                // meanwhile starts no second download on the same file and writer.
+                if (this.fy != null)
+                {
+                    return;
+                }
                 if (this.fy == null)
                 {
                     // The path comes from VectorSerializer combining fu with a looked-up name, and
@@ -284,22 +288,21 @@ namespace BelviVo
 
         /// <summary>
         /// Runs on a worker thread. It connects to the server on a separate port, requests the
-        /// list, reads a header giving the total length, receives the body into one fixed buffer,
-        /// then parses records into songs and writes each record line to fz. Every exception is
-        /// swallowed, so a failed download leaves the list unchanged and shows no message.
+        /// list, reads a header giving the total length, receives the body into one buffer, then
+        /// parses records into songs and writes each record line to fz. An exception ends the
+        /// download and is shown in a message box; the socket and the file are closed either way.
         /// </summary>
         private void InsertAssembly()
         {
-            // The whole body must fit in this buffer. Receive below writes at offset num3, and
-            // once num3 plus the chunk size runs past the buffer's end, Socket.Receive throws; the
-            // catch then ends the download and skips all the closing steps further down.
+            // Receive below writes at offset num3; the buffer grows to the declared total when the
+            // next chunk would run past its end.
             byte[] array = AssistantList.SaveProject(DialogProvider.SaveProject(7548));
             try
             {
                 // This uses the same server address as the commands but a different looked-up
                 // port, so the transfer runs on a connection separate from the command sends.
                 IPEndPoint endPoint = new IPEndPoint(this.ActualServerEP.Address, DialogProvider.SaveProject(7552));
-                Socket socket = new Socket((AddressFamily)DialogProvider.SaveProject(7556), (SocketType)DialogProvider.SaveProject(7560), (ProtocolType)DialogProvider.SaveProject(7564))
+                using Socket socket = new Socket((AddressFamily)DialogProvider.SaveProject(7556), (SocketType)DialogProvider.SaveProject(7560), (ProtocolType)DialogProvider.SaveProject(7564))
                 {
                     ReceiveBufferSize = DialogProvider.SaveProject(7568)
                 };
@@ -333,6 +336,8 @@ namespace BelviVo
                     while (num4 > num3 && num2 > DialogProvider.SaveProject(7612))
                     {
                         // Each read appends at offset num3, so chunks land back to back in array.
+                        if (num3 + DialogProvider.SaveProject(7604) > array.Length)
+                            Array.Resize(ref array, num4 + DialogProvider.SaveProject(7604));
                         num2 = socket.Receive(array, num3, DialogProvider.SaveProject(7604), (SocketFlags)DialogProvider.SaveProject(7608));
                         num3 += num2;
                     }
@@ -367,11 +372,9 @@ namespace BelviVo
                             // others are still written to the file below.
                             if ((int)BookmarkList.SaveProject(array4) == DialogProvider.SaveProject(7656))
                             {
-                                // Fields are parsed with int.Parse, bool.Parse and float.Parse.
-                                // float.Parse uses the current culture, so a record whose decimal
-                                // separator differs from it throws, ends the whole download and
-                                // leaves later records unread.
-                                DeviceSite song = new DeviceSite(int.Parse(array4[DialogProvider.SaveProject(7660)]), array4[DialogProvider.SaveProject(7664)], array4[DialogProvider.SaveProject(7668)], array4[DialogProvider.SaveProject(7672)], array4[DialogProvider.SaveProject(7676)], array4[DialogProvider.SaveProject(7680)], array4[DialogProvider.SaveProject(7684)], array4[DialogProvider.SaveProject(7688)], array4[DialogProvider.SaveProject(7692)], array4[DialogProvider.SaveProject(7696)], int.Parse(array4[DialogProvider.SaveProject(7700)]), array4[DialogProvider.SaveProject(7704)], int.Parse(array4[DialogProvider.SaveProject(7708)]), bool.Parse(array4[DialogProvider.SaveProject(7712)]), int.Parse(array4[DialogProvider.SaveProject(7716)]), array4[DialogProvider.SaveProject(7720)], array4[DialogProvider.SaveProject(7724)], float.Parse(array4[DialogProvider.SaveProject(7728)]), array4[DialogProvider.SaveProject(7732)]);
+                                // Fields are parsed with int.Parse, bool.Parse and float.Parse;
+                                // the player's numbers are read in the invariant culture.
+                                DeviceSite song = new DeviceSite(int.Parse(array4[DialogProvider.SaveProject(7660)]), array4[DialogProvider.SaveProject(7664)], array4[DialogProvider.SaveProject(7668)], array4[DialogProvider.SaveProject(7672)], array4[DialogProvider.SaveProject(7676)], array4[DialogProvider.SaveProject(7680)], array4[DialogProvider.SaveProject(7684)], array4[DialogProvider.SaveProject(7688)], array4[DialogProvider.SaveProject(7692)], array4[DialogProvider.SaveProject(7696)], int.Parse(array4[DialogProvider.SaveProject(7700)]), array4[DialogProvider.SaveProject(7704)], int.Parse(array4[DialogProvider.SaveProject(7708)]), bool.Parse(array4[DialogProvider.SaveProject(7712)]), int.Parse(array4[DialogProvider.SaveProject(7716)]), array4[DialogProvider.SaveProject(7720)], array4[DialogProvider.SaveProject(7724)], float.Parse(array4[DialogProvider.SaveProject(7728)], System.Globalization.CultureInfo.InvariantCulture), array4[DialogProvider.SaveProject(7732)]);
                                 // Each song is added to two collections reached through fo,
                                 // under the lock the grids read them with.
                                 lock (this.mutex)
@@ -386,39 +389,47 @@ namespace BelviVo
                             num5 += DialogProvider.SaveProject(7736);
                         }
                     }
-                    // The writer is flushed and closed before its underlying stream. ButtonClick
-                    // reopens both only when these fields are null, so the values stored here
-                    // decide whether the next download opens a fresh file.
-                    if (this.fz != null)
-                    {
-                        this.fz.Flush();
-                        this.fz.Close();
-                        this.fz.Dispose();
-                        this.fz = DomainStack.categoryHeader;
-                        this.fy.Close();
-                        this.fy.Dispose();
-                        this.fy = ActionQueue.categoryHeader;
-                    }
                 }
-                catch (ArgumentNullException)
+                catch (ArgumentNullException ex)
                 {
+                    MessageBoxResult result = MessageBox.Show(ex.ToString());
                 }
-                catch (SocketException)
+                catch (SocketException ex)
                 {
+                    MessageBoxResult result = MessageBox.Show(ex.ToString());
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    MessageBoxResult result = MessageBox.Show(ex.ToString());
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBoxResult result = MessageBox.Show(ex.ToString());
+            }
+            finally
+            {
+                // The writer is flushed and closed before its underlying stream, whether the
+                // download ended or failed. ButtonClick starts a download only when fy is null,
+                // so the next one opens a fresh file.
+                if (this.fz != null)
+                {
+                    this.fz.Flush();
+                    this.fz.Close();
+                    this.fz.Dispose();
+                    this.fz = DomainStack.categoryHeader;
+                    this.fy.Close();
+                    this.fy.Dispose();
+                    this.fy = ActionQueue.categoryHeader;
+                }
             }
         }
 
         /// <summary>
         /// Runs the upload on a worker thread. It reads the whole file at names into memory, sends
         /// it in a single Send call over a new connection on another looked-up port, then shuts the
-        /// connection down. A missing file or a refused connection is swallowed without notice.
+        /// connection down. A missing file or a refused connection is shown in a message box, and
+        /// the socket is closed either way.
         /// </summary>
         private void BuildDomain()
         {
@@ -430,7 +441,7 @@ namespace BelviVo
                 int num = (int)PageManager.SaveProject(array);
                 IPEndPoint remoteEP = new IPEndPoint(this.ActualServerEP.Address, DialogProvider.SaveProject(7744));
                 // The send buffer is sized to the file length taken from the same byte array.
-                Socket socket = new Socket((AddressFamily)DialogProvider.SaveProject(7748), (SocketType)DialogProvider.SaveProject(7752), (ProtocolType)DialogProvider.SaveProject(7756))
+                using Socket socket = new Socket((AddressFamily)DialogProvider.SaveProject(7748), (SocketType)DialogProvider.SaveProject(7752), (ProtocolType)DialogProvider.SaveProject(7756))
                 {
                     SendBufferSize = num
                 };
@@ -443,8 +454,9 @@ namespace BelviVo
                 socket.Close();
                 socket.Dispose();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBoxResult result = MessageBox.Show(ex.ToString());
             }
         }
 

@@ -104,7 +104,7 @@ namespace BelviVo
             if (string.Compare(generatorAvailable, fn.MasterCode) != 0)
                 return;
 
-            RequestData = Encoding.UTF8.GetBytes("VOLMIXER" + ":" + e.NewValue.ToString());
+            RequestData = Encoding.UTF8.GetBytes("VOLMIXER" + ":" + e.NewValue.ToString(System.Globalization.CultureInfo.InvariantCulture));
             Client.Send(RequestData, RequestData.Length, ActualServerEP);
         }
 
@@ -148,8 +148,9 @@ namespace BelviVo
                 }
                   
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBoxResult result = MessageBox.Show(ex.ToString());
             }
         }
 
@@ -343,8 +344,8 @@ namespace BelviVo
                     }
                     catch (Exception) // if abort the socket this exception is thrown, so don't care
                     {
-                        // signal label that next wait is for keep-alive message
-                        gg = true;
+                        // the restarted login waits for discovery again, not for keep-alive
+                        gg = false;
 
                         // stop broadcast timer
                         gi.Stop();

@@ -184,11 +184,23 @@ namespace Catalog.Tests
             song.Favorite = 2;
             SongCatalog fo = Catalogue(song, Song(6, "Biển", "Tuấn"));
             await fo.TestDockingPane();
-            File.AppendAllText(Path.Combine(folder, "songs.txt"), "short|line\r\n", System.Text.Encoding.Unicode);
-            SongCatalog back = Catalogue();
-            Assert.Equal("Biển,Mưa", Titles(back.Songs));
+            // a downloaded record keeps the player's invariant numbers, whatever the user's culture
+            File.AppendAllText(Path.Combine(folder, "songs.txt"), "short|line\r\n7|Gió|Lam||x||p7||||0||0|False|0|||0.25|\r\n", System.Text.Encoding.Unicode);
+            System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            SongCatalog back;
+            try
+            {
+                back = Catalogue();
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+            }
+            Assert.Equal("Biển,Gió,Mưa", Titles(back.Songs));
+            Assert.Equal(0.25f, back.Songs[1].PeakVolume);
             Assert.Equal("Popular", AddinStream.SaveProject(7668));
-            DeviceSite loaded = back.Songs[1];
+            DeviceSite loaded = back.Songs[2];
             Assert.Equal(new object[] { 5, "An, Lam", "Trịnh", "p5", 2, 0.5f },
                 new object[] { loaded.SongNum, loaded.Singer, loaded.Author, loaded.SongPath, loaded.Favorite, loaded.PeakVolume });
         }
