@@ -1,5 +1,5 @@
 /*
- * The main window's members that only the other windows use (issue 7): pi records the effect
+ * The main window's members that only the other windows use: pi records the effect
  * parameter changes that SetVSTParam receives from VstParamsWindow.
  */
 using System;
