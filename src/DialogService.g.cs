@@ -147,7 +147,7 @@ namespace Catalog {
         }
         private void citem_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            DeviceSite deviceSite = MemorySettings.SaveProject(this.mainWindow.ii.SelectedItem);
+            DeviceSite deviceSite = MemorySettings.SaveProject(this.mainWindow.queueGrid.SelectedItem);
             if (deviceSite != null)
             {
                 EmulatorManager.SaveProject(deviceSite, QueueProvider.SaveProject(sender).Header.ToString());

@@ -1,5 +1,5 @@
 /*
- * Returns the song list of a catalogue: for fo the list the song grid shows, for the user's store
+ * Returns the song list of a catalogue: for catalog the list the song grid shows, for the user's store
  * every song it holds.
  */
 using System.Collections.ObjectModel;

@@ -1,5 +1,5 @@
 /*
- * The song catalogue behind the main window's fo. The collection itself is the list the song grid
+ * The song catalogue behind the main window's catalog. The collection itself is the list the song grid
  * shows; Songs (also Items) holds every song of the user's store and childMessage (also
  * ReservedSet) the reserved queue. sb searches the folded keys of DeviceSite, sd lists the songs
  * reserved most often, sg and the SplitConfig overloads add, list and drop favourites, the list

@@ -1,9 +1,9 @@
 /*
- * Turns user actions on two song grids and their menus into calls on the fo collection (sorting,
+ * Turns user actions on two song grids and their menus into calls on the catalog collection (sorting,
  * favourites, popular lists, duplicate handling, renumbering) and into text commands sent as UTF-8
  * bytes through Client to ActualServerEP. Selected rows are converted to DeviceSite records and
  * serialised into delimited lines before sending. Printing runs on its own thread, and SplitConfig
- * lays out a slice of the fo records as a three-column flow Table with a repeated header row.
+ * lays out a slice of the catalog records as a three-column flow Table with a repeated header row.
  * SetVSTParam and SaveVSTParam move their work onto the window's dispatcher thread, while the
  * fields fp, childMessage and fr link earlier commands to later column sorting.
  */
@@ -38,7 +38,7 @@ namespace BelviVo
         /// <summary>
         /// Runs on the window's dispatcher thread and blocks the caller until it finishes, because
         /// Dispatcher.Invoke is synchronous. After the text is appended, pi is saved with
-        /// generatorAvailable and fn.MasterCode.
+        /// generatorAvailable and config.MasterCode.
         /// </summary>
         public void SetVSTParam(int id, double value)
         {
@@ -48,7 +48,7 @@ namespace BelviVo
                 // add "-3-1,234.50" under en-US, since N2 rounds to two decimals and uses the
                 // current culture's separators.
                 pi.GeneratorVersion = $"{pi.GeneratorVersion}-{id}-{value:N2}";
-                pi.Save(generatorAvailable, fn.MasterCode);
+                pi.Save(generatorAvailable, config.MasterCode);
                 new Method { ls = this, categoryHeader = id, lr = value }.SaveProject();
             }));
 
@@ -64,28 +64,28 @@ namespace BelviVo
         }
 
         /// <summary>
-        /// Sets fp from a fixed value. ListData_Sorting reads fp to choose between fo.sd (fp true)
-        /// and fo.SplitConfig (fp false) when a column is re-sorted. The list is then reloaded
-        /// through fo.SplitConfig, whose returned task is not awaited here.
+        /// Sets fp from a fixed value. ListData_Sorting reads fp to choose between catalog.sd (fp true)
+        /// and catalog.SplitConfig (fp false) when a column is re-sorted. The list is then reloaded
+        /// through catalog.SplitConfig, whose returned task is not awaited here.
         /// </summary>
         public void Favorites()
         {
             fp = DialogProvider.SaveProject(6076) != 0;
-            fo.SplitConfig();
+            catalog.SplitConfig();
         }
 
         /// <summary>
-        /// Reloads through fo.sd with the same argument ListData_Sorting passes, and leaves fp as
+        /// Reloads through catalog.sd with the same argument ListData_Sorting passes, and leaves fp as
         /// it was.
         /// </summary>
         public void Popular()
         {
-            fo.sd(DialogProvider.SaveProject(6080));
+            catalog.sd(DialogProvider.SaveProject(6080));
         }
 
         /// <summary>
         /// Stores the Name of the object ProcessHelper derives from sender in fs and puts gu back
-        /// as gt's context menu if another one is set. It then passes that object's Content, as
+        /// as songGrid's context menu if another one is set. It then passes that object's Content, as
         /// text, to the one-argument SplitConfig overload; a null Content makes ToString throw.
         /// </summary>
         private void LetterClick(object sender, RoutedEventArgs e)
@@ -94,8 +94,8 @@ namespace BelviVo
 
             fs = result.Name;
 
-            if (gt.ContextMenu != gu)
-                gt.ContextMenu = gu;
+            if (songGrid.ContextMenu != gu)
+                songGrid.ContextMenu = gu;
 
             var hc = result.Content.ToString();
 
@@ -119,7 +119,7 @@ namespace BelviVo
         }
 
         /// <summary>
-        /// Builds one slice of the fo records as a three-column Table. Rows run from startIndex up
+        /// Builds one slice of the catalog records as a three-column Table. Rows run from startIndex up
         /// to but not including maxRows, so maxRows is an end index, not a count, and the loop
         /// stops early at the end of the list. Each data row shows the number from DiskTable, then
         /// the name and a second text. Both texts are reformatted by rm, truncated, and given
@@ -153,15 +153,15 @@ namespace BelviVo
             tbl.RowGroups.Add(new TableRowGroup());
 
             int istart = startIndex;
-            // fo's Count is read again on every pass, so a list shorter than maxRows ends the loop
+            // catalog's Count is read again on every pass, so a list shorter than maxRows ends the loop
             // at its last record.
-            while (istart < maxRows && istart < OptionsType.SaveProject(fo).Count)
+            while (istart < maxRows && istart < OptionsType.SaveProject(catalog).Count)
             {
-                DeviceSite bm = OptionsType.SaveProject(fo)[istart];
+                DeviceSite bm = OptionsType.SaveProject(catalog)[istart];
 
                 TableRow tr = new TableRow();
 
-                // The header test uses the record's index in fo, not its position in the slice. A
+                // The header test uses the record's index in catalog, not its position in the slice. A
                 // slice that starts on a multiple of the interval therefore always opens with a
                 // header row.
                 if(istart % DialogProvider.SaveProject(6112) == 0)
@@ -320,32 +320,32 @@ namespace BelviVo
             return new string(newString).Remove(outIndex);
         }
         /// <summary>
-        /// These duplicate commands and ReAssignNumber only forward to fo; the window keeps no
+        /// These duplicate commands and ReAssignNumber only forward to catalog; the window keeps no
         /// state of its own for them.
         /// </summary>
         public void CheckDup()
         {
-            fo.BuildDomain();
+            catalog.BuildDomain();
         }
 
         public void RemoveDup()
         {
-            fo.InsertAssembly();
+            catalog.InsertAssembly();
         }
 
         public void CheckDup2()
         {
-            fo.UpdateBitmap();
+            catalog.UpdateBitmap();
         }
 
         public void RemoveDup2()
         {
-            fo.SplitEmulator();
+            catalog.SplitEmulator();
         }
 
         public void ReAssignNumber()
         {
-            fo.ChangeActivity();
+            catalog.ChangeActivity();
         }
 
         public async void SaveList()
@@ -361,11 +361,11 @@ namespace BelviVo
 
         /// <summary>
         /// For the column bound to one specific path, sorting is only intercepted when fp is set:
-        /// the event is marked handled, fo is bound back as gt's ItemsSource, and grouping is
+        /// the event is marked handled, catalog is bound back as songGrid's ItemsSource, and grouping is
         /// cleared. Any other column flips its own SortDirection, with no direction becoming
         /// Ascending, sorts the list by it in that direction in place of the grid's own sort, and
-        /// records its header in fr. When childMessage is set, it then reloads through fo.sd or
-        /// fo.SplitConfig depending on fp.
+        /// records its header in fr. When childMessage is set, it then reloads through catalog.sd or
+        /// catalog.SplitConfig depending on fp.
         /// </summary>
         private async void ListData_Sorting(object sender, DataGridSortingEventArgs e)
         {
@@ -378,8 +378,8 @@ namespace BelviVo
                     if (fp)
                     {
                         e.Handled = DialogProvider.SaveProject(6185) != 0;
-                        gt.ItemsSource = fo;
-                        gt.GroupStyle.Clear();
+                        songGrid.ItemsSource = catalog;
+                        songGrid.GroupStyle.Clear();
                     }
                 }
                 else
@@ -392,10 +392,10 @@ namespace BelviVo
                     // The grid's own sort would flip the direction once more, so the list is
                     // sorted here, in the direction just set, with only this column marked.
                     e.Handled = true;
-                    foreach (DataGridColumn other in gt.Columns)
+                    foreach (DataGridColumn other in songGrid.Columns)
                         if (other != vt) other.SortDirection = null;
-                    gt.Items.SortDescriptions.Clear();
-                    gt.Items.SortDescriptions.Add(new SortDescription(vt.SortMemberPath, vt.SortDirection.Value));
+                    songGrid.Items.SortDescriptions.Clear();
+                    songGrid.Items.SortDescriptions.Add(new SortDescription(vt.SortMemberPath, vt.SortDirection.Value));
                     // fr holds the header text of the last sorted column. ReservedData_Sorting
                     // writes the same field, so whichever grid was sorted last decides its value.
                     fr = vt.Header.ToString();
@@ -403,20 +403,20 @@ namespace BelviVo
                     // Because the handler is async void, the DataGrid carries on as soon as the
                     // await yields. An exception from the reload is raised on the dispatcher
                     // instead of returning to the caller.
-                    if (fo != null)
+                    if (catalog != null)
                     {
                         if (fp)
                         {
                             if (childMessage)
                             {
-                                await fo.sd(DialogProvider.SaveProject(6080));
+                                await catalog.sd(DialogProvider.SaveProject(6080));
                             }
                         }
                         else
                         {
                             if (childMessage)
                             {
-                                await fo.SplitConfig();
+                                await catalog.SplitConfig();
                             }
                         }
                     }
@@ -444,13 +444,13 @@ namespace BelviVo
         }
 
         /// <summary>
-        /// Acts only when gt has a selected item and the click's OriginalSource resolves, through
+        /// Acts only when songGrid has a selected item and the click's OriginalSource resolves, through
         /// FormTree and BitmapConverter, to a non-null cell. Otherwise nothing is sent, and only
         /// Handled is set.
         /// </summary>
         private void ListData_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
-            if (gt.SelectedItem != null)
+            if (songGrid.SelectedItem != null)
             {
                 var item = FormTree.SaveProject(e.OriginalSource);
                 var cell = BitmapConverter.SaveProject(item);
@@ -460,10 +460,10 @@ namespace BelviVo
                     try
                     {
                         // This is the same branch as in Play_Click and AddReseredList. When
-                        // fn.ForceName equals a fixed value, hh's visibility is changed instead of
+                        // config.ForceName equals a fixed value, hh's visibility is changed instead of
                         // sending; otherwise the selected rows go to SendData. The cast goes
                         // through byte because byte is Visibility's underlying type.
-                        if(fn.ForceName == DialogProvider.SaveProject(6556))
+                        if(config.ForceName == DialogProvider.SaveProject(6556))
                         {
                             hh.Visibility = (Visibility)(byte)DialogProvider.SaveProject(6560);
                         }
@@ -494,7 +494,7 @@ namespace BelviVo
         /// <summary>
         /// Dispatches on the clicked menu item's Name. The first two names open windows; each of
         /// the others sends one UTF-8 command to ActualServerEP. selectedsong starts as
-        /// VectorInvoker.categoryHeader and is replaced only when ii has a selection, so with no
+        /// VectorInvoker.categoryHeader and is replaced only when queueGrid has a selection, so with no
         /// selection the song-specific commands read their number from that default.
         /// </summary>
         private void ReservedContextMenu_Click(object sender, RoutedEventArgs e)
@@ -504,9 +504,9 @@ namespace BelviVo
             string itemclicked = mi.Name;
             string isgmid;
 
-            if (ii.SelectedItem != null)
+            if (queueGrid.SelectedItem != null)
             {
-                selectedsong = MemorySettings.SaveProject(ii.SelectedItem);
+                selectedsong = MemorySettings.SaveProject(queueGrid.SelectedItem);
                 isgmid = DiskTable.SaveProject(selectedsong).ToString();
             }
 
@@ -521,9 +521,9 @@ namespace BelviVo
             else if (ActivityManager.SaveProject(itemclicked, AddinStream.SaveProject(6879)))
             {
                 // Each sending branch returns early when BookmarkSet reports true for
-                // generatorAvailable and fn.MasterCode. That return also skips setting e.Handled
+                // generatorAvailable and config.MasterCode. That return also skips setting e.Handled
                 // at the end.
-                if (BookmarkSet.SaveProject(generatorAvailable, fn.MasterCode))
+                if (BookmarkSet.SaveProject(generatorAvailable, config.MasterCode))
                     return;
 
                 // This command carries no song number. The branches below fill a format string
@@ -533,10 +533,10 @@ namespace BelviVo
             }
             else if (ActivityManager.SaveProject(itemclicked, AddinStream.SaveProject(6890)))
             {
-                if (BookmarkSet.SaveProject(generatorAvailable, fn.MasterCode))
+                if (BookmarkSet.SaveProject(generatorAvailable, config.MasterCode))
                     return;
 
-                // This uses the same command template that Play_Click sends for gt's selected
+                // This uses the same command template that Play_Click sends for songGrid's selected
                 // item.
                 RequestData = Encoding.UTF8.GetBytes(XmlFileSerializer.SaveProject(AddinStream.SaveProject(6992),
                     DiskTable.SaveProject(selectedsong)) );
@@ -544,7 +544,7 @@ namespace BelviVo
             }
             else if (ActivityManager.SaveProject(itemclicked, AddinStream.SaveProject(6899)))
             {
-                if (BookmarkSet.SaveProject(generatorAvailable, fn.MasterCode))
+                if (BookmarkSet.SaveProject(generatorAvailable, config.MasterCode))
                     return;
 
                 RequestData = Encoding.UTF8.GetBytes(XmlFileSerializer.SaveProject(AddinStream.SaveProject(7003),
@@ -554,7 +554,7 @@ namespace BelviVo
             }
             else if (ActivityManager.SaveProject(itemclicked, AddinStream.SaveProject(6914)))
             {
-                if (BookmarkSet.SaveProject(generatorAvailable, fn.MasterCode))
+                if (BookmarkSet.SaveProject(generatorAvailable, config.MasterCode))
                     return;
 
                 RequestData = Encoding.UTF8.GetBytes(XmlFileSerializer.SaveProject(AddinStream.SaveProject(7020),
@@ -563,7 +563,7 @@ namespace BelviVo
             }
             else if (ActivityManager.SaveProject(itemclicked, AddinStream.SaveProject(6925)))
             {
-                if (BookmarkSet.SaveProject(generatorAvailable, fn.MasterCode))
+                if (BookmarkSet.SaveProject(generatorAvailable, config.MasterCode))
                     return;
 
                 RequestData = Encoding.UTF8.GetBytes(XmlFileSerializer.SaveProject(AddinStream.SaveProject(7033),
@@ -572,7 +572,7 @@ namespace BelviVo
             }
             else if (ActivityManager.SaveProject(itemclicked, AddinStream.SaveProject(6940)))
             {
-                if (BookmarkSet.SaveProject(generatorAvailable, fn.MasterCode))
+                if (BookmarkSet.SaveProject(generatorAvailable, config.MasterCode))
                     return;
 
                 RequestData = Encoding.UTF8.GetBytes(XmlFileSerializer.SaveProject(AddinStream.SaveProject(7050),
@@ -581,7 +581,7 @@ namespace BelviVo
             }
             else if (ActivityManager.SaveProject(itemclicked, AddinStream.SaveProject(6953)))
             {
-                if (BookmarkSet.SaveProject(generatorAvailable, fn.MasterCode))
+                if (BookmarkSet.SaveProject(generatorAvailable, config.MasterCode))
                     return;
 
                 RequestData = Encoding.UTF8.GetBytes(XmlFileSerializer.SaveProject(AddinStream.SaveProject(7065),
@@ -595,7 +595,7 @@ namespace BelviVo
 
         /// <summary>
         /// When AspectManager's value for fm matches a fixed string, this behaves like a
-        /// double-click on the list. Otherwise it sends one command for gt.SelectedItem alone, not
+        /// double-click on the list. Otherwise it sends one command for songGrid.SelectedItem alone, not
         /// for every selected row. Any exception, including one from sending, is shown in a message
         /// box.
         /// </summary>
@@ -605,7 +605,7 @@ namespace BelviVo
             {
                 if (ActivityManager.SaveProject(AspectManager.SaveProject(fs), AddinStream.SaveProject(7082)))
                 {
-                    if(fn.ForceName == DialogProvider.SaveProject(6628))
+                    if(config.ForceName == DialogProvider.SaveProject(6628))
                     {
                         hh.Visibility = (Visibility)(byte)DialogProvider.SaveProject(6632);
                     }
@@ -616,7 +616,7 @@ namespace BelviVo
                 }
                 else
                 {
-                    var selectedsong = MemorySettings.SaveProject(gt.SelectedItem);
+                    var selectedsong = MemorySettings.SaveProject(songGrid.SelectedItem);
 
                     RequestData = Encoding.UTF8.GetBytes(XmlFileSerializer.SaveProject(AddinStream.SaveProject(6992), 
                         DiskTable.SaveProject(selectedsong)));
@@ -630,8 +630,8 @@ namespace BelviVo
         }
 
         /// <summary>
-        /// Builds one payload for all rows selected in gt and sends it with a single Client.Send
-        /// call. For each row, EmulatorManager receives v, the row is added to fo.childMessage, and
+        /// Builds one payload for all rows selected in songGrid and sends it with a single Client.Send
+        /// call. For each row, EmulatorManager receives v, the row is added to catalog.childMessage, and
         /// three characters in its description are swapped for others before the description is
         /// placed between separators.
         /// </summary>
@@ -641,11 +641,11 @@ namespace BelviVo
             {
                 string strLine = string.Empty;
 
-                foreach (var item in gt.SelectedItems)
+                foreach (var item in songGrid.SelectedItems)
                 {
                     DeviceSite w = MemorySettings.SaveProject(item);
                     EmulatorManager.SaveProject(w, v);
-                    fo.childMessage.Add(w);
+                    catalog.childMessage.Add(w);
                     string desc = QueueConverter.SaveProject(w);
                     desc = desc.Replace((char)DialogProvider.SaveProject(6636), (char)DialogProvider.SaveProject(6640));
                     desc = desc.Replace((char)DialogProvider.SaveProject(6644), (char)DialogProvider.SaveProject(6648));
@@ -685,7 +685,7 @@ namespace BelviVo
             }
             catch (Exception ex)
             {
-                // If a row throws partway through, rows already added to fo.childMessage stay
+                // If a row throws partway through, rows already added to catalog.childMessage stay
                 // there and nothing is sent.
                 MessageBoxResult mbr = MessageBox.Show(ex.ToString());
             }
@@ -721,7 +721,7 @@ namespace BelviVo
         /// </summary>
         private void AddReseredList(object sender, RoutedEventArgs e)
         {
-            if(fn.ForceName == DialogProvider.SaveProject(6736))
+            if(config.ForceName == DialogProvider.SaveProject(6736))
             {
                 hh.Visibility = (Visibility)(byte)DialogProvider.SaveProject(6740);
             }

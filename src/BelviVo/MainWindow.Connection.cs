@@ -101,7 +101,7 @@ namespace BelviVo
 
         private void ChannelSlider_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
-            if (string.Compare(generatorAvailable, fn.MasterCode) != 0)
+            if (string.Compare(generatorAvailable, config.MasterCode) != 0)
                 return;
 
             RequestData = Encoding.UTF8.GetBytes("VOLMIXER" + ":" + e.NewValue.ToString(System.Globalization.CultureInfo.InvariantCulture));
@@ -117,7 +117,7 @@ namespace BelviVo
         {
             try
             {
-                DeviceSite c = gt.SelectedItem as DeviceSite; // c has the selected song on the left GUI
+                DeviceSite c = songGrid.SelectedItem as DeviceSite; // c has the selected song on the left GUI
 
                 if (String.Compare(c.Type, Config.Bootstrapper.Watson) == 0)
                 {
@@ -131,11 +131,11 @@ namespace BelviVo
 
                     if (enteredStrings.Count == 1)
                     {
-                        int i = fo.Items.IndexOf(c);
+                        int i = catalog.Items.IndexOf(c);
                         System.IO.FileInfo fi = new System.IO.FileInfo(enteredStrings[0]);
 
-                        fo.Items[i].Type = fi.Extension;
-                        fo.Items[i].SongPath = fi.FullName;
+                        catalog.Items[i].Type = fi.Extension;
+                        catalog.Items[i].SongPath = fi.FullName;
                     }
                     else
                     {
@@ -158,12 +158,12 @@ namespace BelviVo
         {
             IsDragging = false;
             iy.IsOpen = false;
-            ii.IsReadOnly = false;
+            queueGrid.IsReadOnly = false;
         }
 
         private void OnMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-                if (string.Compare(generatorAvailable, fn.MasterCode) != 0)
+                if (string.Compare(generatorAvailable, config.MasterCode) != 0)
                     return;
 
                 if (IsDragging == false) return;
@@ -171,7 +171,7 @@ namespace BelviVo
                 if (IsCursorOnPopup()) return;
 
                 // queue item to front when dragging is finished
-                DeviceSite dragSong = ii.SelectedItem as DeviceSite;
+                DeviceSite dragSong = queueGrid.SelectedItem as DeviceSite;
                 if (dragSong != null && DraggedItem != dragSong)
                 {
                     RequestData = Encoding.UTF8.GetBytes("MOVECODEMID" + ":" + DraggedItem.SongNum.ToString() + ":" + "NEW_CODE" + ":" + dragSong.SongNum.ToString());
@@ -186,7 +186,7 @@ namespace BelviVo
 
             if (IsCursorOnPopup()) return; // Mouse cursor on PopUp
 
-            DataGridRow row = UIHelpers.TryFindFromPoint<DataGridRow>((UIElement)sender, e.GetPosition(ii));
+            DataGridRow row = UIHelpers.TryFindFromPoint<DataGridRow>((UIElement)sender, e.GetPosition(queueGrid));
             if (row != null && row.IsEditing == false)
             {
                 IsDragging = true;
@@ -202,7 +202,7 @@ namespace BelviVo
 
             if (!iy.IsOpen)
             {
-                ii.IsReadOnly = true; // disable editing when dragging starts
+                queueGrid.IsReadOnly = true; // disable editing when dragging starts
                 iy.IsOpen = true;
             }
 
@@ -210,12 +210,12 @@ namespace BelviVo
 
             iy.PlacementRectangle = new Rect(e.GetPosition(ih), popUpSize);
 
-            Point p = e.GetPosition(ii);
+            Point p = e.GetPosition(queueGrid);
 
-            DataGridRow r = UIHelpers.TryFindFromPoint<DataGridRow>(ii, p);
+            DataGridRow r = UIHelpers.TryFindFromPoint<DataGridRow>(queueGrid, p);
 
             if (r != null)
-                ii.SelectedItem = r.Item;
+                queueGrid.SelectedItem = r.Item;
         }
 
         private String SplitConfig()
@@ -240,12 +240,12 @@ namespace BelviVo
         private void mastercodeTB_KeyDown(object sender, KeyEventArgs e)
         {
             TextBox mct = (TextBox)sender;
-            fn.MasterCode = mct.Text;
+            config.MasterCode = mct.Text;
         }
 
         private void msgBt_Click(object sender, RoutedEventArgs e)
         {
-            if (string.Compare(generatorAvailable, fn.MasterCode) != 0)
+            if (string.Compare(generatorAvailable, config.MasterCode) != 0)
                 return;
 
             if (jc.Text.Length > 0)
@@ -296,12 +296,12 @@ namespace BelviVo
 
         private void youtube_Checked(object sender, RoutedEventArgs e)
         {
-            fn.youtubesearch = 1;
+            config.youtubesearch = 1;
         }
 
         private void youtube_Unchecked(object sender, RoutedEventArgs e)
         {
-            fn.youtubesearch = 0;
+            config.youtubesearch = 0;
         }
 
         private void DispatchServerMessage(String categoryHeader)

@@ -1,6 +1,6 @@
 /*
- * Handles the main window's events. Column toggles are recorded in fn's Show flags, edits are
- * limited to a few song columns and copied back into fo, and selected rows are highlighted. Column
+ * Handles the main window's events. Column toggles are recorded in config's Show flags, edits are
+ * limited to a few song columns and copied back into catalog, and selected rows are highlighted. Column
  * toggles, searches and the singer, author, producer and type buttons all end in a SplitConfig
  * call; the query text comes from jc or from the clicked control's ToolTip. Edits to a reserved
  * song's ID and moves of the volume slider are sent through Client to ActualServerEP as UTF-8
@@ -34,7 +34,7 @@ namespace BelviVo
             string choice = (sender as MenuItem).Header.ToString().ToLower();
             // Every column is tested, so one click can toggle several columns; "lyric" also
             // matches a header such as "Lyricist".
-            foreach (var column in gt.Columns)
+            foreach (var column in songGrid.Columns)
             {
                 //Check if the column has an exact or substring match
                 if (column.Header.ToString().ToLower().Contains(choice))
@@ -53,72 +53,72 @@ namespace BelviVo
                     {
                         case "ev":
                             if (column.Visibility == Visibility.Visible)
-                                fn.ShowEV = 1;
+                                config.ShowEV = 1;
                             else if (column.Visibility == Visibility.Hidden)
-                                fn.ShowEV = 0;
+                                config.ShowEV = 0;
                             break;
 
                         case "type":
                             if (column.Visibility == Visibility.Visible)
-                                fn.ShowType = 1;
+                                config.ShowType = 1;
                             else if (column.Visibility == Visibility.Hidden)
-                                fn.ShowType = 0;
+                                config.ShowType = 0;
                             break;
 
                         case "class":
                             if (column.Visibility == Visibility.Visible)
-                                fn.ShowClass = 1;
+                                config.ShowClass = 1;
                             else if (column.Visibility == Visibility.Hidden)
-                                fn.ShowClass = 0;
+                                config.ShowClass = 0;
                             break;
 
                         case "tone":
                             if (column.Visibility == Visibility.Visible)
-                                fn.ShowTone = 1;
+                                config.ShowTone = 1;
                             else if (column.Visibility == Visibility.Hidden)
-                                fn.ShowTone = 0;
+                                config.ShowTone = 0;
                             break;
 
                         case "tempo":
                             if (column.Visibility == Visibility.Visible)
-                                fn.ShowTempo = 1;
+                                config.ShowTempo = 1;
                             else if (column.Visibility == Visibility.Hidden)
-                                fn.ShowTempo = 0;
+                                config.ShowTempo = 0;
                             break;
 
                         case "title":
                             if (column.Visibility == Visibility.Visible)
-                                fn.ShowTitle = 1;
+                                config.ShowTitle = 1;
                             else if (column.Visibility == Visibility.Hidden)
-                                fn.ShowTitle = 0;
+                                config.ShowTitle = 0;
                             break;
 
                         case "singer":
                             if (column.Visibility == Visibility.Visible)
-                                fn.ShowSinger = 1;
+                                config.ShowSinger = 1;
                             else if (column.Visibility == Visibility.Hidden)
-                                fn.ShowSinger = 0;
+                                config.ShowSinger = 0;
                             break;
 
                         case "author":
                             if (column.Visibility == Visibility.Visible)
-                                fn.ShowAuthor = 1;
+                                config.ShowAuthor = 1;
                             else if (column.Visibility == Visibility.Hidden)
-                                fn.ShowAuthor = 0;
+                                config.ShowAuthor = 0;
                             break;
 
                         case "producer":
                             if (column.Visibility == Visibility.Visible)
-                                fn.ShowProducer = 1;
+                                config.ShowProducer = 1;
                             else if (column.Visibility == Visibility.Hidden)
-                                fn.ShowProducer = 0;
+                                config.ShowProducer = 0;
                             break;
 
                         case "lyric":
                             if (column.Visibility == Visibility.Visible)
-                                fn.ShowLyric = 1;
+                                config.ShowLyric = 1;
                             else if (column.Visibility == Visibility.Hidden)
-                                fn.ShowLyric = 0;
+                                config.ShowLyric = 0;
                             break;
 
                         default:
@@ -164,47 +164,47 @@ namespace BelviVo
             CultureInfo culture = new CultureInfo("en-US");
 
             // Each branch writes the editor's text into the matching field of the selected song's
-            // entry in fo. The entry is found by IndexOf, so it is the same object reference shown
-            // in gt.
+            // entry in catalog. The entry is found by IndexOf, so it is the same object reference shown
+            // in songGrid.
             if (e.Column.Header.ToString() == "EV")
             {
-                Catalog.DeviceSite temp = (Catalog.DeviceSite)gt.SelectedItem;
+                Catalog.DeviceSite temp = (Catalog.DeviceSite)songGrid.SelectedItem;
                 // The write happens only when IndexLookup returns a negative value for the song.
                 if (IndexLookup(temp) < 0)
                 {
                     TextBox tb = e.EditingElement as TextBox;
-                    int index = fo.IndexOf(temp);
-                    fo[index].Language = tb.Text;
+                    int index = catalog.IndexOf(temp);
+                    catalog[index].Language = tb.Text;
                 }
              }
             else if (e.Column.Header.ToString() == "Type")
             {
-                Catalog.DeviceSite temp = (Catalog.DeviceSite)gt.SelectedItem;
+                Catalog.DeviceSite temp = (Catalog.DeviceSite)songGrid.SelectedItem;
                 if (IndexLookup(temp) < 0)
                 {
                     TextBox tb = e.EditingElement as TextBox;
-                    int index = fo.IndexOf(temp);
-                    fo[index].Type = tb.Text;
+                    int index = catalog.IndexOf(temp);
+                    catalog[index].Type = tb.Text;
                 }
             }
             else if (e.Column.Header.ToString() == "Class")
             {
-                Catalog.DeviceSite temp = (Catalog.DeviceSite)gt.SelectedItem;
+                Catalog.DeviceSite temp = (Catalog.DeviceSite)songGrid.SelectedItem;
                 if (IndexLookup(temp) < 0)
                 {
                     TextBox tb = e.EditingElement as TextBox;
-                    int index = fo.IndexOf(temp);
-                    fo[index].Classified = tb.Text;
+                    int index = catalog.IndexOf(temp);
+                    catalog[index].Classified = tb.Text;
                 }
             }
             else if (e.Column.Header.ToString() == "Lyricist")
             {
-                Catalog.DeviceSite temp = (Catalog.DeviceSite)gt.SelectedItem;
+                Catalog.DeviceSite temp = (Catalog.DeviceSite)songGrid.SelectedItem;
                 if (IndexLookup(temp) < 0)
                 {
                     TextBox tb = e.EditingElement as TextBox;
-                    int index = fo.IndexOf(temp);
-                    fo[index].Lyric = tb.Text;
+                    int index = catalog.IndexOf(temp);
+                    catalog[index].Lyric = tb.Text;
                 }
             }
         }
@@ -217,13 +217,13 @@ namespace BelviVo
         {
             if (e.Column.Header.ToString() == "ID")
             {
-                Catalog.DeviceSite temp = (Catalog.DeviceSite)ii.SelectedItem;
+                Catalog.DeviceSite temp = (Catalog.DeviceSite)queueGrid.SelectedItem;
 
                 TextBox tb = e.EditingElement as TextBox;
-                // The entry is located by reference in fo.ReservedSet, so the edited object itself
+                // The entry is located by reference in catalog.ReservedSet, so the edited object itself
                 // gets the new ID.
-                int index = fo.ReservedSet.IndexOf(temp);
-                fo.ReservedSet[index].SongNum = int.Parse(tb.Text);
+                int index = catalog.ReservedSet.IndexOf(temp);
+                catalog.ReservedSet[index].SongNum = int.Parse(tb.Text);
 
                 // The message is "7", then IndexLookup's result, then "#songtitle#0#", then the
                 // new ID. For a lookup result of 12 and an ID of "345" it reads
@@ -270,7 +270,7 @@ namespace BelviVo
                     // ContainerFromItem returns null for rows whose containers have not been
                     // generated, such as rows scrolled out of view under virtualization; those
                     // rows are skipped.
-                    var row = gt.ItemContainerGenerator.ContainerFromItem(e.AddedItems[i]) as DataGridRow;
+                    var row = songGrid.ItemContainerGenerator.ContainerFromItem(e.AddedItems[i]) as DataGridRow;
                     if (row != null)
                         row.Background = Brushes.Green;
                 }
@@ -283,9 +283,9 @@ namespace BelviVo
         /// </summary>
         private void ListData_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            for (int i = 0; i < gt.Items.Count; i++)
+            for (int i = 0; i < songGrid.Items.Count; i++)
             {
-                var row = gt.ItemContainerGenerator.ContainerFromItem(gt.Items[i]) as DataGridRow;
+                var row = songGrid.ItemContainerGenerator.ContainerFromItem(songGrid.Items[i]) as DataGridRow;
 
                 if (row != null)
                 {
@@ -375,9 +375,9 @@ namespace BelviVo
 
         private void VolumeSlider_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
-            // Nothing is sent unless generatorAvailable equals fn.MasterCode; the slider still
+            // Nothing is sent unless generatorAvailable equals config.MasterCode; the slider still
             // moves locally.
-            if (generatorAvailable != fn.MasterCode)
+            if (generatorAvailable != config.MasterCode)
                 return;
 
             // The message is "31" followed by the new value in the invariant culture: a value of

@@ -1,6 +1,6 @@
 /*
  * The main window's fields and members that the other parts of the class use but do not declare:
- * the catalogue fo, the song and reserve tables, the file and writer of a download, the start-up
+ * the song catalog, the song and reserve tables, the file and writer of a download, the start-up
  * thread, and the starters of the window's async state machines (start-up, search, column sort,
  * deleting songs and saving the list), with the small handlers the view is wired to.
  */
@@ -21,7 +21,7 @@ namespace BelviVo
 {
     public partial class MainWindow
     {
-        private SongCatalog fo;
+        private SongCatalog catalog;
         private bool fp;
         private string fr;
         private string fs;
@@ -37,12 +37,6 @@ namespace BelviVo
         private MainWindow gq;
         private readonly CommandParam param = new CommandParam();
 
-        /// <summary>fn is the settings object the constructor loads into config.</summary>
-        private Config fn { get { return config; } }
-
-        /// <summary>fu is the per-user folder the settings are read from and written to.</summary>
-        private string fu { get { return topDir; } }
-
         private partial struct XmlFileSettings
         {
             public int categoryHeader;
@@ -57,12 +51,12 @@ namespace BelviVo
         /// <summary>Runs the start-up once the window is shown.</summary>
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
-            fo = new SongCatalog(userSettings);
-            gt.ItemsSource = fo;
-            ii.ItemsSource = fo.ReservedSet;
+            catalog = new SongCatalog(userSettings);
+            songGrid.ItemsSource = catalog;
+            queueGrid.ItemsSource = catalog.ReservedSet;
             // The download thread adds its songs to both lists the grids show.
-            System.Windows.Data.BindingOperations.EnableCollectionSynchronization(fo, mutex);
-            System.Windows.Data.BindingOperations.EnableCollectionSynchronization(fo.Songs, mutex);
+            System.Windows.Data.BindingOperations.EnableCollectionSynchronization(catalog, mutex);
+            System.Windows.Data.BindingOperations.EnableCollectionSynchronization(catalog.Songs, mutex);
             OutlineManager stateMachine = default(OutlineManager);
             stateMachine.ml = this;
             stateMachine.mk = AsyncVoidMethodBuilder.Create();
@@ -127,7 +121,7 @@ namespace BelviVo
         /// <summary>Position of the song in the reserved queue, -1 when it is not reserved.</summary>
         private int IndexLookup(DeviceSite song)
         {
-            return fo.ReservedSet.IndexOf(song);
+            return catalog.ReservedSet.IndexOf(song);
         }
 
         private void Setting_Click(object sender, RoutedEventArgs e)

@@ -267,7 +267,7 @@ namespace BelviVo
             /// Resumes the search at the point the saved state names. The branches compare the
             /// state against 0, 1 and 2, while the values stored before each suspension come from
             /// DialogProvider, and the two must line up for resumption to land correctly. The flow
-            /// is: await fo.sb with the query ll; if online search is on, run the YouTube search;
+            /// is: await catalog.sb with the query ll; if online search is on, run the YouTube search;
             /// add the matching videos to the list; then repeat the same request with a different
             /// VideoDefinition.
             /// </summary>
@@ -311,10 +311,10 @@ namespace BelviVo
                             if (state != 0)
                             {
                                 // fp is set before the first await. FunctionProvider reads mh.fp
-                                // to choose between fo.SplitConfig and fo.SaveProject, so the
+                                // to choose between catalog.SplitConfig and catalog.SaveProject, so the
                                 // latest search decides which of the two runs.
                                 lk.fp = DialogProvider.SaveProject(10472) != 0;
-                                awaiter = lk.fo.sb(ll).GetAwaiter();
+                                awaiter = lk.catalog.sb(ll).GetAwaiter();
                                 if (!awaiter.IsCompleted)
                                 {
                                     int waiting = DialogProvider.SaveProject(10476);
@@ -337,14 +337,14 @@ namespace BelviVo
                                 categoryHeader = resumed;
                             }
 
-                            // GetResult rethrows any failure from fo.sb. The outer catch then
+                            // GetResult rethrows any failure from catalog.sb. The outer catch then
                             // faults the builder, and no YouTube request is made.
                             awaiter.GetResult();
                             BookmarkSerializer.SaveProject(ref awaiter);
-                            // Online search runs only when fn.youtubesearch equals the stored
+                            // Online search runs only when config.youtubesearch equals the stored
                             // value. Otherwise searchOnline becomes false, every later block is
                             // skipped, and the method completes after the catalogue step.
-                            searchOnline = lk.fn.youtubesearch == DialogProvider.SaveProject(10484);
+                            searchOnline = lk.config.youtubesearch == DialogProvider.SaveProject(10484);
                             if (searchOnline)
                             {
                                 // A new YouTubeService is created on each search. The API key and
@@ -407,9 +407,9 @@ namespace BelviVo
                                         // lost.
                                         RegistryStack.SaveProject(song, result.Snippet.Thumbnails.Default__.Url);
                                         // Songs are appended as they arrive, to the list that
-                                        // OptionsType.SaveProject returns for fo, so they keep
+                                        // OptionsType.SaveProject returns for catalog, so they keep
                                         // YouTube's order.
-                                        OptionsType.SaveProject(lk.fo).Add(song);
+                                        OptionsType.SaveProject(lk.catalog).Add(song);
                                     }
                                 }
                             }
@@ -449,7 +449,7 @@ namespace BelviVo
                                 {
                                     DeviceSite song = new DeviceSite(DialogProvider.SaveProject(10548), result.Snippet.Title, AddinStream.SaveProject(783), AddinStream.SaveProject(783), AddinStream.SaveProject(783), AddinStream.SaveProject(9775), result.Id.VideoId, AddinStream.SaveProject(7139), AddinStream.SaveProject(7139), AddinStream.SaveProject(783), DialogProvider.SaveProject(10552), AddinStream.SaveProject(6436), DialogProvider.SaveProject(10556), DialogProvider.SaveProject(10560) != 0, DialogProvider.SaveProject(10564), AddinStream.SaveProject(783), AddinStream.SaveProject(783), DialogProvider.qq(10568), AddinStream.SaveProject(9999));
                                     RegistryStack.SaveProject(song, result.Snippet.Thumbnails.Default__.Url);
-                                    OptionsType.SaveProject(lk.fo).Add(song);
+                                    OptionsType.SaveProject(lk.catalog).Add(song);
                                 }
                             }
                         }
@@ -482,7 +482,7 @@ namespace BelviVo
         }
 
         /// <summary>
-        /// Awaits fo.TestDockingPane and then shows a stored confirmation message. Any failure of
+        /// Awaits catalog.TestDockingPane and then shows a stored confirmation message. Any failure of
         /// that task is shown in a message box and swallowed, so the builder completes normally.
         /// The method uses AsyncVoidMethodBuilder, so callers cannot await it or observe its
         /// errors.
@@ -508,7 +508,7 @@ namespace BelviVo
                         TaskAwaiter awaiter;
                         if (state != 0)
                         {
-                            awaiter = ly.fo.TestDockingPane().GetAwaiter();
+                            awaiter = ly.catalog.TestDockingPane().GetAwaiter();
                             if (!awaiter.IsCompleted)
                             {
                                 int waiting = DialogProvider.SaveProject(10684);
@@ -561,8 +561,8 @@ namespace BelviVo
 
         /// <summary>
         /// Handles DataGrid column sorting by itself. It marks the event as handled, toggles the
-        /// column's sort direction, and either calls fo.SaveProject() when the clicked header
-        /// matches fr or, for a new header, records it in fr and awaits fo.SaveProject(direction,
+        /// column's sort direction, and either calls catalog.SaveProject() when the clicked header
+        /// matches fr or, for a new header, records it in fr and awaits catalog.SaveProject(direction,
         /// column).
         /// </summary>
         [StructLayout(LayoutKind.Auto)]
@@ -603,14 +603,14 @@ namespace BelviVo
                         int isCurrent = currentDirection.GetValueOrDefault() == ascending ? ((currentDirection.HasValue ? 1 : 0) == DialogProvider.SaveProject(10712) ? 1 : 0) : DialogProvider.SaveProject(10708);
                         direction = (ListSortDirection)(isCurrent != 0 ? DialogProvider.SaveProject(10720) : DialogProvider.SaveProject(10716));
                         // The new direction is written to the column in both branches, so the
-                        // arrow in the header changes even when the plain fo.SaveProject() path
+                        // arrow in the header changes even when the plain catalog.SaveProject() path
                         // runs.
                         column.SortDirection = direction;
                         // fr is not updated on this branch, so clicking the same header again
                         // keeps taking this branch until a different column is clicked.
                         if (ActivityManager.SaveProject(mc.fr, column.Header.ToString()))
                         {
-                            mc.fo.SaveProject();
+                            mc.catalog.SaveProject();
                             // No awaiter is assigned on this path, so sorted is cleared to skip
                             // GetResult on a default awaiter.
                             sorted = false;
@@ -620,7 +620,7 @@ namespace BelviVo
                             mc.fr = mb.Column.Header.ToString();
                             // fr is recorded before the await. A second click arriving while this
                             // sort is pending therefore already counts as the same header.
-                            awaiter = mc.fo.SaveProject(direction, column).GetAwaiter();
+                            awaiter = mc.catalog.SaveProject(direction, column).GetAwaiter();
                             if (!awaiter.IsCompleted)
                             {
                                 int waiting = DialogProvider.SaveProject(10724);
@@ -666,8 +666,8 @@ namespace BelviVo
         }
 
         /// <summary>
-        /// Collects one int per selected row of gt into the list mi, then awaits fo.SplitConfig(mi)
-        /// if fp is set, or fo.SaveProject(mi) if not. The list is cleared afterwards. Errors are
+        /// Collects one int per selected row of songGrid into the list mi, then awaits catalog.SplitConfig(mi)
+        /// if fp is set, or catalog.SaveProject(mi) if not. The list is cleared afterwards. Errors are
         /// shown in a message box and not passed to the builder.
         /// </summary>
         [StructLayout(LayoutKind.Auto)]
@@ -724,7 +724,7 @@ namespace BelviVo
                         {
                             // The whole selection is read before any await. A change to the
                             // selection while the call is pending does not alter mi.
-                            selected = mh.gt.SelectedItems.GetEnumerator();
+                            selected = mh.songGrid.SelectedItems.GetEnumerator();
                             try
                             {
                                 while (selected.MoveNext())
@@ -755,7 +755,7 @@ namespace BelviVo
                             // await, so the choice here follows the most recent search.
                             if (mh.fp)
                             {
-                                awaiter = mh.fo.SplitConfig(mi).GetAwaiter();
+                                awaiter = mh.catalog.SplitConfig(mi).GetAwaiter();
                                 if (!awaiter.IsCompleted)
                                 {
                                     int waiting = DialogProvider.SaveProject(10752);
@@ -768,7 +768,7 @@ namespace BelviVo
                             }
                             else
                             {
-                                awaiter = mh.fo.SaveProject(mi).GetAwaiter();
+                                awaiter = mh.catalog.SaveProject(mi).GetAwaiter();
                                 if (!awaiter.IsCompleted)
                                 {
                                     int waiting = DialogProvider.SaveProject(10760);
@@ -813,9 +813,9 @@ namespace BelviVo
         }
 
         /// <summary>
-        /// Runs window start-up once. It awaits fo.sb with an empty string, lays out the window
+        /// Runs window start-up once. It awaits catalog.sb with an empty string, lays out the window
         /// from its actual size, loads two optional text files into the ik and im menus, shows
-        /// fn.MasterCode, starts the background thread gc, reports a value through
+        /// config.MasterCode, starts the background thread gc, reports a value through
         /// RegistryCollection, and checks jh when the setting matches.
         /// </summary>
         [StructLayout(LayoutKind.Auto)]
@@ -838,7 +838,7 @@ namespace BelviVo
                     TaskAwaiter awaiter;
                     if (state != 0)
                     {
-                        awaiter = ml.fo.sb("").GetAwaiter();
+                        awaiter = ml.catalog.sb("").GetAwaiter();
                         if (!awaiter.IsCompleted)
                         {
                             int waiting = DialogProvider.SaveProject(10776);
@@ -937,18 +937,18 @@ namespace BelviVo
                         }
                     }
 
-                    ml.jg.Text = ml.fn.MasterCode;
+                    ml.jg.Text = ml.config.MasterCode;
                     // FreeGroup runs on its own thread. IsBackground decides whether that thread
                     // can keep the process alive after the window closes.
                     ml.gc = new Thread(new ThreadStart(ml.FreeGroup));
                     ml.gc.IsBackground = (DialogProvider.SaveProject(10808) != 0);
                     ml.gc.Start();
                     // The text passed to RegistryCollection.SaveProject is a stored prefix
-                    // combined with the string form of fo.get_SaveProject().
-                    RegistryCollection.SaveProject(ml, VectorSerializer.SaveProject(AddinStream.SaveProject(11272), ml.fo.get_SaveProject().ToString()));
-                    // jh is set only when fn.youtubesearch equals the stored value. Otherwise the
+                    // combined with the string form of catalog.get_SaveProject().
+                    RegistryCollection.SaveProject(ml, VectorSerializer.SaveProject(AddinStream.SaveProject(11272), ml.catalog.get_SaveProject().ToString()));
+                    // jh is set only when config.youtubesearch equals the stored value. Otherwise the
                     // checkbox keeps its state from markup.
-                    if (ml.fn.youtubesearch == DialogProvider.SaveProject(10812))
+                    if (ml.config.youtubesearch == DialogProvider.SaveProject(10812))
                     {
                         ml.jh.IsChecked = (DialogProvider.SaveProject(10816) != 0);
                     }
@@ -973,7 +973,7 @@ namespace BelviVo
 
         /// <summary>
         /// Counts events through gn. Each call adds a stored step, and only when gn equals go does
-        /// it start fo.TestDockingPane, show NewValue between two stored texts, and move go to a
+        /// it start catalog.TestDockingPane, show NewValue between two stored texts, and move go to a
         /// stored value.
         /// </summary>
         private sealed class FileInvoker
@@ -990,7 +990,7 @@ namespace BelviVo
                 {
                     // The task is not awaited. The message box appears while the work may still be
                     // running, and any failure of the task is not observed here.
-                    Task task = mn.fo.TestDockingPane();
+                    Task task = mn.catalog.TestDockingPane();
                     // TextFileInvoker.SaveProject builds the message with the event's NewValue
                     // between two stored strings.
                     MessageBoxResult result = MessageBox.Show(TextFileInvoker.SaveProject(AddinStream.SaveProject(11297), categoryHeader.NewValue, AddinStream.SaveProject(11312)));

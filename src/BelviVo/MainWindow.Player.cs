@@ -25,7 +25,7 @@ namespace BelviVo
             get
             {
                 IPAddress address;
-                return IPAddress.TryParse(fn.ServerIP, out address) ? new IPEndPoint(address, ep_to_remote_broadcast.Port) : ep_to_remote_broadcast;
+                return IPAddress.TryParse(config.ServerIP, out address) ? new IPEndPoint(address, ep_to_remote_broadcast.Port) : ep_to_remote_broadcast;
             }
         }
 
@@ -76,7 +76,7 @@ namespace BelviVo
                         break;
                     case "MasterCode":
                         // The player's own code, read nowhere else: the commands that drive the
-                        // player go out only while the code typed in jg (fn.MasterCode) matches it.
+                        // player go out only while the code typed in jg (config.MasterCode) matches it.
                         mw.generatorAvailable = string.Join(":", values);
                         break;
                 }

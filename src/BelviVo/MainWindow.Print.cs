@@ -12,8 +12,8 @@ namespace BelviVo
     public partial class MainWindow : Window
     {
         /// <summary>
-        /// How many songs of fo one print slice holds: the same stored factor by which
-        /// StreamContext turns a slice index into its range, so the slices cover all of fo.
+        /// How many songs of catalog one print slice holds: the same stored factor by which
+        /// StreamContext turns a slice index into its range, so the slices cover all of catalog.
         /// </summary>
         private readonly int numXmlReadThreads = DialogProvider.SaveProject(10672);
 

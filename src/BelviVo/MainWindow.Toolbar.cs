@@ -51,10 +51,10 @@ namespace BelviVo
                 // the same button name.
                 this.Close();
             }
-            // When this check over generatorAvailable and fn.MasterCode passes, every remaining
+            // When this check over generatorAvailable and config.MasterCode passes, every remaining
             // command branch is skipped, so the close check above is the only action still
             // reachable.
-            if (BookmarkSet.SaveProject(this.generatorAvailable, this.fn.MasterCode))
+            if (BookmarkSet.SaveProject(this.generatorAvailable, this.config.MasterCode))
             {
                 return;
             }
@@ -136,9 +136,9 @@ namespace BelviVo
                 }
                 if (this.fy == null)
                 {
-                    // The path comes from VectorSerializer combining fu with a looked-up name, and
+                    // The path comes from VectorSerializer combining topDir with a looked-up name, and
                     // the FileMode comes from a looked-up number.
-                    this.fy = new FileStream(VectorSerializer.SaveProject(this.fu, AddinStream.SaveProject(8063)), (FileMode)DialogProvider.SaveProject(7524));
+                    this.fy = new FileStream(VectorSerializer.SaveProject(this.topDir, AddinStream.SaveProject(8063)), (FileMode)DialogProvider.SaveProject(7524));
                 }
                 if (this.fz == null)
                 {
@@ -375,12 +375,12 @@ namespace BelviVo
                                 // Fields are parsed with int.Parse, bool.Parse and float.Parse;
                                 // the player's numbers are read in the invariant culture.
                                 DeviceSite song = new DeviceSite(int.Parse(array4[DialogProvider.SaveProject(7660)]), array4[DialogProvider.SaveProject(7664)], array4[DialogProvider.SaveProject(7668)], array4[DialogProvider.SaveProject(7672)], array4[DialogProvider.SaveProject(7676)], array4[DialogProvider.SaveProject(7680)], array4[DialogProvider.SaveProject(7684)], array4[DialogProvider.SaveProject(7688)], array4[DialogProvider.SaveProject(7692)], array4[DialogProvider.SaveProject(7696)], int.Parse(array4[DialogProvider.SaveProject(7700)]), array4[DialogProvider.SaveProject(7704)], int.Parse(array4[DialogProvider.SaveProject(7708)]), bool.Parse(array4[DialogProvider.SaveProject(7712)]), int.Parse(array4[DialogProvider.SaveProject(7716)]), array4[DialogProvider.SaveProject(7720)], array4[DialogProvider.SaveProject(7724)], float.Parse(array4[DialogProvider.SaveProject(7728)], System.Globalization.CultureInfo.InvariantCulture), array4[DialogProvider.SaveProject(7732)]);
-                                // Each song is added to two collections reached through fo,
+                                // Each song is added to two collections reached through catalog,
                                 // under the lock the grids read them with.
                                 lock (this.mutex)
                                 {
-                                    OutlineScope.SaveProject(this.fo).Add(song);
-                                    OptionsType.SaveProject(this.fo).Add(song);
+                                    OutlineScope.SaveProject(this.catalog).Add(song);
+                                    OptionsType.SaveProject(this.catalog).Add(song);
                                 }
                             }
                             // Every record in the range is written as received, so the file keeps
@@ -505,12 +505,12 @@ namespace BelviVo
                 {
                     // Songs whose DiskTable value does not exceed the looked-up threshold are
                     // skipped entirely.
-                    if (DiskTable.SaveProject(OutlineScope.SaveProject(this.fo)[num2]) > DialogProvider.SaveProject(7796))
+                    if (DiskTable.SaveProject(OutlineScope.SaveProject(this.catalog)[num2]) > DialogProvider.SaveProject(7796))
                     {
                         // A song qualifies if either its DirectoryLayout value or its
                         // DeploymentToken value matches the same looked-up string.
-                        bool flag = ActivityManager.SaveProject(DirectoryLayout.SaveProject(OutlineScope.SaveProject(this.fo)[num2]), AddinStream.SaveProject(783));
-                        if (flag || ActivityManager.SaveProject(DeploymentToken.SaveProject(OutlineScope.SaveProject(this.fo)[num2]), AddinStream.SaveProject(783)))
+                        bool flag = ActivityManager.SaveProject(DirectoryLayout.SaveProject(OutlineScope.SaveProject(this.catalog)[num2]), AddinStream.SaveProject(783));
+                        if (flag || ActivityManager.SaveProject(DeploymentToken.SaveProject(OutlineScope.SaveProject(this.catalog)[num2]), AddinStream.SaveProject(783)))
                         {
                             using (List<BuilderLoader>.Enumerator enumerator = links.GetEnumerator())
                             {
@@ -521,26 +521,26 @@ namespace BelviVo
                                     // the match ignores the difference between those two
                                     // substrings; the song side is first passed through
                                     // DeviceSite.rw.
-                                    if (ActivityManager.SaveProject(current.categoryHeader.Replace(AddinStream.SaveProject(8262), AddinStream.SaveProject(8281)), DeviceSite.rw(QueueConverter.SaveProject(OutlineScope.SaveProject(this.fo)[num2])).Replace(AddinStream.SaveProject(8262), AddinStream.SaveProject(8281))))
+                                    if (ActivityManager.SaveProject(current.categoryHeader.Replace(AddinStream.SaveProject(8262), AddinStream.SaveProject(8281)), DeviceSite.rw(QueueConverter.SaveProject(OutlineScope.SaveProject(this.catalog)[num2])).Replace(AddinStream.SaveProject(8262), AddinStream.SaveProject(8281))))
                                     {
-                                        PluginType.SaveProject(OutlineScope.SaveProject(this.fo)[num2], current.query);
+                                        PluginType.SaveProject(OutlineScope.SaveProject(this.catalog)[num2], current.query);
                                         // childMessage is stored only when DeploymentToken matches
                                         // that looked-up string or is empty, so a song with any
                                         // other value keeps what it had.
-                                        if (ActivityManager.SaveProject(DeploymentToken.SaveProject(OutlineScope.SaveProject(this.fo)[num2]), AddinStream.SaveProject(783)) || ActivityManager.SaveProject(DeploymentToken.SaveProject(OutlineScope.SaveProject(this.fo)[num2]), string.Empty))
+                                        if (ActivityManager.SaveProject(DeploymentToken.SaveProject(OutlineScope.SaveProject(this.catalog)[num2]), AddinStream.SaveProject(783)) || ActivityManager.SaveProject(DeploymentToken.SaveProject(OutlineScope.SaveProject(this.catalog)[num2]), string.Empty))
                                         {
-                                            OutlineSettings.SaveProject(OutlineScope.SaveProject(this.fo)[num2], current.childMessage);
+                                            OutlineSettings.SaveProject(OutlineScope.SaveProject(this.catalog)[num2], current.childMessage);
                                         }
                                         // The value stored through StubScope is one of two
                                         // looked-up strings, chosen by BookmarkDictionary.rz on
                                         // the link's query.
                                         if (BookmarkDictionary.rz(current.query))
                                         {
-                                            StubScope.SaveProject(OutlineScope.SaveProject(this.fo)[num2], AddinStream.SaveProject(6436));
+                                            StubScope.SaveProject(OutlineScope.SaveProject(this.catalog)[num2], AddinStream.SaveProject(6436));
                                         }
                                         else
                                         {
-                                            StubScope.SaveProject(OutlineScope.SaveProject(this.fo)[num2], AddinStream.SaveProject(6431));
+                                            StubScope.SaveProject(OutlineScope.SaveProject(this.catalog)[num2], AddinStream.SaveProject(6431));
                                         }
                                         // Because the loop breaks right after counting, each song
                                         // is counted at most once.

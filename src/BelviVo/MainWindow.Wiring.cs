@@ -2,7 +2,7 @@
  * Wires the window's controls to their handlers and holds small helpers that run on the window's
  * thread. One helper sends a UTF-8 request built from previousUrl and gj to ActualServerEP, and
  * another opens a parameter window with the same values. Others toggle rootSyncObject or set je to
- * a red wait or green done message. A resolve step queued on the dispatcher splits the fo
+ * a red wait or green done message. A resolve step queued on the dispatcher splits the catalog
  * collection across parallel iterations of a YoutubeXmlFile helper, then queues that helper's
  * display and add steps. InitializeLayout must run once before any of these handlers can fire.
  */
@@ -41,13 +41,13 @@ namespace BelviVo
 			gq.Closed += Window_Closed;
 			gq.StateChanged += Catalog_StateChanged;
 
-			gt.Sorting += ListData_Sorting;
-			gt.PreviewMouseDoubleClick += ListData_MouseDoubleClick;
-			gt.CellEditEnding += ListData_CellEditEnding;
-			gt.BeginningEdit += ListData_BeginningEdit;
-			gt.Loaded += ListData_Loaded;
-			gt.SelectionChanged += ListData_SelectionChanged;
-			gt.PreviewMouseLeftButtonDown += ListData_PreviewMouseLeftButtonDown;
+			songGrid.Sorting += ListData_Sorting;
+			songGrid.PreviewMouseDoubleClick += ListData_MouseDoubleClick;
+			songGrid.CellEditEnding += ListData_CellEditEnding;
+			songGrid.BeginningEdit += ListData_BeginningEdit;
+			songGrid.Loaded += ListData_Loaded;
+			songGrid.SelectionChanged += ListData_SelectionChanged;
+			songGrid.PreviewMouseLeftButtonDown += ListData_PreviewMouseLeftButtonDown;
 			dataGrid.Sorting += SongColumn_Sorting;
 
 			gv.Click += Play_Click;
@@ -116,12 +116,12 @@ namespace BelviVo
 			ih.MouseLeftButtonUp += OnMouseLeftButtonUp;
 			ih.MouseMove += OnMouseMove;
 
-			ii.Sorting += ReservedData_Sorting;
-			ii.PreviewMouseDoubleClick += ReservedData_MouseDoubleClick;
-			ii.PreviewMouseLeftButtonDown += OnMouseLeftButtonDown;
-			ii.BeginningEdit += OnBeginEdit;
-			ii.CellEditEnding += ReservedData_CellEditEnding;
-			ii.CellEditEnding += OnEndEdit;
+			queueGrid.Sorting += ReservedData_Sorting;
+			queueGrid.PreviewMouseDoubleClick += ReservedData_MouseDoubleClick;
+			queueGrid.PreviewMouseLeftButtonDown += OnMouseLeftButtonDown;
+			queueGrid.BeginningEdit += OnBeginEdit;
+			queueGrid.CellEditEnding += ReservedData_CellEditEnding;
+			queueGrid.CellEditEnding += OnEndEdit;
 
 			il.Click += ReservedContextMenu_Click;
 			io.Click += ReservedContextMenu_Click;
@@ -207,9 +207,9 @@ namespace BelviVo
 		{
 			YoutubeXmlFile youtubeXmlFile = new YoutubeXmlFile();
 			youtubeXmlFile.window = this;
-			// This is one more iteration than the whole-number quotient. With 25 items in fo and
-			// numXmlReadThreads of 4, 25 / 4 is 6, so 7 iterations run; with fo empty, 1 runs.
-			youtubeXmlFile.loopCount = fo.Count / numXmlReadThreads + 1;
+			// This is one more iteration than the whole-number quotient. With 25 items in catalog and
+			// numXmlReadThreads of 4, 25 / 4 is 6, so 7 iterations run; with catalog empty, 1 runs.
+			youtubeXmlFile.loopCount = catalog.Count / numXmlReadThreads + 1;
 			youtubeXmlFile.xmlDoc = new FlowDocument();
 
 			// The array gets one slot per iteration, so every index that Parallel.For passes has
@@ -236,15 +236,15 @@ namespace BelviVo
 		}
 
 		/// <summary>
-		/// Emptying fo makes the next resolve use a single iteration, since 0 / numXmlReadThreads +
+		/// Emptying catalog makes the next resolve use a single iteration, since 0 / numXmlReadThreads +
 		/// 1 is 1.
 		/// </summary>
 		private void ClonePlugin()
 		{
 			rootSyncObject.IsEnabled = true;
 
-			fo.Clear();
-			fo.Songs.Clear();
+			catalog.Clear();
+			catalog.Songs.Clear();
 		}
 
 		/// <summary>

@@ -1,11 +1,11 @@
 /*
- * Handles the window's menu and mouse events for a song list. Selected items are read from gt and
+ * Handles the window's menu and mouse events for a song list. Selected items are read from songGrid and
  * then used in one of three ways: turned into colon-separated command text and sent to
- * ActualServerEP through Client, edited in place in fo.Songs, or handed to explorer.exe or
+ * ActualServerEP through Client, edited in place in catalog.Songs, or handed to explorer.exe or
  * wmplayer.exe. Every network message is a UTF-8 string stored in RequestData just before the Send
  * that uses it, so RequestData holds the last message built. The size handler keeps the controls
  * fitted to the window. The close handler sends a terminate command, scales column widths to an
- * 800-pixel base and writes fn to fu before signalling.
+ * 800-pixel base and writes config to topDir before signalling.
  */
 using System;
 using System.IO;
@@ -36,20 +36,20 @@ namespace BelviVo
         private void InsertReseredList(object sender, RoutedEventArgs e)
         {
             // Everything is inside one try. If a cast or the Send fails partway, songs handled
-            // before the failure keep their new ListTag and stay in fo.childMessage, but nothing
+            // before the failure keep their new ListTag and stay in catalog.childMessage, but nothing
             // reaches the server, and the exception text is shown in a message box.
             try
             {
                 // Accumulates one line per selected song: a first field, the title and the
                 // category, separated by ':' and ended by '\n'.
                 string result = string.Empty;
-                foreach (object obj in this.gt.SelectedItems)
+                foreach (object obj in this.songGrid.SelectedItems)
                 {
                     DeviceSite song = (DeviceSite)obj;
                     song.Requester = "CMD_47098";
                     // Index 0 places each song ahead of the earlier ones, so with several songs
                     // selected the last one handled ends up first.
-                    fo.childMessage.Insert(0, song);
+                    catalog.childMessage.Insert(0, song);
                     string title = song.SongTitle;
                     //  Removing ':'
                     title = title.Replace(':', ';');
@@ -104,12 +104,12 @@ namespace BelviVo
         {
             try
             {
-                // Each selected song's Code is passed to fo.sg one at a time; a failure stops the
+                // Each selected song's Code is passed to catalog.sg one at a time; a failure stops the
                 // loop, and the calls already made stay made.
-                foreach (object obj in this.gt.SelectedItems)
+                foreach (object obj in this.songGrid.SelectedItems)
                 {
                     DeviceSite song = (DeviceSite)obj;
-                    this.fo.sg(song.SongNum);
+                    this.catalog.sg(song.SongNum);
                 }
             }
             catch (Exception ex)
@@ -127,22 +127,22 @@ namespace BelviVo
         {
             try
             {
-                // Songs are matched to fo.Songs by Code and changed in place on the entry found.
+                // Songs are matched to catalog.Songs by Code and changed in place on the entry found.
                 // Because of the break, only the first entry with that Code changes, and a
                 // selected song with no match is skipped.
-                foreach (object obj in gt.SelectedItems)
+                foreach (object obj in songGrid.SelectedItems)
                 {
                     DeviceSite song = (DeviceSite)obj;
-                    for (int i = 0; i < fo.Songs.Count; ++i)
+                    for (int i = 0; i < catalog.Songs.Count; ++i)
                     {
-                        if (fo.Songs[i].SongNum == song.SongNum)
+                        if (catalog.Songs[i].SongNum == song.SongNum)
                         {
                             //  re-arrange the queue.
-                            string stkSinger = fo.Songs[i].Singer;
+                            string stkSinger = catalog.Songs[i].Singer;
                             // Singer is held in a temporary first so it survives being
                             // overwritten; running the command twice restores the original values.
-                            fo.Songs[i].Singer = fo.Songs[i].SongTitle;
-                            fo.Songs[i].SongTitle = stkSinger;
+                            catalog.Songs[i].Singer = catalog.Songs[i].SongTitle;
+                            catalog.Songs[i].SongTitle = stkSinger;
                             break;
                         }
                     }
@@ -165,17 +165,17 @@ namespace BelviVo
             {
                 // Uses the same Code lookup as the title and singer swap, trading Author and
                 // Producer on the first matching entry only.
-                foreach (object obj in gt.SelectedItems)
+                foreach (object obj in songGrid.SelectedItems)
                 {
                     DeviceSite song = (DeviceSite)obj;
-                    for (int i = 0; i < fo.Songs.Count; ++i)
+                    for (int i = 0; i < catalog.Songs.Count; ++i)
                     {
-                        if (fo.Songs[i].SongNum == song.SongNum)
+                        if (catalog.Songs[i].SongNum == song.SongNum)
                         {
                             //  Re-arrange the queue.
-                            string stkProducer = fo.Songs[i].Author;
-                            fo.Songs[i].Author = fo.Songs[i].Producer;
-                            fo.Songs[i].Producer = stkProducer;
+                            string stkProducer = catalog.Songs[i].Author;
+                            catalog.Songs[i].Author = catalog.Songs[i].Producer;
+                            catalog.Songs[i].Producer = stkProducer;
                             break;
                         }
                     }
@@ -198,17 +198,17 @@ namespace BelviVo
             {
                 // Uses the same lookup again, here trading Author and Singer; the temporary is
                 // named stkProducer but holds Author.
-                foreach (object obj in this.gt.SelectedItems)
+                foreach (object obj in this.songGrid.SelectedItems)
                 {
                     DeviceSite song = (DeviceSite)obj;
-                    for (int i = 0; i < fo.Songs.Count; ++i)
+                    for (int i = 0; i < catalog.Songs.Count; ++i)
                     {
-                        if (fo.Songs[i].SongNum == song.SongNum)
+                        if (catalog.Songs[i].SongNum == song.SongNum)
                         {
                             //  Re-arrange the queue.
-                            string stkProducer = fo.Songs[i].Author;
-                            fo.Songs[i].Author = fo.Songs[i].Singer;
-                            fo.Songs[i].Singer = stkProducer;
+                            string stkProducer = catalog.Songs[i].Author;
+                            catalog.Songs[i].Author = catalog.Songs[i].Singer;
+                            catalog.Songs[i].Singer = stkProducer;
                             break;
                         }
                     }
@@ -230,7 +230,7 @@ namespace BelviVo
             // Uses only the single SelectedItem, not the whole selection. There is no try block
             // here, so an exception from the cast or from Process.Start is not caught in this
             // method.
-            DeviceSite song = (DeviceSite)this.gt.SelectedItem;
+            DeviceSite song = (DeviceSite)this.songGrid.SelectedItem;
 
             // Any category other than "yt" is treated as a local path, and handing it to
             // explorer.exe opens it with the program the shell associates with it. "yt" songs
@@ -253,7 +253,7 @@ namespace BelviVo
         /// <param name="e">Event arguments of RoutedEventArgs</param>
         private void CopyLink_Click(object sender, RoutedEventArgs e)
         {
-            DeviceSite song = (DeviceSite)this.gt.SelectedItem;
+            DeviceSite song = (DeviceSite)this.songGrid.SelectedItem;
             // For any other category nothing is copied, and the clipboard keeps its previous
             // content.
             if (song.Type == "yt")
@@ -269,7 +269,7 @@ namespace BelviVo
         /// <param name="e">Event arguments of RoutedEventArgs</param>
         private void GotoFileLocation(object sender, RoutedEventArgs e)
         {
-            DeviceSite song = (DeviceSite)this.gt.SelectedItem;
+            DeviceSite song = (DeviceSite)this.songGrid.SelectedItem;
             if (song.Type != "yt")
             {
                 // DirectoryName gives the parent folder, so C:\Karaoke\song.mp4 yields C:\Karaoke
@@ -289,12 +289,12 @@ namespace BelviVo
 
         private void Window_SizeChanged(object sender, SizeChangedEventArgs e)
         {
-            // Fixed margins keep the controls inside the window: a 1000 by 600 window sizes gt to
-            // 960 by 516 and ii to 972 wide.
-            this.gt.Width = this.Width - 40;
-            this.gt.Height = this.Height - 84;
+            // Fixed margins keep the controls inside the window: a 1000 by 600 window sizes songGrid to
+            // 960 by 516 and queueGrid to 972 wide.
+            this.songGrid.Width = this.Width - 40;
+            this.songGrid.Height = this.Height - 84;
             //Resizing contact list with window resizing         
-            this.ii.Width = this.Width - 28;
+            this.queueGrid.Width = this.Width - 28;
             // SplitConfig gets ActualWidth and ActualHeight, while the margins above use Width and
             // Height.
             SplitConfig(this.ActualWidth, this.ActualHeight);
@@ -324,7 +324,7 @@ namespace BelviVo
             // Widths are saved relative to an 800-pixel window: with Width 1200 the factor is 1.5,
             // so a 300-pixel column is saved as 200.
             double defWidth = this.Width / 800;
-            foreach (DataGridColumn column in this.gt.Columns)
+            foreach (DataGridColumn column in this.songGrid.Columns)
             {
                 // Columns whose header is not one of the six labels are not saved. Header must be
                 // non-null for ToString to work.
@@ -332,26 +332,26 @@ namespace BelviVo
                 switch (header)
                 {
                     // The cast to int truncates, so 299.9 / 1.5 saves 199.
-                    case "tw": if (column.Width.Value != this.fn.TitleWide) fn.TitleWide = (int)(column.Width.Value / defWidth); break;
+                    case "tw": if (column.Width.Value != this.config.TitleWide) config.TitleWide = (int)(column.Width.Value / defWidth); break;
 
-                    case "sg": if (column.Width.Value != this.fn.SingerWidth) fn.SingerWidth = (int)(column.Width.Value / defWidth); break;
+                    case "sg": if (column.Width.Value != this.config.SingerWidth) config.SingerWidth = (int)(column.Width.Value / defWidth); break;
 
-                    case "au": if (column.Width.Value != this.fn.AuthorWidth) fn.AuthorWidth = (int)(column.Width.Value / defWidth); break;
+                    case "au": if (column.Width.Value != this.config.AuthorWidth) config.AuthorWidth = (int)(column.Width.Value / defWidth); break;
 
-                    case "pr": if (column.Width.Value != this.fn.ProducerWidth) fn.ProducerWidth = (int)(column.Width.Value / defWidth); break;
+                    case "pr": if (column.Width.Value != this.config.ProducerWidth) config.ProducerWidth = (int)(column.Width.Value / defWidth); break;
 
-                    case "st": if (column.Width.Value != this.fn.LyricWide) fn.LyricWide = (int)(column.Width.Value / defWidth); break;
+                    case "st": if (column.Width.Value != this.config.LyricWide) config.LyricWide = (int)(column.Width.Value / defWidth); break;
 
-                    case "cl": if (column.Width.Value != this.fn.ClassWidth) fn.ClassWidth = (int)(column.Width.Value / defWidth); break;
+                    case "cl": if (column.Width.Value != this.config.ClassWidth) config.ClassWidth = (int)(column.Width.Value / defWidth); break;
                 }
             }
             // Window size is taken from the rendered size and saved in whole pixels, truncated.
-            fn.SongListWidth = (int)this.ActualWidth;
-            fn.SongListHeight = (int)this.ActualHeight;
+            config.SongListWidth = (int)this.ActualWidth;
+            config.SongListHeight = (int)this.ActualHeight;
 
-            // Settings are written to fu only after every column width and the window size are in
-            // fn.
-            files.IO.Xml.ObjectToFile(fn, this.fu);
+            // Settings are written to topDir only after every column width and the window size are in
+            // config.
+            files.IO.Xml.ObjectToFile(config, this.topDir);
             UIControls.EventArgs.Signal(this);
         }
         #endregion base event handlers
@@ -371,8 +371,8 @@ namespace BelviVo
 
         private void citem_Click(object sender, RoutedEventArgs e)
         {
-            // Works on ii's selection, not gt's; with no selection nothing is changed or sent.
-            DeviceSite toPlay = (DeviceSite)this.ii.SelectedItem;
+            // Works on queueGrid's selection, not songGrid's; with no selection nothing is changed or sent.
+            DeviceSite toPlay = (DeviceSite)this.queueGrid.SelectedItem;
             if (toPlay != null)
             {
                 // The clicked menu item's header becomes the song's ListTag.
@@ -387,9 +387,9 @@ namespace BelviVo
         private void msg_Click(object sender, RoutedEventArgs e)
         {
             string header = (sender as MenuItem).Header.ToString();
-            // Sending happens only when generatorAvailable equals fn.MasterCode; otherwise the
+            // Sending happens only when generatorAvailable equals config.MasterCode; otherwise the
             // click does nothing.
-            if (generatorAvailable != fn.MasterCode)
+            if (generatorAvailable != config.MasterCode)
             {
                 return;
             }

@@ -53,27 +53,27 @@ namespace Catalog.Tests
         [Fact]
         public async Task SearchMatchesEveryFoldedKeyAndListsByTitle()
         {
-            SongCatalog fo = Catalogue(Song(1, "Đêm Nay", "Lam"), Song(2, "Anh Yeu Em", "Hà Anh", "Trịnh"), Song(3, "Biển", "Tuấn"), Song(4, "Em", "Mỹ"));
-            await fo.sb("ĐEM");
-            Assert.Equal("Đêm Nay", Titles(fo));
-            await fo.sb("ha anh");
-            Assert.Equal("Anh Yeu Em", Titles(fo));
-            await fo.sb("trinh");
-            Assert.Equal("Anh Yeu Em", Titles(fo));
-            await fo.sb("aye");
-            Assert.Equal("Anh Yeu Em", Titles(fo));
-            await fo.sb("em");
-            Assert.Equal("Em,Đêm Nay,Anh Yeu Em", Titles(fo));
+            SongCatalog catalog = Catalogue(Song(1, "Đêm Nay", "Lam"), Song(2, "Anh Yeu Em", "Hà Anh", "Trịnh"), Song(3, "Biển", "Tuấn"), Song(4, "Em", "Mỹ"));
+            await catalog.sb("ĐEM");
+            Assert.Equal("Đêm Nay", Titles(catalog));
+            await catalog.sb("ha anh");
+            Assert.Equal("Anh Yeu Em", Titles(catalog));
+            await catalog.sb("trinh");
+            Assert.Equal("Anh Yeu Em", Titles(catalog));
+            await catalog.sb("aye");
+            Assert.Equal("Anh Yeu Em", Titles(catalog));
+            await catalog.sb("em");
+            Assert.Equal("Em,Đêm Nay,Anh Yeu Em", Titles(catalog));
         }
 
         [Fact]
         public async Task EmptyQueryShowsAllAndNoMatchShowsNone()
         {
-            SongCatalog fo = Catalogue(Song(1, "Cỏ", "A"), Song(2, "Bão", "B"), Song(3, "Ánh", "C"));
-            await fo.sb("");
-            Assert.Equal("Ánh,Bão,Cỏ", Titles(fo));
-            await fo.sb("zzz");
-            Assert.Empty(fo);
+            SongCatalog catalog = Catalogue(Song(1, "Cỏ", "A"), Song(2, "Bão", "B"), Song(3, "Ánh", "C"));
+            await catalog.sb("");
+            Assert.Equal("Ánh,Bão,Cỏ", Titles(catalog));
+            await catalog.sb("zzz");
+            Assert.Empty(catalog);
         }
 
         [Theory]
@@ -84,76 +84,76 @@ namespace Catalog.Tests
         [InlineData("Producer", "c,b,a")]
         public async Task ColumnSortsBothWays(string column, string ascending)
         {
-            SongCatalog fo = Catalogue(Song(2, "a", "Zed", "ann"), Song(3, "b", "amy", "Zoe"), Song(1, "c", "Bob", "Bo"));
-            fo.Songs[0].Producer = "z";
-            fo.Songs[1].Producer = "M";
-            fo.Songs[2].Producer = "a";
-            await fo.sb("");
-            await fo.Sort(ListSortDirection.Ascending, column);
-            Assert.Equal(ascending, Titles(fo));
-            await fo.Sort(ListSortDirection.Descending, column);
-            Assert.Equal(string.Join(",", ascending.Split(',').Reverse()), Titles(fo));
+            SongCatalog catalog = Catalogue(Song(2, "a", "Zed", "ann"), Song(3, "b", "amy", "Zoe"), Song(1, "c", "Bob", "Bo"));
+            catalog.Songs[0].Producer = "z";
+            catalog.Songs[1].Producer = "M";
+            catalog.Songs[2].Producer = "a";
+            await catalog.sb("");
+            await catalog.Sort(ListSortDirection.Ascending, column);
+            Assert.Equal(ascending, Titles(catalog));
+            await catalog.Sort(ListSortDirection.Descending, column);
+            Assert.Equal(string.Join(",", ascending.Split(',').Reverse()), Titles(catalog));
         }
 
         [Fact]
         public async Task SecondClickReversesAndTiesKeepTheirOrder()
         {
-            SongCatalog fo = Catalogue(Song(1, "c", "Lam"), Song(2, "a", "An"), Song(3, "b", "Lam"));
-            await fo.sb("");
-            fo.SaveProject();
-            Assert.Equal("c,b,a", Titles(fo));
-            await fo.Sort(ListSortDirection.Ascending, "Singer");
-            Assert.Equal("a,c,b", Titles(fo));
-            await fo.Sort(ListSortDirection.Ascending, "Unknown");
-            Assert.Equal("a,c,b", Titles(fo));
+            SongCatalog catalog = Catalogue(Song(1, "c", "Lam"), Song(2, "a", "An"), Song(3, "b", "Lam"));
+            await catalog.sb("");
+            catalog.SaveProject();
+            Assert.Equal("c,b,a", Titles(catalog));
+            await catalog.Sort(ListSortDirection.Ascending, "Singer");
+            Assert.Equal("a,c,b", Titles(catalog));
+            await catalog.Sort(ListSortDirection.Ascending, "Unknown");
+            Assert.Equal("a,c,b", Titles(catalog));
         }
 
         [Fact]
         public async Task FavouritesAreAddedListedAndDropped()
         {
-            SongCatalog fo = Catalogue(Song(1, "a", "x"), Song(2, "b", "y"), Song(3, "c", "z"));
-            fo.sg(3);
-            fo.sg(1);
-            await fo.SplitConfig();
-            Assert.Equal("a,c", Titles(fo));
-            await fo.SplitConfig(new List<int> { 3 });
-            Assert.Equal("a", Titles(fo));
-            await fo.SplitConfig();
-            Assert.Equal("a", Titles(fo));
+            SongCatalog catalog = Catalogue(Song(1, "a", "x"), Song(2, "b", "y"), Song(3, "c", "z"));
+            catalog.sg(3);
+            catalog.sg(1);
+            await catalog.SplitConfig();
+            Assert.Equal("a,c", Titles(catalog));
+            await catalog.SplitConfig(new List<int> { 3 });
+            Assert.Equal("a", Titles(catalog));
+            await catalog.SplitConfig();
+            Assert.Equal("a", Titles(catalog));
         }
 
         [Fact]
         public async Task DeleteRemovesTheSongsFromTheCatalogueAndTheSavedList()
         {
-            SongCatalog fo = Catalogue(Song(1, "a", "x"), Song(2, "b", "y"), Song(3, "c", "z"));
-            await fo.sb("");
-            await fo.SaveProject(new List<int> { 2, 3 });
-            Assert.Equal("a", Titles(fo));
-            await fo.TestDockingPane();
+            SongCatalog catalog = Catalogue(Song(1, "a", "x"), Song(2, "b", "y"), Song(3, "c", "z"));
+            await catalog.sb("");
+            await catalog.SaveProject(new List<int> { 2, 3 });
+            Assert.Equal("a", Titles(catalog));
+            await catalog.TestDockingPane();
             Assert.Equal("a", Titles(Catalogue().Songs));
         }
 
         [Fact]
         public async Task PopularListsTheMostReservedFirst()
         {
-            SongCatalog fo = Catalogue(Song(1, "a", "x"), Song(2, "b", "y"), Song(3, "c", "z"));
+            SongCatalog catalog = Catalogue(Song(1, "a", "x"), Song(2, "b", "y"), Song(3, "c", "z"));
             foreach (int i in new[] { 0, 1, 1, 1, 2, 2 })
-                fo.childMessage.Insert(0, fo.Songs[i]);
-            await fo.sd(2);
-            Assert.Equal("b,c", Titles(fo));
+                catalog.childMessage.Insert(0, catalog.Songs[i]);
+            await catalog.sd(2);
+            Assert.Equal("b,c", Titles(catalog));
         }
 
         [Fact]
         public async Task TitleAndSingerDoublesAreShownThenRemoved()
         {
-            SongCatalog fo = Catalogue(Song(1, "Em", "Lam"), Song(2, "em ", "LAM"), Song(3, "Em", "An"), Song(4, "Mưa", "An"));
-            fo.BuildDomain();
-            Assert.Equal(new[] { 1, 2 }, fo.Select(s => s.SongNum));
-            fo.InsertAssembly();
-            Assert.Equal(new[] { 1, 3, 4 }, fo.Songs.Select(s => s.SongNum));
-            await fo.sb("");
-            fo.BuildDomain();
-            Assert.Empty(fo);
+            SongCatalog catalog = Catalogue(Song(1, "Em", "Lam"), Song(2, "em ", "LAM"), Song(3, "Em", "An"), Song(4, "Mưa", "An"));
+            catalog.BuildDomain();
+            Assert.Equal(new[] { 1, 2 }, catalog.Select(s => s.SongNum));
+            catalog.InsertAssembly();
+            Assert.Equal(new[] { 1, 3, 4 }, catalog.Songs.Select(s => s.SongNum));
+            await catalog.sb("");
+            catalog.BuildDomain();
+            Assert.Empty(catalog);
         }
 
         [Fact]
@@ -161,20 +161,20 @@ namespace Catalog.Tests
         {
             DeviceSite first = Song(1, "a", "x"), second = Song(2, "b", "y"), third = Song(3, "c", "z");
             second.SongPath = first.SongPath.ToUpper();
-            SongCatalog fo = Catalogue(first, second, third);
-            fo.UpdateBitmap();
-            Assert.Equal("a,b", Titles(fo));
-            fo.SplitEmulator();
-            Assert.Equal("a,c", Titles(fo.Songs));
-            Assert.Equal("a", Titles(fo));
+            SongCatalog catalog = Catalogue(first, second, third);
+            catalog.UpdateBitmap();
+            Assert.Equal("a,b", Titles(catalog));
+            catalog.SplitEmulator();
+            Assert.Equal("a,c", Titles(catalog.Songs));
+            Assert.Equal("a", Titles(catalog));
         }
 
         [Fact]
         public void RenumberCountsFromOneInCatalogueOrder()
         {
-            SongCatalog fo = Catalogue(Song(7, "a", "x"), Song(7, "b", "y"), Song(40, "c", "z"));
-            fo.ChangeActivity();
-            Assert.Equal(new[] { 1, 2, 3 }, fo.Songs.Select(s => s.SongNum));
+            SongCatalog catalog = Catalogue(Song(7, "a", "x"), Song(7, "b", "y"), Song(40, "c", "z"));
+            catalog.ChangeActivity();
+            Assert.Equal(new[] { 1, 2, 3 }, catalog.Songs.Select(s => s.SongNum));
         }
 
         [Fact]
@@ -182,8 +182,8 @@ namespace Catalog.Tests
         {
             DeviceSite song = Song(5, "Mưa", "Lam, An", "Trịnh");
             song.Favorite = 2;
-            SongCatalog fo = Catalogue(song, Song(6, "Biển", "Tuấn"));
-            await fo.TestDockingPane();
+            SongCatalog catalog = Catalogue(song, Song(6, "Biển", "Tuấn"));
+            await catalog.TestDockingPane();
             // a downloaded record keeps the player's invariant numbers, whatever the user's culture
             File.AppendAllText(Path.Combine(folder, "songs.txt"), "short|line\r\n7|Gió|Lam||x||p7||||0||0|False|0|||0.25|\r\n", System.Text.Encoding.Unicode);
             System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;

@@ -71,12 +71,12 @@ namespace Catalog.Tests
         {
             UseConfigTable();
             string dir = NewDir();
-            Config fn = new Config();
-            fn.ShowEV = 0;
-            fn.ShowTitle = 1;
-            fn.SongListWidth = 1234;
-            fn.DeleteFolder = "gone";
-            files.IO.Xml.ObjectToFile(fn, dir);
+            Config saved = new Config();
+            saved.ShowEV = 0;
+            saved.ShowTitle = 1;
+            saved.SongListWidth = 1234;
+            saved.DeleteFolder = "gone";
+            files.IO.Xml.ObjectToFile(saved, dir);
 
             Config config = new Config();
             FileLayout.SaveProject(config, dir);
