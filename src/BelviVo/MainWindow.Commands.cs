@@ -5,7 +5,7 @@
  * serialised into delimited lines before sending. Printing runs on its own thread, and SplitConfig
  * lays out a slice of the catalog records as a three-column flow Table with a repeated header row.
  * SetVSTParam and SaveVSTParam move their work onto the window's dispatcher thread, while the
- * fields fp, childMessage and fr link earlier commands to later column sorting.
+ * fields showsFavorites, childMessage and lastSortHeader link earlier commands to later column sorting.
  */
 using Catalog;
 using Newtonsoft.Json;
@@ -38,7 +38,7 @@ namespace BelviVo
         /// <summary>
         /// Runs on the window's dispatcher thread and blocks the caller until it finishes, because
         /// Dispatcher.Invoke is synchronous. After the text is appended, pi is saved with
-        /// generatorAvailable and config.MasterCode.
+        /// playerMasterCode and config.MasterCode.
         /// </summary>
         public void SetVSTParam(int id, double value)
         {
@@ -48,7 +48,7 @@ namespace BelviVo
                 // add "-3-1,234.50" under en-US, since N2 rounds to two decimals and uses the
                 // current culture's separators.
                 pi.GeneratorVersion = $"{pi.GeneratorVersion}-{id}-{value:N2}";
-                pi.Save(generatorAvailable, config.MasterCode);
+                pi.Save(playerMasterCode, config.MasterCode);
                 new Method { ls = this, categoryHeader = id, lr = value }.SaveProject();
             }));
 
@@ -64,18 +64,18 @@ namespace BelviVo
         }
 
         /// <summary>
-        /// Sets fp from a fixed value. ListData_Sorting reads fp to choose between catalog.sd (fp true)
-        /// and catalog.SplitConfig (fp false) when a column is re-sorted. The list is then reloaded
+        /// Sets showsFavorites from a fixed value. ListData_Sorting reads showsFavorites to choose between catalog.sd (showsFavorites true)
+        /// and catalog.SplitConfig (showsFavorites false) when a column is re-sorted. The list is then reloaded
         /// through catalog.SplitConfig, whose returned task is not awaited here.
         /// </summary>
         public void Favorites()
         {
-            fp = DialogProvider.SaveProject(6076) != 0;
+            showsFavorites = DialogProvider.SaveProject(6076) != 0;
             catalog.SplitConfig();
         }
 
         /// <summary>
-        /// Reloads through catalog.sd with the same argument ListData_Sorting passes, and leaves fp as
+        /// Reloads through catalog.sd with the same argument ListData_Sorting passes, and leaves showsFavorites as
         /// it was.
         /// </summary>
         public void Popular()
@@ -84,7 +84,7 @@ namespace BelviVo
         }
 
         /// <summary>
-        /// Stores the Name of the object ProcessHelper derives from sender in fs and puts gu back
+        /// Stores the Name of the object ProcessHelper derives from sender in letterName and puts gu back
         /// as songGrid's context menu if another one is set. It then passes that object's Content, as
         /// text, to the one-argument SplitConfig overload; a null Content makes ToString throw.
         /// </summary>
@@ -92,7 +92,7 @@ namespace BelviVo
         {
             var result = ProcessHelper.SaveProject(sender);
 
-            fs = result.Name;
+            letterName = result.Name;
 
             if (songGrid.ContextMenu != gu)
                 songGrid.ContextMenu = gu;
@@ -360,12 +360,12 @@ namespace BelviVo
         }
 
         /// <summary>
-        /// For the column bound to one specific path, sorting is only intercepted when fp is set:
+        /// For the column bound to one specific path, sorting is only intercepted when showsFavorites is set:
         /// the event is marked handled, catalog is bound back as songGrid's ItemsSource, and grouping is
         /// cleared. Any other column flips its own SortDirection, with no direction becoming
         /// Ascending, sorts the list by it in that direction in place of the grid's own sort, and
-        /// records its header in fr. When childMessage is set, it then reloads through catalog.sd or
-        /// catalog.SplitConfig depending on fp.
+        /// records its header in lastSortHeader. When childMessage is set, it then reloads through catalog.sd or
+        /// catalog.SplitConfig depending on showsFavorites.
         /// </summary>
         private async void ListData_Sorting(object sender, DataGridSortingEventArgs e)
         {
@@ -375,7 +375,7 @@ namespace BelviVo
                 var fl = vt.Binding as Binding;
                 if (fl != null && fl.Path.Path == StringEnumerator.SaveProject(6828))
                 {
-                    if (fp)
+                    if (showsFavorites)
                     {
                         e.Handled = DialogProvider.SaveProject(6185) != 0;
                         songGrid.ItemsSource = catalog;
@@ -396,16 +396,16 @@ namespace BelviVo
                         if (other != vt) other.SortDirection = null;
                     songGrid.Items.SortDescriptions.Clear();
                     songGrid.Items.SortDescriptions.Add(new SortDescription(vt.SortMemberPath, vt.SortDirection.Value));
-                    // fr holds the header text of the last sorted column. ReservedData_Sorting
+                    // lastSortHeader holds the header text of the last sorted column. ReservedData_Sorting
                     // writes the same field, so whichever grid was sorted last decides its value.
-                    fr = vt.Header.ToString();
+                    lastSortHeader = vt.Header.ToString();
 
                     // Because the handler is async void, the DataGrid carries on as soon as the
                     // await yields. An exception from the reload is raised on the dispatcher
                     // instead of returning to the caller.
                     if (catalog != null)
                     {
-                        if (fp)
+                        if (showsFavorites)
                         {
                             if (childMessage)
                             {
@@ -440,7 +440,7 @@ namespace BelviVo
 
             column.SortDirection = sortdir;
 
-            fr = e.Column.Header.ToString();
+            lastSortHeader = e.Column.Header.ToString();
         }
 
         /// <summary>
@@ -521,9 +521,9 @@ namespace BelviVo
             else if (ActivityManager.SaveProject(itemclicked, AddinStream.SaveProject(6879)))
             {
                 // Each sending branch returns early when BookmarkSet reports true for
-                // generatorAvailable and config.MasterCode. That return also skips setting e.Handled
+                // playerMasterCode and config.MasterCode. That return also skips setting e.Handled
                 // at the end.
-                if (BookmarkSet.SaveProject(generatorAvailable, config.MasterCode))
+                if (BookmarkSet.SaveProject(playerMasterCode, config.MasterCode))
                     return;
 
                 // This command carries no song number. The branches below fill a format string
@@ -533,7 +533,7 @@ namespace BelviVo
             }
             else if (ActivityManager.SaveProject(itemclicked, AddinStream.SaveProject(6890)))
             {
-                if (BookmarkSet.SaveProject(generatorAvailable, config.MasterCode))
+                if (BookmarkSet.SaveProject(playerMasterCode, config.MasterCode))
                     return;
 
                 // This uses the same command template that Play_Click sends for songGrid's selected
@@ -544,7 +544,7 @@ namespace BelviVo
             }
             else if (ActivityManager.SaveProject(itemclicked, AddinStream.SaveProject(6899)))
             {
-                if (BookmarkSet.SaveProject(generatorAvailable, config.MasterCode))
+                if (BookmarkSet.SaveProject(playerMasterCode, config.MasterCode))
                     return;
 
                 RequestData = Encoding.UTF8.GetBytes(XmlFileSerializer.SaveProject(AddinStream.SaveProject(7003),
@@ -554,7 +554,7 @@ namespace BelviVo
             }
             else if (ActivityManager.SaveProject(itemclicked, AddinStream.SaveProject(6914)))
             {
-                if (BookmarkSet.SaveProject(generatorAvailable, config.MasterCode))
+                if (BookmarkSet.SaveProject(playerMasterCode, config.MasterCode))
                     return;
 
                 RequestData = Encoding.UTF8.GetBytes(XmlFileSerializer.SaveProject(AddinStream.SaveProject(7020),
@@ -563,7 +563,7 @@ namespace BelviVo
             }
             else if (ActivityManager.SaveProject(itemclicked, AddinStream.SaveProject(6925)))
             {
-                if (BookmarkSet.SaveProject(generatorAvailable, config.MasterCode))
+                if (BookmarkSet.SaveProject(playerMasterCode, config.MasterCode))
                     return;
 
                 RequestData = Encoding.UTF8.GetBytes(XmlFileSerializer.SaveProject(AddinStream.SaveProject(7033),
@@ -572,7 +572,7 @@ namespace BelviVo
             }
             else if (ActivityManager.SaveProject(itemclicked, AddinStream.SaveProject(6940)))
             {
-                if (BookmarkSet.SaveProject(generatorAvailable, config.MasterCode))
+                if (BookmarkSet.SaveProject(playerMasterCode, config.MasterCode))
                     return;
 
                 RequestData = Encoding.UTF8.GetBytes(XmlFileSerializer.SaveProject(AddinStream.SaveProject(7050),
@@ -581,7 +581,7 @@ namespace BelviVo
             }
             else if (ActivityManager.SaveProject(itemclicked, AddinStream.SaveProject(6953)))
             {
-                if (BookmarkSet.SaveProject(generatorAvailable, config.MasterCode))
+                if (BookmarkSet.SaveProject(playerMasterCode, config.MasterCode))
                     return;
 
                 RequestData = Encoding.UTF8.GetBytes(XmlFileSerializer.SaveProject(AddinStream.SaveProject(7065),
@@ -603,7 +603,7 @@ namespace BelviVo
         {
             try
             {
-                if (ActivityManager.SaveProject(AspectManager.SaveProject(fs), AddinStream.SaveProject(7082)))
+                if (ActivityManager.SaveProject(AspectManager.SaveProject(letterName), AddinStream.SaveProject(7082)))
                 {
                     if(config.ForceName == DialogProvider.SaveProject(6628))
                     {

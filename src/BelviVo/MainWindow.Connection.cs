@@ -26,44 +26,44 @@ namespace BelviVo
         {
             get
             {
-                return cancelInitialized;
+                return isDragging;
             }
             set
             {
-                cancelInitialized = value;
+                isDragging = value;
             }
         }
 
         private void SplitEmulator()
         {
-            DataColumn idColumn = fv.Columns.Add("codInfo_mividor", typeof(int));
-            DataColumn artistColumn = fv.Columns.Add("artist_mividor", typeof(string));
-            DataColumn artistColumnSorter = fv.Columns.Add("artistSort_mividor", typeof(string));
-            DataColumn songColumn = fv.Columns.Add("song_mividor", typeof(string));
-            DataColumn songColumnSorter = fv.Columns.Add("songSort_mividor", typeof(string));
-            DataColumn langColumn = fv.Columns.Add("language_mividor", typeof(string));
-            DataColumn langColumnSorter = fv.Columns.Add("languageSort_mividor", typeof(string));
-            DataColumn genreColumn = fv.Columns.Add("genre_mividor", typeof(string));
-            DataColumn genreColumnSorter = fv.Columns.Add("genreSort_mividor", typeof(string));
-            DataColumn yearColumn = fv.Columns.Add("year_mividor", typeof(string));
-            DataColumn yearColumnSorter = fv.Columns.Add("yearSort_mividor", typeof(int));
-            DataColumn detailColumn = fv.Columns.Add("songFileType_mividor", typeof(int));
-            DataColumn detailFColumn = fv.Columns.Add("songFileTypeF_mividor", typeof(string));
-            DataColumn stepAvapColumn = fv.Columns.Add("stepAvap_mividor", typeof(string));
-            DataColumn stepAvapColumnSorter = fv.Columns.Add("stepAvapSort_mividor", typeof(string));
-            DataColumn collabColumn = fv.Columns.Add("collab_mividor", typeof(string));
+            DataColumn idColumn = songTable.Columns.Add("codInfo_mividor", typeof(int));
+            DataColumn artistColumn = songTable.Columns.Add("artist_mividor", typeof(string));
+            DataColumn artistColumnSorter = songTable.Columns.Add("artistSort_mividor", typeof(string));
+            DataColumn songColumn = songTable.Columns.Add("song_mividor", typeof(string));
+            DataColumn songColumnSorter = songTable.Columns.Add("songSort_mividor", typeof(string));
+            DataColumn langColumn = songTable.Columns.Add("language_mividor", typeof(string));
+            DataColumn langColumnSorter = songTable.Columns.Add("languageSort_mividor", typeof(string));
+            DataColumn genreColumn = songTable.Columns.Add("genre_mividor", typeof(string));
+            DataColumn genreColumnSorter = songTable.Columns.Add("genreSort_mividor", typeof(string));
+            DataColumn yearColumn = songTable.Columns.Add("year_mividor", typeof(string));
+            DataColumn yearColumnSorter = songTable.Columns.Add("yearSort_mividor", typeof(int));
+            DataColumn detailColumn = songTable.Columns.Add("songFileType_mividor", typeof(int));
+            DataColumn detailFColumn = songTable.Columns.Add("songFileTypeF_mividor", typeof(string));
+            DataColumn stepAvapColumn = songTable.Columns.Add("stepAvap_mividor", typeof(string));
+            DataColumn stepAvapColumnSorter = songTable.Columns.Add("stepAvapSort_mividor", typeof(string));
+            DataColumn collabColumn = songTable.Columns.Add("collab_mividor", typeof(string));
         }
 
         private void InsertAssembly(BookmarkDictionary d)
         {
-            fw = new DataTable(tableName2);
+            packageTable = new DataTable(tableName2);
             UpdateBitmap(); // add the columns
 
             for (int f = 0; f < d.Items.Count; f++)
             {
                 if (string.Compare(d.Items[f].Language, "MediaElement_mividor") == 0)
                 {
-                    DataRow row = fw.NewRow();
+                    DataRow row = packageTable.NewRow();
                     row["Artist_mividor"] = d.Items[f].Singer.Replace("\n", string.Empty);
                     row["ArtistSort_mividor"] = DeviceSite.rw(d.Items[f].Singer);
 
@@ -73,7 +73,7 @@ namespace BelviVo
                     row["Language_mividor"] = d.Items[f].Language;
                     row["LanguageSort_mividor"] = DeviceSite.rw(d.Items[f].Language);
 
-                    fw.Rows.Add(row);
+                    packageTable.Rows.Add(row);
                 }
             }
         }
@@ -89,19 +89,19 @@ namespace BelviVo
             DataColumn langColumn;
             DataColumn langColumnSorter;
             
-            artistColumn = fw.Columns.Add("Artist_mividor", typeof(String));
-            artistColumnSorter = fw.Columns.Add("ArtistSort_mividor", typeof(string));
+            artistColumn = packageTable.Columns.Add("Artist_mividor", typeof(String));
+            artistColumnSorter = packageTable.Columns.Add("ArtistSort_mividor", typeof(string));
 
-            songColumn = fw.Columns.Add("Song_mividor", typeof(string));
-            songColumnSorter = fw.Columns.Add("SongSort_mividor", typeof(string));
+            songColumn = packageTable.Columns.Add("Song_mividor", typeof(string));
+            songColumnSorter = packageTable.Columns.Add("SongSort_mividor", typeof(string));
 
-            langColumn = fw.Columns.Add("Language_mividor", typeof(string));
-            langColumnSorter = fw.Columns.Add("LanguageSort_mividor", typeof(string));
+            langColumn = packageTable.Columns.Add("Language_mividor", typeof(string));
+            langColumnSorter = packageTable.Columns.Add("LanguageSort_mividor", typeof(string));
         }
 
         private void ChannelSlider_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
-            if (string.Compare(generatorAvailable, config.MasterCode) != 0)
+            if (string.Compare(playerMasterCode, config.MasterCode) != 0)
                 return;
 
             RequestData = Encoding.UTF8.GetBytes("VOLMIXER" + ":" + e.NewValue.ToString(System.Globalization.CultureInfo.InvariantCulture));
@@ -163,7 +163,7 @@ namespace BelviVo
 
         private void OnMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-                if (string.Compare(generatorAvailable, config.MasterCode) != 0)
+                if (string.Compare(playerMasterCode, config.MasterCode) != 0)
                     return;
 
                 if (IsDragging == false) return;
@@ -245,7 +245,7 @@ namespace BelviVo
 
         private void msgBt_Click(object sender, RoutedEventArgs e)
         {
-            if (string.Compare(generatorAvailable, config.MasterCode) != 0)
+            if (string.Compare(playerMasterCode, config.MasterCode) != 0)
                 return;
 
             if (jc.Text.Length > 0)
@@ -253,7 +253,7 @@ namespace BelviVo
                 RequestData = Encoding.UTF8.GetBytes("MSG" + ":" + jc.Text);
                 Client.Send(RequestData, RequestData.Length, ActualServerEP);
                 hf.Visibility = Visibility.Hidden;
-                findRoot.Start();
+                messageTimer.Start();
             }
         }
 
@@ -330,25 +330,25 @@ namespace BelviVo
 
                 // discovery message: used for starting connection and also keepalive
                 RequestData = Encoding.UTF8.GetBytes("SEARCHING");
-                Client.Send(RequestData, RequestData.Length, gd);
+                Client.Send(RequestData, RequestData.Length, discoveryEndPoint);
 
                 // start broadcast timer
-                gi.Start();
+                connectionTimer.Start();
 
-                while (gf == false)
+                while (isStopping == false)
                 {
                     // wait for answer
                     try
                     {
-                        gb = Client.Receive(ref ge);
+                        receiveBuffer = Client.Receive(ref ep_from_remote);
                     }
                     catch (Exception) // if abort the socket this exception is thrown, so don't care
                     {
                         // the restarted login waits for discovery again, not for keep-alive
-                        gg = false;
+                        isConnected = false;
 
                         // stop broadcast timer
-                        gi.Stop();
+                        connectionTimer.Stop();
 
                         // close UDP connection
                         Client.Close();
@@ -361,22 +361,22 @@ namespace BelviVo
                         break;
                     }
 
-                    Info = Encoding.UTF8.GetString(gb);
+                    Info = Encoding.UTF8.GetString(receiveBuffer);
 
                     if (string.Compare(Info, "CONNECTION_OK") == 0)
                     {
                         // save IP address and port number of server to exclude secondaries on the local network
-                        ActualServerEP = new IPEndPoint(ge.Address, 5000);
+                        ActualServerEP = new IPEndPoint(ep_from_remote.Address, 5000);
 
                         // signal label that next wait is for keep-alive message
-                        gg = true;
+                        isConnected = true;
 
                         DispatcherOperation op0 = je.Dispatcher.BeginInvoke(new System.Action(CheckToolbox), DispatcherPriority.Loaded);
                     }
                     else if (string.Compare(Info, "KONEXE_PREUSPESNE") == 0)
                     {
                         // signal label that next wait is for keep-alive message
-                        gg = true;
+                        isConnected = true;
 
                         // set label to connected and write log entry
                         DispatcherOperation op0 = je.Dispatcher.BeginInvoke(new System.Action(QuoteStub), DispatcherPriority.Loaded);
@@ -385,7 +385,7 @@ namespace BelviVo
                     {
                         Lolaoke = true;
                     }
-                    else if (string.Compare(ActualServerEP.Address.ToString(), ge.Address.ToString()) == 0)
+                    else if (string.Compare(ActualServerEP.Address.ToString(), ep_from_remote.Address.ToString()) == 0)
                     {
                         DispatchServerMessage(Info);
                     }
@@ -397,7 +397,7 @@ namespace BelviVo
                 break;
             }
             // stop timer
-            gi.Stop();
+            connectionTimer.Stop();
 
             // close UDP connection
             Client.Close();
@@ -406,7 +406,7 @@ namespace BelviVo
         private void ConnectionStatusTimer_Tick(object sender, EventArgs e)
         {
             // send keep-alive or discovery message
-            if (gg == true)
+            if (isConnected == true)
             {
                 RequestData = Encoding.UTF8.GetBytes("AM_STILL_ALIVE");
                 try
@@ -424,7 +424,7 @@ namespace BelviVo
                 RequestData = Encoding.UTF8.GetBytes("SEARCHING");
                 try
                 {
-                    Client.Send(RequestData, RequestData.Length, gd);
+                    Client.Send(RequestData, RequestData.Length, discoveryEndPoint);
                 }
                 catch (Exception)
                 {

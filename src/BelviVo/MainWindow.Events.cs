@@ -375,9 +375,9 @@ namespace BelviVo
 
         private void VolumeSlider_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
-            // Nothing is sent unless generatorAvailable equals config.MasterCode; the slider still
+            // Nothing is sent unless playerMasterCode equals config.MasterCode; the slider still
             // moves locally.
-            if (generatorAvailable != config.MasterCode)
+            if (playerMasterCode != config.MasterCode)
                 return;
 
             // The message is "31" followed by the new value in the invariant culture: a value of

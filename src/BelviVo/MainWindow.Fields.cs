@@ -1,15 +1,12 @@
 /*
  * The main window's fields and members that the other parts of the class use but do not declare:
- * the song catalog, the song and reserve tables, the file and writer of a download, the start-up
- * thread, and the starters of the window's async state machines (start-up, search, column sort,
- * deleting songs and saving the list), with the small handlers the view is wired to.
+ * the song catalog, the last sorted header and clicked letter, the effect name asked for, the
+ * autosave counters, and the starters of the window's async state machines (start-up, search,
+ * column sort, deleting songs and saving the list), with the small handlers the view is wired to.
  */
 using System;
 using System.Collections.Generic;
-using System.Data;
-using System.IO;
 using System.Runtime.CompilerServices;
-using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
@@ -22,19 +19,13 @@ namespace BelviVo
     public partial class MainWindow
     {
         private SongCatalog catalog;
-        private bool fp;
-        private string fr;
-        private string fs;
-        private DataTable fv;
-        private DataTable fw;
-        private int fx;
-        private FileStream fy;
-        private StreamWriter fz;
-        private Thread gc;
-        private string gj;
-        private int gn;
-        private int go;
-        private MainWindow gq;
+        private bool showsFavorites;
+        private string lastSortHeader;
+        private string letterName;
+        private string vstName;
+        private int changeCount;
+        private int autoSaveCount;
+        private MainWindow window;
         private readonly CommandParam param = new CommandParam();
 
         private partial struct XmlFileSettings

@@ -2,7 +2,7 @@
  * Backs the main window's networking, printing, sorting, search and startup work with small helper
  * types that each carry the window reference plus the values one operation needs. Request helpers
  * encode a text message as UTF-8, keep the bytes in the window's shared RequestData field and send
- * them through Client to ActualServerEP. BuilderEventArgs stores previousUrl and gj on the window,
+ * them through Client to ActualServerEP. BuilderEventArgs stores vstType and vstName on the window,
  * and Method later puts them into a longer message, so those two must run in that order. The print
  * path fills a Table array on the window's dispatcher, appends the tables to a FlowDocument and
  * writes it through an XpsDocumentWriter. The IAsyncStateMachine structs each run one asynchronous
@@ -92,10 +92,10 @@ namespace BelviVo
 
             internal void SaveProject()
             {
-                // These assignments must come first: Method.SaveProject reads previousUrl and gj,
+                // These assignments must come first: Method.SaveProject reads vstType and vstName,
                 // and without this step it would send stale or null values.
-                lp.previousUrl = categoryHeader;
-                lp.gj = query;
+                lp.vstType = categoryHeader;
+                lp.vstName = query;
                 // BookmarkToken.SaveProject combines four pieces: a stored literal,
                 // categoryHeader, the stored piece AddinStream 5678, and query. RequestData is a
                 // single window field that every sender overwrites.
@@ -142,7 +142,7 @@ namespace BelviVo
         }
 
         /// <summary>
-        /// Builds a longer message from the previousUrl and gj values that BuilderEventArgs stored,
+        /// Builds a longer message from the vstType and vstName values that BuilderEventArgs stored,
         /// then adds the captured int and double. As in BuilderEventArgs, the stored piece
         /// AddinStream 5678 sits between each value, so both messages follow the same layout.
         /// </summary>
@@ -163,9 +163,9 @@ namespace BelviVo
                 parts[DialogProvider.SaveProject(10588)] = AddinStream.SaveProject(11114);
                 // This reads what the most recent BuilderEventArgs.SaveProject stored. If that has
                 // not run yet, the field's current value is sent instead.
-                parts[DialogProvider.SaveProject(10592)] = ls.previousUrl;
+                parts[DialogProvider.SaveProject(10592)] = ls.vstType;
                 parts[DialogProvider.SaveProject(10596)] = AddinStream.SaveProject(5678);
-                parts[DialogProvider.SaveProject(10600)] = ls.gj;
+                parts[DialogProvider.SaveProject(10600)] = ls.vstName;
                 parts[DialogProvider.SaveProject(10604)] = AddinStream.SaveProject(5678);
                 // int.ToString with no format uses the current culture.
                 parts[DialogProvider.SaveProject(10608)] = categoryHeader.ToString();
@@ -310,10 +310,10 @@ namespace BelviVo
                             // setting check run here.
                             if (state != 0)
                             {
-                                // fp is set before the first await. FunctionProvider reads mh.fp
+                                // showsFavorites is set before the first await. FunctionProvider reads mh.showsFavorites
                                 // to choose between catalog.SplitConfig and catalog.SaveProject, so the
                                 // latest search decides which of the two runs.
-                                lk.fp = DialogProvider.SaveProject(10472) != 0;
+                                lk.showsFavorites = DialogProvider.SaveProject(10472) != 0;
                                 awaiter = lk.catalog.sb(ll).GetAwaiter();
                                 if (!awaiter.IsCompleted)
                                 {
@@ -562,7 +562,7 @@ namespace BelviVo
         /// <summary>
         /// Handles DataGrid column sorting by itself. It marks the event as handled, toggles the
         /// column's sort direction, and either calls catalog.SaveProject() when the clicked header
-        /// matches fr or, for a new header, records it in fr and awaits catalog.SaveProject(direction,
+        /// matches lastSortHeader or, for a new header, records it in lastSortHeader and awaits catalog.SaveProject(direction,
         /// column).
         /// </summary>
         [StructLayout(LayoutKind.Auto)]
@@ -606,9 +606,9 @@ namespace BelviVo
                         // arrow in the header changes even when the plain catalog.SaveProject() path
                         // runs.
                         column.SortDirection = direction;
-                        // fr is not updated on this branch, so clicking the same header again
+                        // lastSortHeader is not updated on this branch, so clicking the same header again
                         // keeps taking this branch until a different column is clicked.
-                        if (ActivityManager.SaveProject(mc.fr, column.Header.ToString()))
+                        if (ActivityManager.SaveProject(mc.lastSortHeader, column.Header.ToString()))
                         {
                             mc.catalog.SaveProject();
                             // No awaiter is assigned on this path, so sorted is cleared to skip
@@ -617,8 +617,8 @@ namespace BelviVo
                         }
                         else
                         {
-                            mc.fr = mb.Column.Header.ToString();
-                            // fr is recorded before the await. A second click arriving while this
+                            mc.lastSortHeader = mb.Column.Header.ToString();
+                            // lastSortHeader is recorded before the await. A second click arriving while this
                             // sort is pending therefore already counts as the same header.
                             awaiter = mc.catalog.SaveProject(direction, column).GetAwaiter();
                             if (!awaiter.IsCompleted)
@@ -667,7 +667,7 @@ namespace BelviVo
 
         /// <summary>
         /// Collects one int per selected row of songGrid into the list mi, then awaits catalog.SplitConfig(mi)
-        /// if fp is set, or catalog.SaveProject(mi) if not. The list is cleared afterwards. Errors are
+        /// if showsFavorites is set, or catalog.SaveProject(mi) if not. The list is cleared afterwards. Errors are
         /// shown in a message box and not passed to the builder.
         /// </summary>
         [StructLayout(LayoutKind.Auto)]
@@ -751,9 +751,9 @@ namespace BelviVo
                                 }
                             }
 
-                            // fp was last written by the search state machine before its first
+                            // showsFavorites was last written by the search state machine before its first
                             // await, so the choice here follows the most recent search.
-                            if (mh.fp)
+                            if (mh.showsFavorites)
                             {
                                 awaiter = mh.catalog.SplitConfig(mi).GetAwaiter();
                                 if (!awaiter.IsCompleted)
@@ -815,7 +815,7 @@ namespace BelviVo
         /// <summary>
         /// Runs window start-up once. It awaits catalog.sb with an empty string, lays out the window
         /// from its actual size, loads two optional text files into the ik and im menus, shows
-        /// config.MasterCode, starts the background thread gc, reports a value through
+        /// config.MasterCode, starts the background thread receiveThread, reports a value through
         /// RegistryCollection, and checks jh when the setting matches.
         /// </summary>
         [StructLayout(LayoutKind.Auto)]
@@ -940,9 +940,9 @@ namespace BelviVo
                     ml.jg.Text = ml.config.MasterCode;
                     // FreeGroup runs on its own thread. IsBackground decides whether that thread
                     // can keep the process alive after the window closes.
-                    ml.gc = new Thread(new ThreadStart(ml.FreeGroup));
-                    ml.gc.IsBackground = (DialogProvider.SaveProject(10808) != 0);
-                    ml.gc.Start();
+                    ml.receiveThread = new Thread(new ThreadStart(ml.FreeGroup));
+                    ml.receiveThread.IsBackground = (DialogProvider.SaveProject(10808) != 0);
+                    ml.receiveThread.Start();
                     // The text passed to RegistryCollection.SaveProject is a stored prefix
                     // combined with the string form of catalog.get_SaveProject().
                     RegistryCollection.SaveProject(ml, VectorSerializer.SaveProject(AddinStream.SaveProject(11272), ml.catalog.get_SaveProject().ToString()));
@@ -972,9 +972,9 @@ namespace BelviVo
         }
 
         /// <summary>
-        /// Counts events through gn. Each call adds a stored step, and only when gn equals go does
-        /// it start catalog.TestDockingPane, show NewValue between two stored texts, and move go to a
-        /// stored value.
+        /// Counts events through changeCount. Each call adds a stored step, and only when
+        /// changeCount equals autoSaveCount does it start catalog.TestDockingPane, show NewValue
+        /// between two stored texts, and move autoSaveCount to a stored value.
         /// </summary>
         private sealed class FileInvoker
         {
@@ -983,10 +983,10 @@ namespace BelviVo
 
             internal void SaveProject()
             {
-                // gn is never reset here, so after go moves, a further match needs gn to climb
-                // until it equals the new go.
-                mn.gn = mn.gn + DialogProvider.SaveProject(10828);
-                if (mn.gn == mn.go)
+                // changeCount is never reset here, so after autoSaveCount moves, a further match
+                // needs changeCount to climb until it equals the new autoSaveCount.
+                mn.changeCount = mn.changeCount + DialogProvider.SaveProject(10828);
+                if (mn.changeCount == mn.autoSaveCount)
                 {
                     // The task is not awaited. The message box appears while the work may still be
                     // running, and any failure of the task is not observed here.
@@ -994,7 +994,7 @@ namespace BelviVo
                     // TextFileInvoker.SaveProject builds the message with the event's NewValue
                     // between two stored strings.
                     MessageBoxResult result = MessageBox.Show(TextFileInvoker.SaveProject(AddinStream.SaveProject(11297), categoryHeader.NewValue, AddinStream.SaveProject(11312)));
-                    mn.go = DialogProvider.SaveProject(10832);
+                    mn.autoSaveCount = DialogProvider.SaveProject(10832);
                 }
             }
         }

@@ -1,16 +1,16 @@
 /*
  * The window's part of talking to the player (the server). Discovery and keep-alive (FreeGroup,
- * ConnectionStatusTimer_Tick) name the end points, receive buffer, flags and timer that the
- * constructor sets up with gd, ge, gb, gf, gg and gi. ConnectionContext handles, on the window's
- * thread, each message the found player sends: a name, then its values, joined by ':'. Nothing
- * else fills the effect lists (the settings window reads them) or VSTparams and opens their window
- * (BatchBuildConnection), nor the player's master code that the command gates compare. The player's own message names are not in this source: here they are the
- * names of the fields they fill.
+ * ConnectionStatusTimer_Tick) send to discoveryEndPoint and use the end point, receive buffer,
+ * flags and timer that the constructor sets up. ConnectionContext handles, on the window's thread,
+ * each message the found player sends: a name, then its values, joined by ':'. Nothing else fills
+ * the effect lists (the settings window reads them) or VSTparams and opens their window
+ * (BatchBuildConnection), nor the player's master code that the command gates compare. The
+ * player's own message names are not in this source: here they are the names of the fields they
+ * fill.
  */
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
-using System.Windows.Threading;
 
 namespace BelviVo
 {
@@ -20,7 +20,7 @@ namespace BelviVo
         /// Where discovery goes: the address in the ServerIP setting (127.0.0.1 for a player on
         /// this machine), or the broadcast end point when the setting holds no address.
         /// </summary>
-        private IPEndPoint gd
+        private IPEndPoint discoveryEndPoint
         {
             get
             {
@@ -28,20 +28,6 @@ namespace BelviVo
                 return IPAddress.TryParse(config.ServerIP, out address) ? new IPEndPoint(address, ep_to_remote_broadcast.Port) : ep_to_remote_broadcast;
             }
         }
-
-        /// <summary>The sender of the last datagram received.</summary>
-        private ref IPEndPoint ge { get { return ref ep_from_remote; } }
-
-        private byte[] gb { get { return receiveBuffer; } set { receiveBuffer = value; } }
-
-        /// <summary>Set at close: FreeGroup stops listening.</summary>
-        private bool gf { get { return isStopping; } set { isStopping = value; } }
-
-        /// <summary>Set once the player answered: the timer then sends keep-alives, not discovery.</summary>
-        private bool gg { get { return isConnected; } set { isConnected = value; } }
-
-        /// <summary>The one-second discovery and keep-alive timer.</summary>
-        private DispatcherTimer gi { get { return time7; } }
 
         private sealed class ConnectionContext
         {
@@ -61,11 +47,11 @@ namespace BelviVo
                     case "MUSICRTVST": mw.MUSICRTVST = values; break;
                     case "MASTERVST":
                         mw.MASTERVST = values;
-                        // The last list of the answer the effects button asked for (versionCache):
+                        // The last list of the answer the effects button asked for (effectsRequested):
                         // the effects window opens on the lists now filled.
-                        if (mw.versionCache)
+                        if (mw.effectsRequested)
                         {
-                            mw.versionCache = false;
+                            mw.effectsRequested = false;
                             i.categoryHeader.SaveProject();
                         }
                         break;
@@ -77,7 +63,7 @@ namespace BelviVo
                     case "MasterCode":
                         // The player's own code, read nowhere else: the commands that drive the
                         // player go out only while the code typed in jg (config.MasterCode) matches it.
-                        mw.generatorAvailable = string.Join(":", values);
+                        mw.playerMasterCode = string.Join(":", values);
                         break;
                 }
             }

@@ -51,10 +51,10 @@ namespace BelviVo
                 // the same button name.
                 this.Close();
             }
-            // When this check over generatorAvailable and config.MasterCode passes, every remaining
+            // When this check over playerMasterCode and config.MasterCode passes, every remaining
             // command branch is skipped, so the close check above is the only action still
             // reachable.
-            if (BookmarkSet.SaveProject(this.generatorAvailable, this.config.MasterCode))
+            if (BookmarkSet.SaveProject(this.playerMasterCode, this.config.MasterCode))
             {
                 return;
             }
@@ -124,27 +124,27 @@ namespace BelviVo
                 return;
             }
             // The download branch prepares the output file, runs ClonePlugin on the UI dispatcher
-            // and then starts InsertAssembly. That thread writes through fz without a null check,
+            // and then starts InsertAssembly. That thread writes through writer without a null check,
             // so the writer must exist before the thread starts.
             if (ActivityManager.SaveProject(name, AddinStream.SaveProject(7557)))
             {
-                // fy stays set until the running download has closed it, so a second click
+                // fileStream stays set until the running download has closed it, so a second click
                 // meanwhile starts no second download on the same file and writer.
-                if (this.fy != null)
+                if (this.fileStream != null)
                 {
                     return;
                 }
-                if (this.fy == null)
+                if (this.fileStream == null)
                 {
                     // The path comes from VectorSerializer combining topDir with a looked-up name, and
                     // the FileMode comes from a looked-up number.
-                    this.fy = new FileStream(VectorSerializer.SaveProject(this.topDir, AddinStream.SaveProject(8063)), (FileMode)DialogProvider.SaveProject(7524));
+                    this.fileStream = new FileStream(VectorSerializer.SaveProject(this.topDir, AddinStream.SaveProject(8063)), (FileMode)DialogProvider.SaveProject(7524));
                 }
-                if (this.fz == null)
+                if (this.writer == null)
                 {
                     // Encoding.Unicode writes UTF-16 little-endian, so the saved list is not in
                     // the UTF-8 used on the wire.
-                    this.fz = new StreamWriter(this.fy, Encoding.Unicode);
+                    this.writer = new StreamWriter(this.fileStream, Encoding.Unicode);
                 }
                 // Dispatcher.Invoke blocks until ClonePlugin finishes, so its work on the UI
                 // thread is complete before the download thread starts.
@@ -163,10 +163,10 @@ namespace BelviVo
             {
                 MenuItemConverter menuItemConverter = new MenuItemConverter();
                 menuItemConverter.SaveProject();
-                // The path returned by rp is kept in names, which the upload thread reads later. A
+                // The path returned by rp is kept in uploadPath, which the upload thread reads later. A
                 // null or empty path stops the branch before any command is sent.
-                this.names = menuItemConverter.rp();
-                if (string.IsNullOrEmpty(this.names))
+                this.uploadPath = menuItemConverter.rp();
+                if (string.IsNullOrEmpty(this.uploadPath))
                 {
                     return;
                 }
@@ -269,7 +269,7 @@ namespace BelviVo
             if (ActivityManager.SaveProject(name, AddinStream.SaveProject(7904)))
             {
                 // Which of two commands is sent depends only on whether AvailableVST is null. In
-                // both cases versionCache is then set to true when its looked-up number is
+                // both cases effectsRequested is then set to true when its looked-up number is
                 // nonzero.
                 if (this.AvailableVST == null)
                 {
@@ -281,7 +281,7 @@ namespace BelviVo
                     this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(8185));
                     int count19 = this.Client.Send(this.RequestData, (int)PageManager.SaveProject(this.RequestData), this.ActualServerEP);
                 }
-                this.versionCache = (DialogProvider.SaveProject(7544) != 0);
+                this.effectsRequested = (DialogProvider.SaveProject(7544) != 0);
                 return;
             }
         }
@@ -289,7 +289,7 @@ namespace BelviVo
         /// <summary>
         /// Runs on a worker thread. It connects to the server on a separate port, requests the
         /// list, reads a header giving the total length, receives the body into one buffer, then
-        /// parses records into songs and writes each record line to fz. An exception ends the
+        /// parses records into songs and writes each record line to writer. An exception ends the
         /// download and is shown in a message box; the socket and the file are closed either way.
         /// </summary>
         private void InsertAssembly()
@@ -385,7 +385,7 @@ namespace BelviVo
                             }
                             // Every record in the range is written as received, so the file keeps
                             // malformed lines that were not turned into songs.
-                            this.fz.WriteLine(array3[num5]);
+                            this.writer.WriteLine(array3[num5]);
                             num5 += DialogProvider.SaveProject(7736);
                         }
                     }
@@ -410,23 +410,23 @@ namespace BelviVo
             finally
             {
                 // The writer is flushed and closed before its underlying stream, whether the
-                // download ended or failed. ButtonClick starts a download only when fy is null,
+                // download ended or failed. ButtonClick starts a download only when fileStream is null,
                 // so the next one opens a fresh file.
-                if (this.fz != null)
+                if (this.writer != null)
                 {
-                    this.fz.Flush();
-                    this.fz.Close();
-                    this.fz.Dispose();
-                    this.fz = DomainStack.categoryHeader;
-                    this.fy.Close();
-                    this.fy.Dispose();
-                    this.fy = ActionQueue.categoryHeader;
+                    this.writer.Flush();
+                    this.writer.Close();
+                    this.writer.Dispose();
+                    this.writer = DomainStack.categoryHeader;
+                    this.fileStream.Close();
+                    this.fileStream.Dispose();
+                    this.fileStream = ActionQueue.categoryHeader;
                 }
             }
         }
 
         /// <summary>
-        /// Runs the upload on a worker thread. It reads the whole file at names into memory, sends
+        /// Runs the upload on a worker thread. It reads the whole file at uploadPath into memory, sends
         /// it in a single Send call over a new connection on another looked-up port, then shuts the
         /// connection down. A missing file or a refused connection is shown in a message box, and
         /// the socket is closed either way.
@@ -437,7 +437,7 @@ namespace BelviVo
             {
                 // ReadAllBytes loads the entire file at once, so memory use grows with the file
                 // size.
-                byte[] array = File.ReadAllBytes(this.names);
+                byte[] array = File.ReadAllBytes(this.uploadPath);
                 int num = (int)PageManager.SaveProject(array);
                 IPEndPoint remoteEP = new IPEndPoint(this.ActualServerEP.Address, DialogProvider.SaveProject(7744));
                 // The send buffer is sized to the file length taken from the same byte array.
@@ -558,12 +558,12 @@ namespace BelviVo
         }
 
         /// <summary>
-        /// Rebuilds fv from scratch as a DataTable named tableName, with one row per song in the
+        /// Rebuilds songTable from scratch as a DataTable named tableName, with one row per song in the
         /// given list.
         /// </summary>
         private void SplitConfig(BookmarkDictionary categoryHeader)
         {
-            this.fv = new DataTable(this.tableName);
+            this.songTable = new DataTable(this.tableName);
             // NewRow builds rows with the table's columns as they stand at that moment.
             // SplitEmulator is the only call between creating the empty table and the first
             // NewRow, so the column positions written below must exist after it, or the DataRow
@@ -574,7 +574,7 @@ namespace BelviVo
             {
                 while (num < OutlineScope.SaveProject(categoryHeader).Count)
                 {
-                    DataRow dataRow = this.fv.NewRow();
+                    DataRow dataRow = this.songTable.NewRow();
                     dataRow[DialogProvider.SaveProject(7812)] = DiskTable.SaveProject(OutlineScope.SaveProject(categoryHeader)[num]);
                     dataRow[DialogProvider.SaveProject(7816)] = QueueConverter.SaveProject(OutlineScope.SaveProject(categoryHeader)[num]);
                     // For three fields, both the raw value and the value passed through
@@ -594,10 +594,10 @@ namespace BelviVo
                     dataRow[DialogProvider.SaveProject(7868)] = DirectoryLayout.SaveProject(OutlineScope.SaveProject(categoryHeader)[num]);
                     // FormProvider's value is stored as its ToString text.
                     dataRow[DialogProvider.SaveProject(7872)] = FormProvider.SaveProject(OutlineScope.SaveProject(categoryHeader)[num]).ToString();
-                    this.fv.Rows.Add(dataRow);
-                    // fx grows with each added row but is not reset when the table is rebuilt, so
+                    this.songTable.Rows.Add(dataRow);
+                    // rowIndex grows with each added row but is not reset when the table is rebuilt, so
                     // it keeps counting across calls.
-                    this.fx += DialogProvider.SaveProject(7876);
+                    this.rowIndex += DialogProvider.SaveProject(7876);
                     num += DialogProvider.SaveProject(7880);
                 }
             }

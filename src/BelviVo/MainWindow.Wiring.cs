@@ -1,6 +1,6 @@
 /*
  * Wires the window's controls to their handlers and holds small helpers that run on the window's
- * thread. One helper sends a UTF-8 request built from previousUrl and gj to ActualServerEP, and
+ * thread. One helper sends a UTF-8 request built from vstType and vstName to ActualServerEP, and
  * another opens a parameter window with the same values. Others toggle rootSyncObject or set je to
  * a red wait or green done message. A resolve step queued on the dispatcher splits the catalog
  * collection across parallel iterations of a YoutubeXmlFile helper, then queues that helper's
@@ -29,17 +29,17 @@ namespace BelviVo
     {
 		/// <summary>
 		/// Every line here adds a handler with +=, so a second call would attach each handler again
-		/// and fire it twice per event. gq is set to the window itself first, so the events below
+		/// and fire it twice per event. window is set to the window itself first, so the events below
 		/// are the window's own.
 		/// </summary>
 		private void InitializeLayout()
 		{
-			gq = this;
-			gq.Loaded += Window_Loaded;
-			gq.SizeChanged += Window_SizeChanged;
-			gq.MouseLeftButtonDown += Window_MouseLeftButtonDown;
-			gq.Closed += Window_Closed;
-			gq.StateChanged += Catalog_StateChanged;
+			window = this;
+			window.Loaded += Window_Loaded;
+			window.SizeChanged += Window_SizeChanged;
+			window.MouseLeftButtonDown += Window_MouseLeftButtonDown;
+			window.Closed += Window_Closed;
+			window.StateChanged += Catalog_StateChanged;
 
 			songGrid.Sorting += ListData_Sorting;
 			songGrid.PreviewMouseDoubleClick += ListData_MouseDoubleClick;
@@ -174,7 +174,7 @@ namespace BelviVo
 
 		private void TestDockingPane()
 		{
-			findRoot.Stop();
+			messageTimer.Stop();
 
 			hf.Visibility = Visibility.Visible;
 
@@ -182,13 +182,13 @@ namespace BelviVo
 		}
 
 		/// <summary>
-		/// The payload is built by joining literal parts with previousUrl and gj, then sent to
+		/// The payload is built by joining literal parts with vstType and vstName, then sent to
 		/// ActualServerEP in one Send call with its full length. RequestData keeps the bytes of the
 		/// last send.
 		/// </summary>
 		private void ExtractIcon()
 		{
-			RequestData = Encoding.UTF8.GetBytes(string.Concat("", previousUrl, "", gj));
+			RequestData = Encoding.UTF8.GetBytes(string.Concat("", vstType, "", vstName));
 			Client.Send(RequestData, RequestData.Length, ActualServerEP);
 		}
 
@@ -263,11 +263,11 @@ namespace BelviVo
 
 		/// <summary>
 		/// Show opens the window without blocking, so this method returns while the window stays
-		/// open. It receives the same previousUrl and gj that ExtractIcon sends.
+		/// open. It receives the same vstType and vstName that ExtractIcon sends.
 		/// </summary>
 		private void BatchBuildConnection()
 		{
-			new VstParamsWindow(previousUrl, gj, VSTparams).Show();
+			new VstParamsWindow(vstType, vstName, VSTparams).Show();
 		}
 
 		/// <summary>

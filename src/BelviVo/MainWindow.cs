@@ -316,7 +316,7 @@ namespace BelviVo
                 int nSentBytes = this.Client.Send(RequestData, RequestData.Length, ActualServerEP);
             }
 
-            this.gf = true;
+            this.isStopping = true;
 
             // A fixed en-US culture makes ToLower give the same header text under any user
             // culture, so the switch labels match the same columns.
@@ -387,9 +387,9 @@ namespace BelviVo
         private void msg_Click(object sender, RoutedEventArgs e)
         {
             string header = (sender as MenuItem).Header.ToString();
-            // Sending happens only when generatorAvailable equals config.MasterCode; otherwise the
+            // Sending happens only when playerMasterCode equals config.MasterCode; otherwise the
             // click does nothing.
-            if (generatorAvailable != config.MasterCode)
+            if (playerMasterCode != config.MasterCode)
             {
                 return;
             }

@@ -82,12 +82,12 @@ namespace BelviVo
             topDir = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), Catalog.AddinStream.SaveProject(8966));
             email = string.Empty;
             password = string.Empty;
-            findRoot = new System.Windows.Threading.DispatcherTimer();
+            messageTimer = new System.Windows.Threading.DispatcherTimer();
             strQuery = string.Empty;
-            time7 = new System.Windows.Threading.DispatcherTimer();
+            connectionTimer = new System.Windows.Threading.DispatcherTimer();
             fitName = string.Empty;
-            previousUrl = string.Empty;
-            names = string.Empty;
+            vstType = string.Empty;
+            uploadPath = string.Empty;
             mutex = new object();
             this.Lolaoke = Catalog.DialogProvider.SaveProject(8108) != 0;
             // IPAddress.Any means this endpoint covers every local network interface on the port
@@ -143,14 +143,14 @@ namespace BelviVo
             else
                 userSettings.kf = config.DeleteFolder;
 
-            // The returned value is kept in captureStart.
-            captureStart = SplitConfig();
+            // The returned value is kept in localAddress.
+            localAddress = SplitConfig();
             // This constructor only sets the interval and handler of both one-second timers;
             // nothing here starts them.
-            findRoot.Interval = TimeSpan.FromSeconds(1.0);
-            findRoot.Tick += new EventHandler(messageTimeout_Tick);
-            time7.Interval = TimeSpan.FromSeconds(1);
-            time7.Tick += new EventHandler(ConnectionStatusTimer_Tick);
+            messageTimer.Interval = TimeSpan.FromSeconds(1.0);
+            messageTimer.Tick += new EventHandler(messageTimeout_Tick);
+            connectionTimer.Interval = TimeSpan.FromSeconds(1);
+            connectionTimer.Tick += new EventHandler(ConnectionStatusTimer_Tick);
 
         }
 
@@ -176,12 +176,12 @@ namespace BelviVo
         private int rowIndex;
         private FileStream fileStream;
         private StreamWriter writer;
-        private string captureStart;
+        private string localAddress;
         /// <summary>
         /// Ticks from this timer reach TestDockingPane through messageTimeout_Tick.
         /// </summary>
-        private System.Windows.Threading.DispatcherTimer findRoot;
-        private string generatorAvailable;
+        private System.Windows.Threading.DispatcherTimer messageTimer;
+        private string playerMasterCode;
         public UdpClient Client;
         public byte[] RequestData;
         private byte[] receiveBuffer;
@@ -195,7 +195,7 @@ namespace BelviVo
         /// <summary>
         /// Ticks from this timer go to ConnectionStatusTimer_Tick.
         /// </summary>
-        private System.Windows.Threading.DispatcherTimer time7;
+        private System.Windows.Threading.DispatcherTimer connectionTimer;
         public List<string> AvailableVST;
         public List<string> MIC1VST;
         public List<string> MIC2VST;
@@ -203,17 +203,17 @@ namespace BelviVo
         public List<string> MUSICRTVST;
         public List<string> MASTERVST;
         public List<string> VSTparams;
-        private bool versionCache;
+        private bool effectsRequested;
         private string fitName;
-        private string previousUrl;
-        private string names;
+        private string vstType;
+        private string uploadPath;
         public bool Lolaoke;
         private object mutex;
         private DialogSet dialogSet;
         private int retryCount;
         private int selectedIndex;
         private bool isPlaying;
-        private bool cancelInitialized;
+        private bool isDragging;
         public IPEndPoint ActualServerEP;
 
         void messageTimeout_Tick(object sender, EventArgs e)
