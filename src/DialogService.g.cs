@@ -108,8 +108,8 @@ namespace Catalog {
                 using StreamWriter streamWriter = new StreamWriter(fileStream, Encoding.Unicode);
                 try
                 {
-                    MenuItem ik = this.mainWindow.ik;
-                    ik.Items.Clear();
+                    MenuItem requesterMenu = this.mainWindow.requesterMenu;
+                    requesterMenu.Items.Clear();
                     IEnumerator enumerator1 = ((IEnumerable)this.RequesterLV.Items).GetEnumerator();
                     try
                     {
@@ -121,7 +121,7 @@ namespace Catalog {
                                 MenuItem mItem = new MenuItem();
                                 mItem.Header = (object)listViewItem.Content.ToString();
                                 mItem.Click += new RoutedEventHandler(this.citem_Click);
-                                int index3 = ik.Items.Add((object)mItem);
+                                int index3 = requesterMenu.Items.Add((object)mItem);
                                 streamWriter.WriteLine(listViewItem.Content.ToString());
                             }
                         }

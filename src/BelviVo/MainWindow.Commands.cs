@@ -84,7 +84,7 @@ namespace BelviVo
         }
 
         /// <summary>
-        /// Stores the Name of the object ProcessHelper derives from sender in letterName and puts gu back
+        /// Stores the Name of the object ProcessHelper derives from sender in letterName and puts songMenu back
         /// as songGrid's context menu if another one is set. It then passes that object's Content, as
         /// text, to the one-argument SplitConfig overload; a null Content makes ToString throw.
         /// </summary>
@@ -94,8 +94,8 @@ namespace BelviVo
 
             letterName = result.Name;
 
-            if (songGrid.ContextMenu != gu)
-                songGrid.ContextMenu = gu;
+            if (songGrid.ContextMenu != songMenu)
+                songGrid.ContextMenu = songMenu;
 
             var hc = result.Content.ToString();
 
@@ -460,12 +460,12 @@ namespace BelviVo
                     try
                     {
                         // This is the same branch as in Play_Click and AddReseredList. When
-                        // config.ForceName equals a fixed value, hh's visibility is changed instead of
+                        // config.ForceName equals a fixed value, requesterPanel's visibility is changed instead of
                         // sending; otherwise the selected rows go to SendData. The cast goes
                         // through byte because byte is Visibility's underlying type.
                         if(config.ForceName == DialogProvider.SaveProject(6556))
                         {
-                            hh.Visibility = (Visibility)(byte)DialogProvider.SaveProject(6560);
+                            requesterPanel.Visibility = (Visibility)(byte)DialogProvider.SaveProject(6560);
                         }
                         else
                         {
@@ -607,7 +607,7 @@ namespace BelviVo
                 {
                     if(config.ForceName == DialogProvider.SaveProject(6628))
                     {
-                        hh.Visibility = (Visibility)(byte)DialogProvider.SaveProject(6632);
+                        requesterPanel.Visibility = (Visibility)(byte)DialogProvider.SaveProject(6632);
                     }
                     else
                     {
@@ -723,7 +723,7 @@ namespace BelviVo
         {
             if(config.ForceName == DialogProvider.SaveProject(6736))
             {
-                hh.Visibility = (Visibility)(byte)DialogProvider.SaveProject(6740);
+                requesterPanel.Visibility = (Visibility)(byte)DialogProvider.SaveProject(6740);
             }
             else
             {

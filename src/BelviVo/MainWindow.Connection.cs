@@ -157,7 +157,7 @@ namespace BelviVo
         private void ChangeActivity()
         {
             IsDragging = false;
-            iy.IsOpen = false;
+            dragPopup.IsOpen = false;
             queueGrid.IsReadOnly = false;
         }
 
@@ -200,15 +200,15 @@ namespace BelviVo
 
             if (e.LeftButton != MouseButtonState.Pressed) return;
 
-            if (!iy.IsOpen)
+            if (!dragPopup.IsOpen)
             {
                 queueGrid.IsReadOnly = true; // disable editing when dragging starts
-                iy.IsOpen = true;
+                dragPopup.IsOpen = true;
             }
 
-            Size popUpSize = new Size(iy.ActualWidth, iy.ActualHeight);
+            Size popUpSize = new Size(dragPopup.ActualWidth, dragPopup.ActualHeight);
 
-            iy.PlacementRectangle = new Rect(e.GetPosition(ih), popUpSize);
+            dragPopup.PlacementRectangle = new Rect(e.GetPosition(queuePanel), popUpSize);
 
             Point p = e.GetPosition(queueGrid);
 
@@ -248,11 +248,11 @@ namespace BelviVo
             if (string.Compare(playerMasterCode, config.MasterCode) != 0)
                 return;
 
-            if (jc.Text.Length > 0)
+            if (searchBox.Text.Length > 0)
             {
-                RequestData = Encoding.UTF8.GetBytes("MSG" + ":" + jc.Text);
+                RequestData = Encoding.UTF8.GetBytes("MSG" + ":" + searchBox.Text);
                 Client.Send(RequestData, RequestData.Length, ActualServerEP);
-                hf.Visibility = Visibility.Hidden;
+                messageBorder.Visibility = Visibility.Hidden;
                 messageTimer.Start();
             }
         }
@@ -265,7 +265,7 @@ namespace BelviVo
             {
                 if (senderNameText.Length > 0)
                 {
-                    hh.Visibility = Visibility.Collapsed;
+                    requesterPanel.Visibility = Visibility.Collapsed;
                     SendReservationRequest(senderNameText);
                 }
             }
@@ -273,13 +273,13 @@ namespace BelviVo
 
         private void RequesterNameTb_PreviewMouseDown(object sender, MouseButtonEventArgs e)
         {
-            hi.Text = string.Empty;
-            hi.UpdateLayout();
+            requesterNameBox.Text = string.Empty;
+            requesterNameBox.UpdateLayout();
         }
 
         private void CancelReseve_Click(object sender, RoutedEventArgs e)
         {
-            hh.Visibility = Visibility.Collapsed;
+            requesterPanel.Visibility = Visibility.Collapsed;
         }
 
         public static int GetAllIPAndHostNames()
@@ -354,7 +354,7 @@ namespace BelviVo
                         Client.Close();
 
                         // set label to disconnected and write log entry
-                        DispatcherOperation op0 = je.Dispatcher.BeginInvoke(new System.Action(UncheckResource), DispatcherPriority.Loaded);
+                        DispatcherOperation op0 = statusLabel.Dispatcher.BeginInvoke(new System.Action(UncheckResource), DispatcherPriority.Loaded);
 
                         // continue with outer while loop and restart login process
                         restart = true;
@@ -371,7 +371,7 @@ namespace BelviVo
                         // signal label that next wait is for keep-alive message
                         isConnected = true;
 
-                        DispatcherOperation op0 = je.Dispatcher.BeginInvoke(new System.Action(CheckToolbox), DispatcherPriority.Loaded);
+                        DispatcherOperation op0 = statusLabel.Dispatcher.BeginInvoke(new System.Action(CheckToolbox), DispatcherPriority.Loaded);
                     }
                     else if (string.Compare(Info, "KONEXE_PREUSPESNE") == 0)
                     {
@@ -379,7 +379,7 @@ namespace BelviVo
                         isConnected = true;
 
                         // set label to connected and write log entry
-                        DispatcherOperation op0 = je.Dispatcher.BeginInvoke(new System.Action(QuoteStub), DispatcherPriority.Loaded);
+                        DispatcherOperation op0 = statusLabel.Dispatcher.BeginInvoke(new System.Action(QuoteStub), DispatcherPriority.Loaded);
                     }
                     else if (string.Compare(Info, "LOLCONNECTED") == 0)
                     {

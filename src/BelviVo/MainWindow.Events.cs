@@ -2,7 +2,7 @@
  * Handles the main window's events. Column toggles are recorded in config's Show flags, edits are
  * limited to a few song columns and copied back into catalog, and selected rows are highlighted. Column
  * toggles, searches and the singer, author, producer and type buttons all end in a SplitConfig
- * call; the query text comes from jc or from the clicked control's ToolTip. Edits to a reserved
+ * call; the query text comes from searchBox or from the clicked control's ToolTip. Edits to a reserved
  * song's ID and moves of the volume slider are sent through Client to ActualServerEP as UTF-8
  * text, built in the RequestData field.
  */
@@ -357,16 +357,16 @@ namespace BelviVo
             // Only Enter triggers a search; other keys just edit the text.
             if (e.Key == Key.Enter)
             {
-               // The text is read from jc, not from the sender, so any box using this handler
-               // searches with jc's contents.
-               var x = SplitConfig(((TextBox)jc).Text);
+               // The text is read from searchBox, not from the sender, so any box using this handler
+               // searches with searchBox's contents.
+               var x = SplitConfig(((TextBox)searchBox).Text);
             }
         }
 
         private void Search_Click(object sender, RoutedEventArgs e)
         {
             // Same query as pressing Enter in the search box.
-            var x = SplitConfig(((TextBox)jc).Text);
+            var x = SplitConfig(((TextBox)searchBox).Text);
         }
         #endregion
 

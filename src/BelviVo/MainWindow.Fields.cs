@@ -106,7 +106,7 @@ namespace BelviVo
 
         private bool IsCursorOnPopup()
         {
-            return iy.Child != null && iy.Child.IsMouseOver;
+            return dragPopup.Child != null && dragPopup.Child.IsMouseOver;
         }
 
         /// <summary>Position of the song in the reserved queue, -1 when it is not reserved.</summary>

@@ -814,9 +814,9 @@ namespace BelviVo
 
         /// <summary>
         /// Runs window start-up once. It awaits catalog.sb with an empty string, lays out the window
-        /// from its actual size, loads two optional text files into the ik and im menus, shows
+        /// from its actual size, loads two optional text files into the requesterMenu and messageMenu menus, shows
         /// config.MasterCode, starts the background thread receiveThread, reports a value through
-        /// RegistryCollection, and checks jh when the setting matches.
+        /// RegistryCollection, and checks youtubeCheckBox when the setting matches.
         /// </summary>
         [StructLayout(LayoutKind.Auto)]
         private struct OutlineManager : IAsyncStateMachine
@@ -887,7 +887,7 @@ namespace BelviVo
                                 // Each entry is wired to citem_Click, which receives the clicked
                                 // MenuItem, and through it the line text in Header.
                                 item.Click += new RoutedEventHandler(ml.citem_Click);
-                                int index = ml.ik.Items.Add(item);
+                                int index = ml.requesterMenu.Items.Add(item);
                                 // Peek looks ahead without consuming a character, and the loop
                                 // stops when it returns the stored end value. At end of stream
                                 // Peek returns -1.
@@ -906,7 +906,7 @@ namespace BelviVo
                         }
                     }
 
-                    // Same pattern as the first file, but the entries go into im and are wired to
+                    // Same pattern as the first file, but the entries go into messageMenu and are wired to
                     // msg_Click.
                     path = VectorSerializer.SaveProject(Environment.GetFolderPath((Environment.SpecialFolder)DialogProvider.SaveProject(10796)), AddinStream.SaveProject(11237));
                     if (new FileInfo(path).Exists)
@@ -923,7 +923,7 @@ namespace BelviVo
                                 MenuItem item = new MenuItem();
                                 item.Header = line;
                                 item.Click += new RoutedEventHandler(ml.msg_Click);
-                                int index = ml.im.Items.Add(item);
+                                int index = ml.messageMenu.Items.Add(item);
                                 next = reader.Peek();
                             } while (next != DialogProvider.SaveProject(10804));
                             reader.Close();
@@ -937,7 +937,7 @@ namespace BelviVo
                         }
                     }
 
-                    ml.jg.Text = ml.config.MasterCode;
+                    ml.masterCodeBox.Text = ml.config.MasterCode;
                     // FreeGroup runs on its own thread. IsBackground decides whether that thread
                     // can keep the process alive after the window closes.
                     ml.receiveThread = new Thread(new ThreadStart(ml.FreeGroup));
@@ -946,11 +946,11 @@ namespace BelviVo
                     // The text passed to RegistryCollection.SaveProject is a stored prefix
                     // combined with the string form of catalog.get_SaveProject().
                     RegistryCollection.SaveProject(ml, VectorSerializer.SaveProject(AddinStream.SaveProject(11272), ml.catalog.get_SaveProject().ToString()));
-                    // jh is set only when config.youtubesearch equals the stored value. Otherwise the
+                    // youtubeCheckBox is set only when config.youtubesearch equals the stored value. Otherwise the
                     // checkbox keeps its state from markup.
                     if (ml.config.youtubesearch == DialogProvider.SaveProject(10812))
                     {
-                        ml.jh.IsChecked = (DialogProvider.SaveProject(10816) != 0);
+                        ml.youtubeCheckBox.IsChecked = (DialogProvider.SaveProject(10816) != 0);
                     }
                 }
                 catch (Exception ex)

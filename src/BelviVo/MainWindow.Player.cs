@@ -62,7 +62,7 @@ namespace BelviVo
                         break;
                     case "MasterCode":
                         // The player's own code, read nowhere else: the commands that drive the
-                        // player go out only while the code typed in jg (config.MasterCode) matches it.
+                        // player go out only while the code typed in masterCodeBox (config.MasterCode) matches it.
                         mw.playerMasterCode = string.Join(":", values);
                         break;
                 }

@@ -461,18 +461,18 @@ namespace BelviVo
         }
 
         /// <summary>
-        /// Toggles ih between two looked-up Visibility values. IsVisible reflects the rendered
+        /// Toggles queuePanel between two looked-up Visibility values. IsVisible reflects the rendered
         /// state, which is also false when a parent is hidden, so the test follows what is on
         /// screen rather than the element's own Visibility value.
         /// </summary>
         private void ReservedList_Click(object sender, RoutedEventArgs e)
         {
-            if (this.ih.IsVisible)
+            if (this.queuePanel.IsVisible)
             {
-                this.ih.Visibility = (Visibility)(byte)DialogProvider.SaveProject(7776);
+                this.queuePanel.Visibility = (Visibility)(byte)DialogProvider.SaveProject(7776);
                 return;
             }
-            this.ih.Visibility = (Visibility)(byte)DialogProvider.SaveProject(7780);
+            this.queuePanel.Visibility = (Visibility)(byte)DialogProvider.SaveProject(7780);
         }
 
         /// <summary>

@@ -1,7 +1,7 @@
 /*
  * Wires the window's controls to their handlers and holds small helpers that run on the window's
  * thread. One helper sends a UTF-8 request built from vstType and vstName to ActualServerEP, and
- * another opens a parameter window with the same values. Others toggle rootSyncObject or set je to
+ * another opens a parameter window with the same values. Others toggle rootSyncObject or set statusLabel to
  * a red wait or green done message. A resolve step queued on the dispatcher splits the catalog
  * collection across parallel iterations of a YoutubeXmlFile helper, then queues that helper's
  * display and add steps. InitializeLayout must run once before any of these handlers can fire.
@@ -50,22 +50,22 @@ namespace BelviVo
 			songGrid.PreviewMouseLeftButtonDown += ListData_PreviewMouseLeftButtonDown;
 			dataGrid.Sorting += SongColumn_Sorting;
 
-			gv.Click += Play_Click;
-			gw.Click += AddReseredList;
-			gx.Click += InsertReseredList;
-			gy.Click += AddFavoriesList;
-			gz.Click += Delete_Songs;
-			ha.Click += SwapTitleSinger_Click;
-			hb.Click += SwapAuthorProducer_Click;
-			hc.Click += SwapAuthorSinger_Click;
-			hd.Click += GotoFileLocation;
-			he.Click += PlayWithExternalPlayer;
-			parentNames.Click += CopyLink_Click;
-			firstLog.Click += ChangeFile_Click;
+			playItem.Click += Play_Click;
+			reserveItem.Click += AddReseredList;
+			insertItem.Click += InsertReseredList;
+			favoriteItem.Click += AddFavoriesList;
+			deleteItem.Click += Delete_Songs;
+			swapTitleSingerItem.Click += SwapTitleSinger_Click;
+			swapAuthorProducerItem.Click += SwapAuthorProducer_Click;
+			swapAuthorSingerItem.Click += SwapAuthorSinger_Click;
+			fileLocationItem.Click += GotoFileLocation;
+			externalPlayerItem.Click += PlayWithExternalPlayer;
+			copyLinkItem.Click += CopyLink_Click;
+			changeFileItem.Click += ChangeFile_Click;
 
-			hi.KeyDown += RequesterNameTb_KeyDown;
-			hi.PreviewMouseDown += RequesterNameTb_PreviewMouseDown;
-			hj.Click += CancelReseve_Click;
+			requesterNameBox.KeyDown += RequesterNameTb_KeyDown;
+			requesterNameBox.PreviewMouseDown += RequesterNameTb_PreviewMouseDown;
+			cancelRequesterButton.Click += CancelReseve_Click;
 
 			hl.Click += LetterClick;
 			hm.Click += LetterClick;
@@ -100,21 +100,21 @@ namespace BelviVo
 			categoryHandle.Click += LetterClick;
 			firstOutput.Click += LetterClick;
 
-			pathInstance.Click += ToggleColumn_Click;
+			columnsButton.Click += ToggleColumn_Click;
 
-			// Only MenuItem entries get ShowHideColumn_Click; any other item in hw.Items is
+			// Only MenuItem entries get ShowHideColumn_Click; any other item in columnMenu.Items is
 			// skipped because the as-cast returns null.
-			foreach (object item in hw.Items)
+			foreach (object item in columnMenu.Items)
 			{
 				MenuItem menuItem = item as MenuItem;
 				if (menuItem != null)
 					menuItem.Click += ShowHideColumn_Click;
 			}
 
-			dataInitialized.Click += ReservedList_Click;
+			queueButton.Click += ReservedList_Click;
 
-			ih.MouseLeftButtonUp += OnMouseLeftButtonUp;
-			ih.MouseMove += OnMouseMove;
+			queuePanel.MouseLeftButtonUp += OnMouseLeftButtonUp;
+			queuePanel.MouseMove += OnMouseMove;
 
 			queueGrid.Sorting += ReservedData_Sorting;
 			queueGrid.PreviewMouseDoubleClick += ReservedData_MouseDoubleClick;
@@ -134,14 +134,14 @@ namespace BelviVo
 			iw.Click += ReservedContextMenu_Click;
 			ix.Click += ReservedContextMenu_Click;
 
-			jc.GotFocus += SearchBox_GotFocus;
-			jc.Search += Search_Click;
-			cancelHandle.Click += msgBt_Click;
-			jd.ValueChanged += VolumeSlider_ValueChanged;
-			jf.ValueChanged += ChannelSlider_ValueChanged;
-			jg.KeyUp += mastercodeTB_KeyDown;
-			jh.Checked += youtube_Checked;
-			jh.Unchecked += youtube_Unchecked;
+			searchBox.GotFocus += SearchBox_GotFocus;
+			searchBox.Search += Search_Click;
+			messageButton.Click += msgBt_Click;
+			volumeSlider.ValueChanged += VolumeSlider_ValueChanged;
+			channelSlider.ValueChanged += ChannelSlider_ValueChanged;
+			masterCodeBox.KeyUp += mastercodeTB_KeyDown;
+			youtubeCheckBox.Checked += youtube_Checked;
+			youtubeCheckBox.Unchecked += youtube_Unchecked;
 
 			previousWrapper.Click += ButtonClick;
 			lineAvailable.Click += ButtonClick;
@@ -176,7 +176,7 @@ namespace BelviVo
 		{
 			messageTimer.Stop();
 
-			hf.Visibility = Visibility.Visible;
+			messageBorder.Visibility = Visibility.Visible;
 
 
 		}
@@ -276,17 +276,17 @@ namespace BelviVo
 		/// </summary>
 		private void FormatFile()
 		{
-			je.Content = Strings.MS_PLEASE_WAIT;
-			je.Foreground = Brushes.Red;
-			je.UpdateLayout();
+			statusLabel.Content = Strings.MS_PLEASE_WAIT;
+			statusLabel.Foreground = Brushes.Red;
+			statusLabel.UpdateLayout();
 		}
 
 
 		private void UncheckResource()
 		{
-			je.Content = Strings.MS_PLEASE_WAIT;
-			je.Foreground = Brushes.Red;
-			je.UpdateLayout();
+			statusLabel.Content = Strings.MS_PLEASE_WAIT;
+			statusLabel.Foreground = Brushes.Red;
+			statusLabel.UpdateLayout();
 		}
 
 		/// <summary>
@@ -295,16 +295,16 @@ namespace BelviVo
 		/// </summary>
 		private void CheckToolbox()
 		{
-			je.Content = Strings.MS_PLEASE_WAIT_COMPLETE;
-			je.Foreground = Brushes.Green;
-			je.UpdateLayout();
+			statusLabel.Content = Strings.MS_PLEASE_WAIT_COMPLETE;
+			statusLabel.Foreground = Brushes.Green;
+			statusLabel.UpdateLayout();
 		}
 
 		private void QuoteStub()
 		{
-			je.Content = Strings.MS_PLEASE_WAIT_COMPLETE;
-			je.Foreground = Brushes.Green;
-			je.UpdateLayout();
+			statusLabel.Content = Strings.MS_PLEASE_WAIT_COMPLETE;
+			statusLabel.Foreground = Brushes.Green;
+			statusLabel.UpdateLayout();
 		}
 	}
 }

@@ -366,7 +366,7 @@ namespace BelviVo
 
         private void ToggleColumn_Click(object sender, RoutedEventArgs e)
         {
-            this.hw.IsOpen = true;
+            this.columnMenu.IsOpen = true;
         }
 
         private void citem_Click(object sender, RoutedEventArgs e)
