@@ -83,7 +83,7 @@ namespace WebSockets
         public bool NotSpecifiedVersion { get; private set; }
 
         /// <summary>The state of the session.</summary>
-        public WebSocketState SplitConfig { get; private set; }
+        public WebSocketState State { get; private set; }
 
         /// <summary>When the last ping or pong arrived.</summary>
         public DateTime LastActiveTime { get; internal set; }
@@ -112,7 +112,7 @@ namespace WebSockets
         /// <summary>Connects, sends the opening handshake and starts reading.</summary>
         public void Open()
         {
-            SplitConfig = WebSocketState.Connecting;
+            State = WebSocketState.Connecting;
             m_Client = new TcpClient();
             m_Client.Connect(Uri.Host, Uri.Port);
             m_Stream = m_Client.GetStream();
@@ -121,7 +121,7 @@ namespace WebSockets
         }
 
         /// <summary>Fires MessageReceived with a text message.</summary>
-        public void qs(string message)
+        public void FireMessageReceived(string message)
         {
             var handler = m_MessageReceived;
             if (handler != null)
@@ -129,13 +129,13 @@ namespace WebSockets
         }
 
         /// <summary>Closes the connection without a closing handshake; Closed fires once.</summary>
-        public void BuildDomain()
+        public void CloseConnection()
         {
             lock (m_Commands)
             {
-                if (SplitConfig == WebSocketState.Closed)
+                if (State == WebSocketState.Closed)
                     return;
-                SplitConfig = WebSocketState.Closed;
+                State = WebSocketState.Closed;
             }
             if (m_Client != null)
                 m_Client.Close();
@@ -147,19 +147,19 @@ namespace WebSockets
         /// <summary>Starts the closing handshake when open; before that, just drops the connection.</summary>
         internal void Close(int statusCode, string closeReason)
         {
-            if (SplitConfig != WebSocketState.Open)
+            if (State != WebSocketState.Open)
             {
-                BuildDomain();
+                CloseConnection();
                 return;
             }
-            SplitConfig = WebSocketState.Closing;
+            State = WebSocketState.Closing;
             ProtocolProcessor.SendCloseHandshake(this, statusCode, closeReason);
         }
 
         internal void OnHandshaked()
         {
             m_Handshaken = true;
-            SplitConfig = WebSocketState.Open;
+            State = WebSocketState.Open;
             var handler = Opened;
             if (handler != null)
                 handler(this, EventArgs.Empty);
@@ -203,7 +203,7 @@ namespace WebSockets
         {
             try
             {
-                while (SplitConfig != WebSocketState.Closed)
+                while (State != WebSocketState.Closed)
                 {
                     var commandInfo = m_Handshaken ? ReadFrame() : ReadHandshakeAnswer();
                     if (commandInfo == null)
@@ -224,7 +224,7 @@ namespace WebSockets
                 // A command that fails ends the session through its Error event, not the process.
                 FireError(e);
             }
-            BuildDomain();
+            CloseConnection();
         }
 
         private WebSocketCommandInfo ReadHandshakeAnswer()
@@ -279,27 +279,9 @@ namespace WebSockets
         }
     }
 
-    /// <summary>The session's calls that share the name of its state, and the header lookup.</summary>
+    /// <summary>The header lookup.</summary>
     public static class WebSocketExtensions
     {
-        /// <summary>Fires the session's Error event.</summary>
-        public static void SplitConfig(this WebSocket session, Exception e)
-        {
-            session.FireError(e);
-        }
-
-        /// <summary>Fires the session's DataReceived event.</summary>
-        public static void SplitConfig(this WebSocket session, byte[] data)
-        {
-            session.FireDataReceived(data);
-        }
-
-        /// <summary>Takes a processor for one of the versions the server named; false when it has none.</summary>
-        public static bool SplitConfig(this WebSocket session, int[] versions)
-        {
-            return session.GetAvailableProcessor(versions);
-        }
-
         public static T GetValue<T>(this IDictionary<string, object> dictionary, string key, T defaultValue)
         {
             object value;

@@ -38,7 +38,7 @@ namespace Catalog.Tests
             using (var peer = new Peer(0))
             {
                 Assert.Contains("Sec-WebSocket-Version: 13\r\n", peer.Accept());
-                Assert.Equal(WebSocketState.Open, peer.Session.SplitConfig);
+                Assert.Equal(WebSocketState.Open, peer.Session.State);
             }
         }
 
@@ -150,7 +150,7 @@ namespace Catalog.Tests
                 var answer = peer.ReadFrame();
                 Assert.Equal(8, answer.Item1);
                 Assert.Equal(Peer.ClosePayload(answered, "bye"), answer.Item2);
-                Assert.Equal(WebSocketState.Closing, peer.Session.SplitConfig);
+                Assert.Equal(WebSocketState.Closing, peer.Session.State);
             }
         }
 

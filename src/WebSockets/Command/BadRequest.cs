@@ -1,6 +1,6 @@
 /*
  * Parses header fields from the command's string data and reads the version field. Each failed
- * check reports an exception through the session's SplitConfig, then calls BuildDomain and stops.
+ * check reports an exception through the session's FireError, then calls CloseConnection and stops.
  * When every check passes, NetworkLayout.SaveProject runs with DriveTable.SplitConfig(session) and
  * the session.
  */
@@ -41,19 +41,19 @@ namespace WebSockets.Command
             if (!FileLoader.SaveProject(session))
             {
                 if (string.IsNullOrEmpty(version))
-                    session.SplitConfig(new Exception(AddinStream.SaveProject(3831)));
+                    session.FireError(new Exception(AddinStream.SaveProject(3831)));
                 else
-                    session.SplitConfig(
+                    session.FireError(
                         new Exception(string.Format(AddinStream.SaveProject(3991), version)));
 
-                session.BuildDomain();
+                session.CloseConnection();
                 return;
             }
 
             if (string.IsNullOrEmpty(version))
             {
-                session.SplitConfig(new Exception(AddinStream.SaveProject(4179)));
-                session.BuildDomain();
+                session.FireError(new Exception(AddinStream.SaveProject(4179)));
+                session.CloseConnection();
                 return;
             }
 
@@ -72,20 +72,20 @@ namespace WebSockets.Command
                 // reaches the session.
                 if (!int.TryParse(versions[i], out v))
                 {
-                    session.SplitConfig(new Exception(AddinStream.SaveProject(4242)));
-                    session.BuildDomain();
+                    session.FireError(new Exception(AddinStream.SaveProject(4242)));
+                    session.CloseConnection();
                     return;
                 }
 
                 versionNumbers[i] = v;
             }
 
-            // The session's SplitConfig overload judges the parsed numbers. A false result gets
-            // the same error and BuildDomain call as a missing version.
-            if (!session.SplitConfig(versionNumbers))
+            // The session's GetAvailableProcessor judges the parsed numbers. A false result gets
+            // the same error and CloseConnection call as a missing version.
+            if (!session.GetAvailableProcessor(versionNumbers))
             {
-                session.SplitConfig(new Exception(AddinStream.SaveProject(4179)));
-                session.BuildDomain();
+                session.FireError(new Exception(AddinStream.SaveProject(4179)));
+                session.CloseConnection();
                 return;
             }
 

@@ -1,6 +1,6 @@
 /*
  * Handles a binary command by passing the data from ControlOptions.SaveProject straight to the
- * session's SplitConfig overload, with no checks here.
+ * session's FireDataReceived, with no checks here.
  */
 using Catalog;
 using WebSockets.Client;
@@ -22,7 +22,7 @@ namespace WebSockets.Command
 
         public override void ExecuteCommand(WebSocket session, WebSocketCommandInfo commandInfo)
         {
-            session.SplitConfig(ControlOptions.SaveProject(commandInfo));
+            session.FireDataReceived(ControlOptions.SaveProject(commandInfo));
         }
 
         /// <summary>

@@ -3,7 +3,7 @@
  * already Closing, the received status code is compared with a value derived from the session
  * through DriveTable, ControlToken and ControlLayout. An error is reported only when the two
  * differ and the code is above the DialogProvider.SaveProject(4080) limit or a message is present.
- * BuildDomain follows either way. Otherwise the code and message go to BitmapList.SplitConfig.
+ * CloseConnection follows either way. Otherwise the code and message go to BitmapList.SplitConfig.
  */
 using System;
 using Catalog;
@@ -27,17 +27,17 @@ namespace WebSockets.Command
 
         public override void ExecuteCommand(WebSocket session, WebSocketCommandInfo commandInfo)
         {
-            if (session.SplitConfig == WebSocketState.Closing)
+            if (session.State == WebSocketState.Closing)
             {
                 if (WindowScope.SaveProject(commandInfo) != ControlLayout.SaveProject(ControlToken.SaveProject(DriveTable.SplitConfig(session))))
                 {
                     if (WindowScope.SaveProject(commandInfo) > DialogProvider.SaveProject(4080) || !string.IsNullOrEmpty(ConfigService.SaveProject(commandInfo)))
                     {
-                        session.SplitConfig(new Exception(string.Format(AddinStream.SaveProject(2899), WindowScope.SaveProject(commandInfo), ConfigService.SaveProject(commandInfo))));
+                        session.FireError(new Exception(string.Format(AddinStream.SaveProject(2899), WindowScope.SaveProject(commandInfo), ConfigService.SaveProject(commandInfo))));
                     }
                 }
 
-                session.BuildDomain();
+                session.CloseConnection();
             }
             else
             {

@@ -1,7 +1,7 @@
 /*
  * Handles a text command by passing the string data from ConfigService.SaveProject to the
- * session's qs method in one call. Nothing is checked or converted here, so empty or null text
- * reaches the session as it is.
+ * session's FireMessageReceived method in one call. Nothing is checked or converted here, so empty
+ * or null text reaches the session as it is.
  */
 using Catalog;
 using WebSockets.Client;
@@ -23,7 +23,7 @@ namespace WebSockets.Command
 
         public override void ExecuteCommand(WebSocket session, WebSocketCommandInfo commandInfo)
         {
-           session.qs(ConfigService.SaveProject(commandInfo));
+           session.FireMessageReceived(ConfigService.SaveProject(commandInfo));
         }
 
         /// <summary>
