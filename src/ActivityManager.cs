@@ -6,7 +6,7 @@ namespace Catalog
 {
     internal sealed class ActivityManager
     {
-        internal static bool SaveProject(string a, string b)
+        internal static bool AreEqual(string a, string b)
         {
             return a == b;
         }

@@ -6,7 +6,7 @@ namespace Catalog
 {
     internal sealed class BookmarkSet
     {
-        internal static bool SaveProject(string a, string b)
+        internal static bool Differ(string a, string b)
         {
             return a != b;
         }

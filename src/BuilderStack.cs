@@ -23,7 +23,7 @@ namespace Catalog
 
 		private int CompareItems(object d, object e)
 		{
-			return _iCompareInfo.Compare(MemorySettings.SaveProject(d).generatorAvailable, MemorySettings.SaveProject(e).generatorAvailable, (CompareOptions)DialogProvider.SaveProject(8920));
+			return _iCompareInfo.Compare(MemorySettings.AsSong(d).generatorAvailable, MemorySettings.AsSong(e).generatorAvailable, (CompareOptions)DialogProvider.SaveProject(8920));
 		}
 	}
 }

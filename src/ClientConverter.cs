@@ -7,7 +7,7 @@ namespace Catalog
 {
     internal sealed class ClientConverter
     {
-        internal static ListViewItem SaveProject(object o)
+        internal static ListViewItem AsListViewItem(object o)
         {
             return (ListViewItem)o;
         }

@@ -20,7 +20,7 @@ namespace Catalog
 
 		private int CompareItems(object d, object e)
 		{
-			int diff = QueueConverter.SaveProject(MemorySettings.SaveProject(d)).Length - QueueConverter.SaveProject(MemorySettings.SaveProject(e)).Length;
+			int diff = QueueConverter.SaveProject(MemorySettings.AsSong(d)).Length - QueueConverter.SaveProject(MemorySettings.AsSong(e)).Length;
 
 			if (diff > 0)
 				return DialogProvider.SaveProject(8900);

@@ -15,8 +15,8 @@ namespace Catalog
 
 		public int Compare(A x, A y)
 		{
-			string d = XmlFileConverter.SaveProject(MemorySettings.SaveProject(x)).ToLower();
-			string e = XmlFileConverter.SaveProject(MemorySettings.SaveProject(y)).ToLower();
+			string d = XmlFileConverter.SaveProject(MemorySettings.AsSong(x)).ToLower();
+			string e = XmlFileConverter.SaveProject(MemorySettings.AsSong(y)).ToLower();
 
 			return string.Compare(e, d, DialogProvider.SaveProject(8940) != 0);
 		}

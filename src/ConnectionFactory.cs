@@ -22,7 +22,7 @@ namespace Catalog
 
 		private int CompareItems(object d, object e)
 		{
-			return _iCompareInfo.Compare(MemorySettings.SaveProject(e).generatorAvailable, MemorySettings.SaveProject(d).generatorAvailable, (CompareOptions)DialogProvider.SaveProject(8924));
+			return _iCompareInfo.Compare(MemorySettings.AsSong(e).generatorAvailable, MemorySettings.AsSong(d).generatorAvailable, (CompareOptions)DialogProvider.SaveProject(8924));
 		}
 	}
 }

@@ -73,7 +73,7 @@ namespace Catalog {
         }
         private void Window_Loaded(object sender, System.Windows.RoutedEventArgs e)
         {
-            this.requestersPath = VectorSerializer.SaveProject(Environment.GetFolderPath((Environment.SpecialFolder)DialogProvider.SaveProject(5236)), AddinStream.SaveProject(6127));
+            this.requestersPath = VectorSerializer.Concat(Environment.GetFolderPath((Environment.SpecialFolder)DialogProvider.SaveProject(5236)), AddinStream.SaveProject(6127));
             if (new FileInfo(this.requestersPath).Exists)
             {
                 try
@@ -115,7 +115,7 @@ namespace Catalog {
                     {
                         while (enumerator1.MoveNext())
                         {
-                            ListViewItem listViewItem = ClientConverter.SaveProject(enumerator1.Current);
+                            ListViewItem listViewItem = ClientConverter.AsListViewItem(enumerator1.Current);
                             if ((object)listViewItem.Content != null)
                             {
                                 MenuItem mItem = new MenuItem();
@@ -147,7 +147,7 @@ namespace Catalog {
         }
         private void citem_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            DeviceSite deviceSite = MemorySettings.SaveProject(this.mainWindow.queueGrid.SelectedItem);
+            DeviceSite deviceSite = MemorySettings.AsSong(this.mainWindow.queueGrid.SelectedItem);
             if (deviceSite != null)
             {
                 EmulatorManager.SaveProject(deviceSite, QueueProvider.SaveProject(sender).Header.ToString());
@@ -158,7 +158,7 @@ namespace Catalog {
                 string str1 = AddinStream.SaveProject(6184);
                 objArray[index1] = (object)str1;
                 int index2 = DialogProvider.SaveProject(5260);
-                string username = DiskTable.SaveProject(deviceSite).ToString();
+                string username = DiskTable.SongNum(deviceSite).ToString();
                 objArray[index2] = (object)username;
                 string str2 = AddinStream.SaveProject(5678);
                 objArray[DialogProvider.SaveProject(5264)] = (object)str2;
@@ -166,7 +166,7 @@ namespace Catalog {
                 string str3 = AspectTree.SaveProject(deviceSite);
                 objArray[index3] = (object)str3;
                 mainWindow.RequestData = utF8.GetBytes(string.Concat(objArray));
-                int length = (int)PageManager.SaveProject(this.mainWindow.RequestData);
+                int length = (int)PageManager.LengthOf(this.mainWindow.RequestData);
                 int num = this.mainWindow.Client.Send(this.mainWindow.RequestData, length, this.mainWindow.ActualServerEP);
             }
         }
@@ -263,7 +263,7 @@ namespace Catalog {
             case 2:
             
             #line 30 "..\..\DIalogService.xaml"
-                this.AddRequesterButton = DriveEditor.SaveProject(target);
+                this.AddRequesterButton = DriveEditor.AsButton(target);
             
             #line default
             #line hidden
@@ -276,7 +276,7 @@ namespace Catalog {
             case 3:
             
             #line 35 "..\..\DIalogService.xaml"
-                this.DelRequesterButton = DriveEditor.SaveProject(target);
+                this.DelRequesterButton = DriveEditor.AsButton(target);
             
             #line default
             #line hidden
@@ -289,14 +289,14 @@ namespace Catalog {
             case 4:
             
             #line 38 "..\..\DIalogService.xaml"
-                this.RequesterLV = GroupOptions.SaveProject(target);
+                this.RequesterLV = GroupOptions.AsListView(target);
             #line default
             #line hidden
                 return;
             case 5:
             
             #line 40 "..\..\DIalogService.xaml"
-                this.OKButton = DriveEditor.SaveProject(target);
+                this.OKButton = DriveEditor.AsButton(target);
             
             #line default
             #line hidden
@@ -309,7 +309,7 @@ namespace Catalog {
             case 6:
             
             #line 45 "..\..\DIalogService.xaml"
-                this.CancelButton = DriveEditor.SaveProject(target);
+                this.CancelButton = DriveEditor.AsButton(target);
             
             #line default
             #line hidden

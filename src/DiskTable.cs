@@ -1,5 +1,5 @@
 /*
- * Exposes a single static read-only categoryHeader whose type is this same class; SaveProject reads
+ * Exposes a single static read-only categoryHeader whose type is this same class; SongNum reads
  * a song's number.
  */
 namespace Catalog
@@ -8,7 +8,7 @@ namespace Catalog
     {
         protected internal static readonly DiskTable categoryHeader;
 
-        internal static int SaveProject(DeviceSite song)
+        internal static int SongNum(DeviceSite song)
         {
             return song.SongNum;
         }

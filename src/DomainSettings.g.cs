@@ -239,7 +239,7 @@ namespace Catalog {
             }
             if (this.AvailableLV.SelectedIndex >= DialogProvider.SaveProject(5128))
             {
-                object content = ClientConverter.SaveProject(this.AvailableLV.SelectedItem).Content;
+                object content = ClientConverter.AsListViewItem(this.AvailableLV.SelectedItem).Content;
                 ListViewItem listViewItem = new ListViewItem();
                 listViewItem.Content = (object)content;
                 CommandInfo.SaveProject(this.mainWindow, BookmarkToken.SaveProject(AddinStream.SaveProject(5653), listViewItem.Content.ToString(), AddinStream.SaveProject(5678), num.ToString()));
@@ -250,10 +250,10 @@ namespace Catalog {
         {
             if (this.Mic1LV.HasItems)
             {
-                ListViewItem listViewItem = ClientConverter.SaveProject(this.Mic1LV.SelectedItem);
+                ListViewItem listViewItem = ClientConverter.AsListViewItem(this.Mic1LV.SelectedItem);
                 if (listViewItem != null)
                 {
-                    CommandInfo.SaveProject(this.mainWindow, VectorSerializer.SaveProject(AddinStream.SaveProject(5681), listViewItem.Content.ToString()));
+                    CommandInfo.SaveProject(this.mainWindow, VectorSerializer.Concat(AddinStream.SaveProject(5681), listViewItem.Content.ToString()));
                     this.Mic1LV.Items.Remove((object)listViewItem);
                 }
             }
@@ -268,7 +268,7 @@ namespace Catalog {
             }
             if (this.AvailableLV.SelectedIndex >= DialogProvider.SaveProject(5148))
             {
-                ListViewItem content = ClientConverter.SaveProject(this.AvailableLV.SelectedItem);
+                ListViewItem content = ClientConverter.AsListViewItem(this.AvailableLV.SelectedItem);
                 ListViewItem listViewItem = new ListViewItem();
                 listViewItem.Content = (object)content.Content;
                 CommandInfo.SaveProject(this.mainWindow, BookmarkToken.SaveProject(AddinStream.SaveProject(5712), listViewItem.Content.ToString(), AddinStream.SaveProject(5678), num.ToString()));
@@ -279,10 +279,10 @@ namespace Catalog {
         {
             if (this.Mic2LV.HasItems)
             {
-                ListViewItem listViewItem = ClientConverter.SaveProject(this.Mic2LV.SelectedItem);
+                ListViewItem listViewItem = ClientConverter.AsListViewItem(this.Mic2LV.SelectedItem);
                 if (listViewItem != null)
                 {
-                    CommandInfo.SaveProject(this.mainWindow, VectorSerializer.SaveProject(AddinStream.SaveProject(5737), listViewItem.Content.ToString()));
+                    CommandInfo.SaveProject(this.mainWindow, VectorSerializer.Concat(AddinStream.SaveProject(5737), listViewItem.Content.ToString()));
                     this.Mic2LV.Items.Remove((object)listViewItem);
                 }
             }
@@ -298,7 +298,7 @@ namespace Catalog {
             if (this.AvailableLV.SelectedIndex >= DialogProvider.SaveProject(5168))
             {
                 ListViewItem listViewItem = new ListViewItem();
-                listViewItem.Content = (object)ClientConverter.SaveProject(this.AvailableLV.SelectedItem).Content;
+                listViewItem.Content = (object)ClientConverter.AsListViewItem(this.AvailableLV.SelectedItem).Content;
                 CommandInfo.SaveProject(this.mainWindow, BookmarkToken.SaveProject(AddinStream.SaveProject(5817), listViewItem.Content.ToString(), AddinStream.SaveProject(5678), num.ToString()));
                 int index3 = this.MusicLV.Items.Add((object)listViewItem);
             }
@@ -307,10 +307,10 @@ namespace Catalog {
         {
             if (this.MusicLV.HasItems)
             {
-                ListViewItem listViewItem = ClientConverter.SaveProject(this.MusicLV.SelectedItem);
+                ListViewItem listViewItem = ClientConverter.AsListViewItem(this.MusicLV.SelectedItem);
                 if (listViewItem != null)
                 {
-                    CommandInfo.SaveProject(this.mainWindow, VectorSerializer.SaveProject(AddinStream.SaveProject(5844), listViewItem.Content.ToString()));
+                    CommandInfo.SaveProject(this.mainWindow, VectorSerializer.Concat(AddinStream.SaveProject(5844), listViewItem.Content.ToString()));
                     this.MusicLV.Items.Remove((object)listViewItem);
                 }
             }
@@ -320,8 +320,8 @@ namespace Catalog {
             if (this.AvailableLV.SelectedIndex >= DialogProvider.SaveProject(5172))
             {
                 ListViewItem listViewItem = new ListViewItem();
-                listViewItem.Content = (object)ClientConverter.SaveProject(this.AvailableLV.SelectedItem).Content;
-                CommandInfo.SaveProject(this.mainWindow, VectorSerializer.SaveProject(AddinStream.SaveProject(5877), listViewItem.Content.ToString()));
+                listViewItem.Content = (object)ClientConverter.AsListViewItem(this.AvailableLV.SelectedItem).Content;
+                CommandInfo.SaveProject(this.mainWindow, VectorSerializer.Concat(AddinStream.SaveProject(5877), listViewItem.Content.ToString()));
                 int index3 = this.MusicRTLV.Items.Add((object)listViewItem);
             }
         }
@@ -329,10 +329,10 @@ namespace Catalog {
         {
             if (this.MusicRTLV.HasItems)
             {
-                ListViewItem listViewItem = ClientConverter.SaveProject(this.MusicRTLV.SelectedItem);
+                ListViewItem listViewItem = ClientConverter.AsListViewItem(this.MusicRTLV.SelectedItem);
                 if (listViewItem != null)
                 {
-                    CommandInfo.SaveProject(this.mainWindow, VectorSerializer.SaveProject(AddinStream.SaveProject(5908), listViewItem.Content.ToString()));
+                    CommandInfo.SaveProject(this.mainWindow, VectorSerializer.Concat(AddinStream.SaveProject(5908), listViewItem.Content.ToString()));
                     this.MusicRTLV.Items.Remove((object)listViewItem);
                 }
             }
@@ -342,8 +342,8 @@ namespace Catalog {
             if (this.AvailableLV.SelectedIndex >= DialogProvider.SaveProject(5176))
             {
                 ListViewItem listViewItem = new ListViewItem();
-                listViewItem.Content = (object)ClientConverter.SaveProject(this.AvailableLV.SelectedItem).Content;
-                CommandInfo.SaveProject(this.mainWindow, VectorSerializer.SaveProject(AddinStream.SaveProject(5945), listViewItem.Content.ToString()));
+                listViewItem.Content = (object)ClientConverter.AsListViewItem(this.AvailableLV.SelectedItem).Content;
+                CommandInfo.SaveProject(this.mainWindow, VectorSerializer.Concat(AddinStream.SaveProject(5945), listViewItem.Content.ToString()));
                 int index3 = this.MixedLV.Items.Add((object)listViewItem);
             }
         }
@@ -351,10 +351,10 @@ namespace Catalog {
         {
             if (this.MixedLV.HasItems)
             {
-                ListViewItem listViewItem = ClientConverter.SaveProject(this.MixedLV.SelectedItem);
+                ListViewItem listViewItem = ClientConverter.AsListViewItem(this.MixedLV.SelectedItem);
                 if (listViewItem != null)
                 {
-                    CommandInfo.SaveProject(this.mainWindow, VectorSerializer.SaveProject(AddinStream.SaveProject(5974), listViewItem.Content.ToString()));
+                    CommandInfo.SaveProject(this.mainWindow, VectorSerializer.Concat(AddinStream.SaveProject(5974), listViewItem.Content.ToString()));
                     this.MixedLV.Items.Remove((object)listViewItem);
                 }
             }
@@ -367,7 +367,7 @@ namespace Catalog {
         {
             if (this.Mic1LV.Items.Count > DialogProvider.SaveProject(5180) && this.Mic1LV.SelectedItem != null)
             {
-                this.selectedEffect = ClientConverter.SaveProject(this.Mic1LV.SelectedItem).Content.ToString();
+                this.selectedEffect = ClientConverter.AsListViewItem(this.Mic1LV.SelectedItem).Content.ToString();
             }
             this.selectedChannel = AddinStream.SaveProject(6009);
         }
@@ -375,7 +375,7 @@ namespace Catalog {
         {
             if (this.Mic2LV.Items.Count > DialogProvider.SaveProject(5184) && this.Mic2LV.SelectedItem != null)
             {
-                this.selectedEffect = ClientConverter.SaveProject(this.Mic2LV.SelectedItem).Content.ToString();
+                this.selectedEffect = ClientConverter.AsListViewItem(this.Mic2LV.SelectedItem).Content.ToString();
             }
             this.selectedChannel = AddinStream.SaveProject(6018);
         }
@@ -383,7 +383,7 @@ namespace Catalog {
         {
             if (this.MusicLV.Items.Count > DialogProvider.SaveProject(5188) && this.MusicLV.SelectedItem != null)
             {
-                this.selectedEffect = ClientConverter.SaveProject(this.MusicLV.SelectedItem).Content.ToString();
+                this.selectedEffect = ClientConverter.AsListViewItem(this.MusicLV.SelectedItem).Content.ToString();
             }
             this.selectedChannel = AddinStream.SaveProject(6027);
         }
@@ -391,7 +391,7 @@ namespace Catalog {
         {
             if (this.MusicRTLV.Items.Count > DialogProvider.SaveProject(5192) && this.MusicRTLV.SelectedItem != null)
             {
-                this.selectedEffect = ClientConverter.SaveProject(this.MusicRTLV.SelectedItem).Content.ToString();
+                this.selectedEffect = ClientConverter.AsListViewItem(this.MusicRTLV.SelectedItem).Content.ToString();
             }
             this.selectedChannel = AddinStream.SaveProject(6038);
         }
@@ -399,7 +399,7 @@ namespace Catalog {
         {
             if (this.MixedLV.Items.Count > DialogProvider.SaveProject(5196) && this.MixedLV.SelectedItem != null)
             {
-                this.selectedEffect = ClientConverter.SaveProject(this.MixedLV.SelectedItem).Content.ToString();
+                this.selectedEffect = ClientConverter.AsListViewItem(this.MixedLV.SelectedItem).Content.ToString();
             }
             this.selectedChannel = AddinStream.SaveProject(6053);
         }
@@ -407,35 +407,35 @@ namespace Catalog {
         {
             if (this.MusicLV.SelectedItem != null)
             {
-                ClientConverter.SaveProject(this.MusicLV.SelectedItem).IsSelected = DialogProvider.SaveProject(5200) != 0;
+                ClientConverter.AsListViewItem(this.MusicLV.SelectedItem).IsSelected = DialogProvider.SaveProject(5200) != 0;
             }
         }
         private void MusicRTLV_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
         {
             if (this.MusicRTLV.SelectedItem != null)
             {
-                ClientConverter.SaveProject(this.MusicRTLV.SelectedItem).IsSelected = DialogProvider.SaveProject(5204) != 0;
+                ClientConverter.AsListViewItem(this.MusicRTLV.SelectedItem).IsSelected = DialogProvider.SaveProject(5204) != 0;
             }
         }
         private void Mic1LV_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
         {
             if (this.Mic1LV.SelectedItem != null)
             {
-                ClientConverter.SaveProject(this.Mic1LV.SelectedItem).IsSelected = DialogProvider.SaveProject(5208) != 0;
+                ClientConverter.AsListViewItem(this.Mic1LV.SelectedItem).IsSelected = DialogProvider.SaveProject(5208) != 0;
             }
         }
         private void Mic2LV_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
         {
             if (this.Mic2LV.SelectedItem != null)
             {
-                ClientConverter.SaveProject(this.Mic2LV.SelectedItem).IsSelected = DialogProvider.SaveProject(5212) != 0;
+                ClientConverter.AsListViewItem(this.Mic2LV.SelectedItem).IsSelected = DialogProvider.SaveProject(5212) != 0;
             }
         }
         private void MixedLV_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
         {
             if (this.MixedLV.SelectedItem != null)
             {
-                ClientConverter.SaveProject(this.MixedLV.SelectedItem).IsSelected = DialogProvider.SaveProject(5216) != 0;
+                ClientConverter.AsListViewItem(this.MixedLV.SelectedItem).IsSelected = DialogProvider.SaveProject(5216) != 0;
             }
         }
         
@@ -488,7 +488,7 @@ namespace Catalog {
             case 1:
 
             #line 20 "..\..\DomainSettings.xaml"
-                this.Mic1LV = GroupOptions.SaveProject(target);
+                this.Mic1LV = GroupOptions.AsListView(target);
 
             #line default
             #line hidden
@@ -508,7 +508,7 @@ namespace Catalog {
             case 2:
 
             #line 22 "..\..\DomainSettings.xaml"
-                this.AddMicButton = DriveEditor.SaveProject(target);
+                this.AddMicButton = DriveEditor.AsButton(target);
 
             #line default
             #line hidden
@@ -522,7 +522,7 @@ namespace Catalog {
             case 3:
 
             #line 23 "..\..\DomainSettings.xaml"
-                this.RemoveMicButton = DriveEditor.SaveProject(target);
+                this.RemoveMicButton = DriveEditor.AsButton(target);
 
             #line default
             #line hidden
@@ -536,7 +536,7 @@ namespace Catalog {
             case 4:
 
             #line 28 "..\..\DomainSettings.xaml"
-                this.Mic2LV = GroupOptions.SaveProject(target);
+                this.Mic2LV = GroupOptions.AsListView(target);
 
             #line default
             #line hidden
@@ -556,7 +556,7 @@ namespace Catalog {
             case 5:
 
             #line 30 "..\..\DomainSettings.xaml"
-                this.AddMic2Button = DriveEditor.SaveProject(target);
+                this.AddMic2Button = DriveEditor.AsButton(target);
 
             #line default
             #line hidden
@@ -570,7 +570,7 @@ namespace Catalog {
             case 6:
 
             #line 31 "..\..\DomainSettings.xaml"
-                this.RemoveMic2Button = DriveEditor.SaveProject(target);
+                this.RemoveMic2Button = DriveEditor.AsButton(target);
 
             #line default
             #line hidden
@@ -584,7 +584,7 @@ namespace Catalog {
             case 7:
 
             #line 36 "..\..\DomainSettings.xaml"
-                this.MusicLV = GroupOptions.SaveProject(target);
+                this.MusicLV = GroupOptions.AsListView(target);
 
             #line default
             #line hidden
@@ -604,7 +604,7 @@ namespace Catalog {
             case 8:
 
             #line 38 "..\..\DomainSettings.xaml"
-                this.AddMusicButton = DriveEditor.SaveProject(target);
+                this.AddMusicButton = DriveEditor.AsButton(target);
 
             #line default
             #line hidden
@@ -618,7 +618,7 @@ namespace Catalog {
             case 9:
 
             #line 39 "..\..\DomainSettings.xaml"
-                this.RemoveMusicButton = DriveEditor.SaveProject(target);
+                this.RemoveMusicButton = DriveEditor.AsButton(target);
 
             #line default
             #line hidden
@@ -632,7 +632,7 @@ namespace Catalog {
             case 10:
 
             #line 44 "..\..\DomainSettings.xaml"
-                this.MusicRTLV = GroupOptions.SaveProject(target);
+                this.MusicRTLV = GroupOptions.AsListView(target);
 
             #line default
             #line hidden
@@ -652,7 +652,7 @@ namespace Catalog {
             case 11:
 
             #line 46 "..\..\DomainSettings.xaml"
-                this.AddMusicRTButton = DriveEditor.SaveProject(target);
+                this.AddMusicRTButton = DriveEditor.AsButton(target);
 
             #line default
             #line hidden
@@ -666,7 +666,7 @@ namespace Catalog {
             case 12:
 
             #line 47 "..\..\DomainSettings.xaml"
-                this.RemoveMusicRTButton = DriveEditor.SaveProject(target);
+                this.RemoveMusicRTButton = DriveEditor.AsButton(target);
 
             #line default
             #line hidden
@@ -680,7 +680,7 @@ namespace Catalog {
             case 13:
 
             #line 53 "..\..\DomainSettings.xaml"
-                this.MixedLV = GroupOptions.SaveProject(target);
+                this.MixedLV = GroupOptions.AsListView(target);
 
             #line default
             #line hidden
@@ -700,7 +700,7 @@ namespace Catalog {
             case 14:
 
             #line 55 "..\..\DomainSettings.xaml"
-                this.AddMixedButton = DriveEditor.SaveProject(target);
+                this.AddMixedButton = DriveEditor.AsButton(target);
 
             #line default
             #line hidden
@@ -714,7 +714,7 @@ namespace Catalog {
             case 15:
 
             #line 56 "..\..\DomainSettings.xaml"
-                this.RemoveMixedButton = DriveEditor.SaveProject(target);
+                this.RemoveMixedButton = DriveEditor.AsButton(target);
 
             #line default
             #line hidden
@@ -728,7 +728,7 @@ namespace Catalog {
             case 16:
 
             #line 61 "..\..\DomainSettings.xaml"
-                this.AvailableLV = GroupOptions.SaveProject(target);
+                this.AvailableLV = GroupOptions.AsListView(target);
 
             #line default
             #line hidden
@@ -736,7 +736,7 @@ namespace Catalog {
             case 17:
 
             #line 63 "..\..\DomainSettings.xaml"
-                this.EffectOKButton = DriveEditor.SaveProject(target);
+                this.EffectOKButton = DriveEditor.AsButton(target);
 
             #line default
             #line hidden
@@ -750,7 +750,7 @@ namespace Catalog {
             case 18:
 
             #line 66 "..\..\DomainSettings.xaml"
-                this.EffectCancelButton = DriveEditor.SaveProject(target);
+                this.EffectCancelButton = DriveEditor.AsButton(target);
 
             #line default
             #line hidden
@@ -764,7 +764,7 @@ namespace Catalog {
             case 19:
 
             #line 67 "..\..\DomainSettings.xaml"
-                this.EffectConfigButton = DriveEditor.SaveProject(target);
+                this.EffectConfigButton = DriveEditor.AsButton(target);
 
             #line default
             #line hidden

@@ -7,7 +7,7 @@ namespace Catalog
 {
     internal sealed class DriveEditor
     {
-        internal static Button SaveProject(object o)
+        internal static Button AsButton(object o)
         {
             return (Button)o;
         }

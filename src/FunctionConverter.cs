@@ -16,8 +16,8 @@ namespace Catalog
 
 		public int Compare(A x, A y)
 		{
-			string d = XmlFileConverter.SaveProject(MemorySettings.SaveProject(x)).ToLower().Trim();
-			string e = XmlFileConverter.SaveProject(MemorySettings.SaveProject(y)).ToLower().Trim();
+			string d = XmlFileConverter.SaveProject(MemorySettings.AsSong(x)).ToLower().Trim();
+			string e = XmlFileConverter.SaveProject(MemorySettings.AsSong(y)).ToLower().Trim();
 
 			return string.Compare(d, e, DialogProvider.SaveProject(8936) != 0);
 		}

@@ -7,7 +7,7 @@ namespace Catalog
 {
     internal sealed class GroupOptions
     {
-        internal static ListView SaveProject(object o)
+        internal static ListView AsListView(object o)
         {
             return (ListView)o;
         }

@@ -14,10 +14,10 @@ namespace Catalog
 
 		public int Compare(A x, A y)
 		{
-			if (DiskTable.SaveProject(MemorySettings.SaveProject(x)) > DiskTable.SaveProject(MemorySettings.SaveProject(y)))
+			if (DiskTable.SongNum(MemorySettings.AsSong(x)) > DiskTable.SongNum(MemorySettings.AsSong(y)))
 				return DialogProvider.SaveProject(8952);
 
-			else if (DiskTable.SaveProject(MemorySettings.SaveProject(x)) == DiskTable.SaveProject(MemorySettings.SaveProject(y)))
+			else if (DiskTable.SongNum(MemorySettings.AsSong(x)) == DiskTable.SongNum(MemorySettings.AsSong(y)))
 				return 0;
 
 			else

@@ -5,7 +5,7 @@ namespace Catalog
 {
     internal sealed class MemorySettings
     {
-        internal static DeviceSite SaveProject(object context)
+        internal static DeviceSite AsSong(object context)
         {
             return (DeviceSite)context;
         }

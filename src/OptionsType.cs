@@ -8,12 +8,12 @@ namespace Catalog
 {
     internal sealed class OptionsType
     {
-        internal static ObservableCollection<DeviceSite> SaveProject(SongCatalog catalog)
+        internal static ObservableCollection<DeviceSite> ShownSongs(SongCatalog catalog)
         {
             return catalog;
         }
 
-        internal static ObservableCollection<DeviceSite> SaveProject(BookmarkDictionary store)
+        internal static ObservableCollection<DeviceSite> ShownSongs(BookmarkDictionary store)
         {
             return store.Items;
         }

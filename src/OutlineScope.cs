@@ -7,12 +7,12 @@ namespace Catalog
 {
     internal sealed class OutlineScope
     {
-        internal static ObservableCollection<DeviceSite> SaveProject(SongCatalog catalog)
+        internal static ObservableCollection<DeviceSite> AllSongs(SongCatalog catalog)
         {
             return catalog.Songs;
         }
 
-        internal static ObservableCollection<DeviceSite> SaveProject(BookmarkDictionary store)
+        internal static ObservableCollection<DeviceSite> AllSongs(BookmarkDictionary store)
         {
             return store.Items;
         }

@@ -7,9 +7,9 @@ namespace Catalog
 {
     internal sealed class PageManager
     {
-        internal static UIntPtr SaveProject(byte[] font)
+        internal static UIntPtr LengthOf(byte[] bytes)
         {
-            return (UIntPtr)font.Length;
+            return (UIntPtr)bytes.Length;
         }
     }
 }

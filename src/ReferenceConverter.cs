@@ -22,7 +22,7 @@ namespace Catalog
 
 		private int CompareItems(object d, object e)
 		{
-			return _iCompareInfo.Compare(MemorySettings.SaveProject(e).childMessage, MemorySettings.SaveProject(d).childMessage, (CompareOptions)DialogProvider.SaveProject(8916));
+			return _iCompareInfo.Compare(MemorySettings.AsSong(e).childMessage, MemorySettings.AsSong(d).childMessage, (CompareOptions)DialogProvider.SaveProject(8916));
 		}
 	}
 }

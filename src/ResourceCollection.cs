@@ -19,7 +19,7 @@ namespace Catalog
 
 		private int CompareItems(object d, object e)
 		{
-			return string.Compare(MemorySettings.SaveProject(e).previousUrl, MemorySettings.SaveProject(d).previousUrl, DialogProvider.SaveProject(8932) != 0);
+			return string.Compare(MemorySettings.AsSong(e).previousUrl, MemorySettings.AsSong(d).previousUrl, DialogProvider.SaveProject(8932) != 0);
 		}
 	}
 }

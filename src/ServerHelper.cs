@@ -1,5 +1,5 @@
 /*
- * Orders by the DiskTable.SaveProject value; only a strictly smaller first value takes the first
+ * Orders by the DiskTable.SongNum value; only a strictly smaller first value takes the first
  * branch, a tie compares as 0 and a greater one takes the else result.
  */
 namespace Catalog
@@ -14,10 +14,10 @@ namespace Catalog
 
 		public int Compare(A x, A y)
 		{
-			if (DiskTable.SaveProject(MemorySettings.SaveProject(x)) < DiskTable.SaveProject(MemorySettings.SaveProject(y)))
+			if (DiskTable.SongNum(MemorySettings.AsSong(x)) < DiskTable.SongNum(MemorySettings.AsSong(y)))
 				return DialogProvider.SaveProject(8944);
 
-			else if (DiskTable.SaveProject(MemorySettings.SaveProject(x)) == DiskTable.SaveProject(MemorySettings.SaveProject(y)))
+			else if (DiskTable.SongNum(MemorySettings.AsSong(x)) == DiskTable.SongNum(MemorySettings.AsSong(y)))
 				return 0;
 
 			else

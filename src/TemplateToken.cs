@@ -22,7 +22,7 @@ namespace Catalog
 
 		private int CompareItems(object d, object e)
 		{
-			return _iCompareInfo.Compare(MemorySettings.SaveProject(d).childMessage, MemorySettings.SaveProject(e).childMessage, (CompareOptions)DialogProvider.SaveProject(8912));
+			return _iCompareInfo.Compare(MemorySettings.AsSong(d).childMessage, MemorySettings.AsSong(e).childMessage, (CompareOptions)DialogProvider.SaveProject(8912));
 		}
 	}
 }

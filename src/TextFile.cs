@@ -21,7 +21,7 @@ namespace Catalog
 
 		private int CompareItems(object d, object e)
 		{
-			return string.Compare(MemorySettings.SaveProject(d).previousUrl, MemorySettings.SaveProject(e).previousUrl, DialogProvider.SaveProject(8928) != 0);
+			return string.Compare(MemorySettings.AsSong(d).previousUrl, MemorySettings.AsSong(e).previousUrl, DialogProvider.SaveProject(8928) != 0);
 		}
 	}
 }

@@ -7,9 +7,9 @@ namespace Catalog
 {
     internal sealed class VectorSerializer
     {
-        internal static string SaveProject(string source, string streamReader)
+        internal static string Concat(string first, string second)
         {
-            return source + streamReader;
+            return first + second;
         }
     }
 }

@@ -2,7 +2,7 @@
  * Keeps the song list's layout and connection settings as public fields and moves them to and from
  * a text settings file. The constructor sets defaults. ReadConfig then overwrites only the fields
  * whose key appears in the file, and SaveConfig rewrites the whole file from the current values.
- * Both methods build the same path with VectorSerializer.SaveProject from the folder and
+ * Both methods build the same path with VectorSerializer.Concat from the folder and
  * AddinStream.SaveProject(4293), and both use Encoding.Unicode (UTF-16).
  */
 using System;
@@ -142,7 +142,7 @@ namespace BelviVo
         /// </summary>
         public void ReadConfig(string dir)
         {
-            FileInfo fileinfo = new FileInfo(VectorSerializer.SaveProject(dir, AddinStream.SaveProject(4293)));
+            FileInfo fileinfo = new FileInfo(VectorSerializer.Concat(dir, AddinStream.SaveProject(4293)));
             if (fileinfo.Exists )
             {
                 try
@@ -150,7 +150,7 @@ namespace BelviVo
                     // The file is known to exist here, so OpenOrCreate opens it. The encoding must
                     // match the Encoding.Unicode that SaveConfig writes with, or the keys will not
                     // match.
-                    using FileStream stream = new FileStream(VectorSerializer.SaveProject(dir, AddinStream.SaveProject(4293)), FileMode.OpenOrCreate);
+                    using FileStream stream = new FileStream(VectorSerializer.Concat(dir, AddinStream.SaveProject(4293)), FileMode.OpenOrCreate);
                     using StreamReader reader = new StreamReader(stream, Encoding.Unicode);
                     // Builds the separator characters for Split: an array from
                     // DomainResolver.SaveProject with one slot overwritten by another character.
@@ -300,49 +300,49 @@ namespace BelviVo
 
         /// <summary>
         /// Overwrites the settings file in dir with the current values, one line per setting, each
-        /// built by VectorSerializer.SaveProject from a key and the value's text.
+        /// built by VectorSerializer.Concat from a key and the value's text.
         /// </summary>
         public void SaveConfig(string dir)
         {
             // FileMode.Create truncates an existing file. The file is opened outside the try, so
             // an error while opening it goes to the caller, not to the message box.
-            FileStream stream = new FileStream(VectorSerializer.SaveProject(dir, AddinStream.SaveProject(4293)), FileMode.Create);
+            FileStream stream = new FileStream(VectorSerializer.Concat(dir, AddinStream.SaveProject(4293)), FileMode.Create);
             StreamWriter writer = new StreamWriter(stream, Encoding.Unicode);
             try
             {
                 // ReadConfig looks up each field by the first part of its line, not by position,
                 // so this order does not have to follow ReadConfig's checks.
-                writer.WriteLine(VectorSerializer.SaveProject(AddinStream.SaveProject(4794), AuthorWidth.ToString()));
-                writer.WriteLine(VectorSerializer.SaveProject(AddinStream.SaveProject(4819), SingerWidth.ToString()));
-                writer.WriteLine(VectorSerializer.SaveProject(AddinStream.SaveProject(4844), TitleWide.ToString()));
-                writer.WriteLine(VectorSerializer.SaveProject(AddinStream.SaveProject(4865), ProducerWidth.ToString()));
-                writer.WriteLine(VectorSerializer.SaveProject(AddinStream.SaveProject(4894), LyricWide.ToString()));
-                writer.WriteLine(VectorSerializer.SaveProject(AddinStream.SaveProject(4915), ClassWidth.ToString()));
+                writer.WriteLine(VectorSerializer.Concat(AddinStream.SaveProject(4794), AuthorWidth.ToString()));
+                writer.WriteLine(VectorSerializer.Concat(AddinStream.SaveProject(4819), SingerWidth.ToString()));
+                writer.WriteLine(VectorSerializer.Concat(AddinStream.SaveProject(4844), TitleWide.ToString()));
+                writer.WriteLine(VectorSerializer.Concat(AddinStream.SaveProject(4865), ProducerWidth.ToString()));
+                writer.WriteLine(VectorSerializer.Concat(AddinStream.SaveProject(4894), LyricWide.ToString()));
+                writer.WriteLine(VectorSerializer.Concat(AddinStream.SaveProject(4915), ClassWidth.ToString()));
 
-                writer.WriteLine(VectorSerializer.SaveProject(AddinStream.SaveProject(4938), ShowAuthor.ToString()));
-                writer.WriteLine(VectorSerializer.SaveProject(AddinStream.SaveProject(4961), ShowProducer.ToString()));
-                writer.WriteLine(VectorSerializer.SaveProject(AddinStream.SaveProject(4988), ShowSinger.ToString()));
-                writer.WriteLine(VectorSerializer.SaveProject(AddinStream.SaveProject(5011), ShowTitle.ToString()));
-                writer.WriteLine(VectorSerializer.SaveProject(AddinStream.SaveProject(5032), SongListWidth.ToString()));
+                writer.WriteLine(VectorSerializer.Concat(AddinStream.SaveProject(4938), ShowAuthor.ToString()));
+                writer.WriteLine(VectorSerializer.Concat(AddinStream.SaveProject(4961), ShowProducer.ToString()));
+                writer.WriteLine(VectorSerializer.Concat(AddinStream.SaveProject(4988), ShowSinger.ToString()));
+                writer.WriteLine(VectorSerializer.Concat(AddinStream.SaveProject(5011), ShowTitle.ToString()));
+                writer.WriteLine(VectorSerializer.Concat(AddinStream.SaveProject(5032), SongListWidth.ToString()));
 
-                writer.WriteLine(VectorSerializer.SaveProject(AddinStream.SaveProject(5061), SongListHeight.ToString()));
-                writer.WriteLine(VectorSerializer.SaveProject(AddinStream.SaveProject(5092), ShowType.ToString()));
-                writer.WriteLine(VectorSerializer.SaveProject(AddinStream.SaveProject(5111), ShowClass.ToString()));
-                writer.WriteLine(VectorSerializer.SaveProject(AddinStream.SaveProject(5132), ShowTone.ToString()));
-                writer.WriteLine(VectorSerializer.SaveProject(AddinStream.SaveProject(5151), ShowTempo.ToString()));
-                writer.WriteLine(VectorSerializer.SaveProject(AddinStream.SaveProject(5172), ShowEV.ToString()));
+                writer.WriteLine(VectorSerializer.Concat(AddinStream.SaveProject(5061), SongListHeight.ToString()));
+                writer.WriteLine(VectorSerializer.Concat(AddinStream.SaveProject(5092), ShowType.ToString()));
+                writer.WriteLine(VectorSerializer.Concat(AddinStream.SaveProject(5111), ShowClass.ToString()));
+                writer.WriteLine(VectorSerializer.Concat(AddinStream.SaveProject(5132), ShowTone.ToString()));
+                writer.WriteLine(VectorSerializer.Concat(AddinStream.SaveProject(5151), ShowTempo.ToString()));
+                writer.WriteLine(VectorSerializer.Concat(AddinStream.SaveProject(5172), ShowEV.ToString()));
 
 
 
 
                 // ForceName and youtubesearch are written as numbers. ServerIP, DeleteFolder and
                 // MasterCode are written as their raw strings.
-                writer.WriteLine(VectorSerializer.SaveProject(AddinStream.SaveProject(5187), ForceName.ToString()));
+                writer.WriteLine(VectorSerializer.Concat(AddinStream.SaveProject(5187), ForceName.ToString()));
 
-                writer.WriteLine ( VectorSerializer.SaveProject(AddinStream.SaveProject(5208) , ServerIP)  );
-                writer.WriteLine(VectorSerializer.SaveProject(AddinStream.SaveProject(5227), DeleteFolder));
-                writer.WriteLine(VectorSerializer.SaveProject(AddinStream.SaveProject(5254), MasterCode));
-                writer.WriteLine(VectorSerializer.SaveProject(AddinStream.SaveProject(5277), youtubesearch.ToString()));
+                writer.WriteLine ( VectorSerializer.Concat(AddinStream.SaveProject(5208) , ServerIP)  );
+                writer.WriteLine(VectorSerializer.Concat(AddinStream.SaveProject(5227), DeleteFolder));
+                writer.WriteLine(VectorSerializer.Concat(AddinStream.SaveProject(5254), MasterCode));
+                writer.WriteLine(VectorSerializer.Concat(AddinStream.SaveProject(5277), youtubesearch.ToString()));
 
                 writer.Close();
                 stream.Close();

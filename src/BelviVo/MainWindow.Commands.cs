@@ -155,9 +155,9 @@ namespace BelviVo
             int istart = startIndex;
             // catalog's Count is read again on every pass, so a list shorter than maxRows ends the loop
             // at its last record.
-            while (istart < maxRows && istart < OptionsType.SaveProject(catalog).Count)
+            while (istart < maxRows && istart < OptionsType.ShownSongs(catalog).Count)
             {
-                DeviceSite bm = OptionsType.SaveProject(catalog)[istart];
+                DeviceSite bm = OptionsType.ShownSongs(catalog)[istart];
 
                 TableRow tr = new TableRow();
 
@@ -210,7 +210,7 @@ namespace BelviVo
                     vid = vid.Substring(DialogProvider.SaveProject(6256), DialogProvider.SaveProject(6260));
                 }
 
-                TableCell tc1 = new TableCell(new Paragraph(new Run(DiskTable.SaveProject(bm).ToString())));
+                TableCell tc1 = new TableCell(new Paragraph(new Run(DiskTable.SongNum(bm).ToString())));
                 TableCell tc2 = new TableCell(new Paragraph(new Run(name)));
                 TableCell tc3 = new TableCell(new Paragraph(new Run(vid)));
 
@@ -506,87 +506,87 @@ namespace BelviVo
 
             if (queueGrid.SelectedItem != null)
             {
-                selectedsong = MemorySettings.SaveProject(queueGrid.SelectedItem);
-                isgmid = DiskTable.SaveProject(selectedsong).ToString();
+                selectedsong = MemorySettings.AsSong(queueGrid.SelectedItem);
+                isgmid = DiskTable.SongNum(selectedsong).ToString();
             }
 
-            if (ActivityManager.SaveProject(itemclicked, AddinStream.SaveProject(6845)))
+            if (ActivityManager.AreEqual(itemclicked, AddinStream.SaveProject(6845)))
             {
                 new DialogService().Show();
             }
-            else if (ActivityManager.SaveProject(itemclicked, AddinStream.SaveProject(6868)))
+            else if (ActivityManager.AreEqual(itemclicked, AddinStream.SaveProject(6868)))
             {
                 new AssistantHelper().Show();
             }
-            else if (ActivityManager.SaveProject(itemclicked, AddinStream.SaveProject(6879)))
+            else if (ActivityManager.AreEqual(itemclicked, AddinStream.SaveProject(6879)))
             {
                 // Each sending branch returns early when BookmarkSet reports true for
                 // playerMasterCode and config.MasterCode. That return also skips setting e.Handled
                 // at the end.
-                if (BookmarkSet.SaveProject(playerMasterCode, config.MasterCode))
+                if (BookmarkSet.Differ(playerMasterCode, config.MasterCode))
                     return;
 
                 // This command carries no song number. The branches below fill a format string
                 // with the number DiskTable returns for selectedsong.
                 RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(6979));
-                var bytesSent = Client.Send(RequestData, (int)PageManager.SaveProject(RequestData), ActualServerEP);
+                var bytesSent = Client.Send(RequestData, (int)PageManager.LengthOf(RequestData), ActualServerEP);
             }
-            else if (ActivityManager.SaveProject(itemclicked, AddinStream.SaveProject(6890)))
+            else if (ActivityManager.AreEqual(itemclicked, AddinStream.SaveProject(6890)))
             {
-                if (BookmarkSet.SaveProject(playerMasterCode, config.MasterCode))
+                if (BookmarkSet.Differ(playerMasterCode, config.MasterCode))
                     return;
 
                 // This uses the same command template that Play_Click sends for songGrid's selected
                 // item.
                 RequestData = Encoding.UTF8.GetBytes(XmlFileSerializer.SaveProject(AddinStream.SaveProject(6992),
-                    DiskTable.SaveProject(selectedsong)) );
-                var bytesSent = Client.Send(RequestData, (int)PageManager.SaveProject(RequestData), ActualServerEP);
+                    DiskTable.SongNum(selectedsong)) );
+                var bytesSent = Client.Send(RequestData, (int)PageManager.LengthOf(RequestData), ActualServerEP);
             }
-            else if (ActivityManager.SaveProject(itemclicked, AddinStream.SaveProject(6899)))
+            else if (ActivityManager.AreEqual(itemclicked, AddinStream.SaveProject(6899)))
             {
-                if (BookmarkSet.SaveProject(playerMasterCode, config.MasterCode))
+                if (BookmarkSet.Differ(playerMasterCode, config.MasterCode))
                     return;
 
                 RequestData = Encoding.UTF8.GetBytes(XmlFileSerializer.SaveProject(AddinStream.SaveProject(7003),
-                    DiskTable.SaveProject(selectedsong)));
-                var bytesSent = Client.Send(RequestData, (int)PageManager.SaveProject(RequestData), ActualServerEP);
+                    DiskTable.SongNum(selectedsong)));
+                var bytesSent = Client.Send(RequestData, (int)PageManager.LengthOf(RequestData), ActualServerEP);
 
             }
-            else if (ActivityManager.SaveProject(itemclicked, AddinStream.SaveProject(6914)))
+            else if (ActivityManager.AreEqual(itemclicked, AddinStream.SaveProject(6914)))
             {
-                if (BookmarkSet.SaveProject(playerMasterCode, config.MasterCode))
+                if (BookmarkSet.Differ(playerMasterCode, config.MasterCode))
                     return;
 
                 RequestData = Encoding.UTF8.GetBytes(XmlFileSerializer.SaveProject(AddinStream.SaveProject(7020),
-                    DiskTable.SaveProject(selectedsong)));
-                var bytesSent = Client.Send(RequestData, (int)PageManager.SaveProject(RequestData), ActualServerEP);
+                    DiskTable.SongNum(selectedsong)));
+                var bytesSent = Client.Send(RequestData, (int)PageManager.LengthOf(RequestData), ActualServerEP);
             }
-            else if (ActivityManager.SaveProject(itemclicked, AddinStream.SaveProject(6925)))
+            else if (ActivityManager.AreEqual(itemclicked, AddinStream.SaveProject(6925)))
             {
-                if (BookmarkSet.SaveProject(playerMasterCode, config.MasterCode))
+                if (BookmarkSet.Differ(playerMasterCode, config.MasterCode))
                     return;
 
                 RequestData = Encoding.UTF8.GetBytes(XmlFileSerializer.SaveProject(AddinStream.SaveProject(7033),
-                    DiskTable.SaveProject(selectedsong)));
-                var bytesSent = Client.Send(RequestData, (int)PageManager.SaveProject(RequestData), ActualServerEP);
+                    DiskTable.SongNum(selectedsong)));
+                var bytesSent = Client.Send(RequestData, (int)PageManager.LengthOf(RequestData), ActualServerEP);
             }
-            else if (ActivityManager.SaveProject(itemclicked, AddinStream.SaveProject(6940)))
+            else if (ActivityManager.AreEqual(itemclicked, AddinStream.SaveProject(6940)))
             {
-                if (BookmarkSet.SaveProject(playerMasterCode, config.MasterCode))
+                if (BookmarkSet.Differ(playerMasterCode, config.MasterCode))
                     return;
 
                 RequestData = Encoding.UTF8.GetBytes(XmlFileSerializer.SaveProject(AddinStream.SaveProject(7050),
-                    DiskTable.SaveProject(selectedsong)));
-                var bytesSent = Client.Send(RequestData, (int)PageManager.SaveProject(RequestData), ActualServerEP);
+                    DiskTable.SongNum(selectedsong)));
+                var bytesSent = Client.Send(RequestData, (int)PageManager.LengthOf(RequestData), ActualServerEP);
             }
-            else if (ActivityManager.SaveProject(itemclicked, AddinStream.SaveProject(6953)))
+            else if (ActivityManager.AreEqual(itemclicked, AddinStream.SaveProject(6953)))
             {
-                if (BookmarkSet.SaveProject(playerMasterCode, config.MasterCode))
+                if (BookmarkSet.Differ(playerMasterCode, config.MasterCode))
                     return;
 
                 RequestData = Encoding.UTF8.GetBytes(XmlFileSerializer.SaveProject(AddinStream.SaveProject(7065),
-                    DiskTable.SaveProject(selectedsong)));
-                var bytesSent = Client.Send(RequestData, (int)PageManager.SaveProject(RequestData), ActualServerEP);
+                    DiskTable.SongNum(selectedsong)));
+                var bytesSent = Client.Send(RequestData, (int)PageManager.LengthOf(RequestData), ActualServerEP);
             }
 
             // This is reached after a window is opened, after a send, or when no name matched.
@@ -603,7 +603,7 @@ namespace BelviVo
         {
             try
             {
-                if (ActivityManager.SaveProject(AspectManager.SaveProject(letterName), AddinStream.SaveProject(7082)))
+                if (ActivityManager.AreEqual(AspectManager.SaveProject(letterName), AddinStream.SaveProject(7082)))
                 {
                     if(config.ForceName == DialogProvider.SaveProject(6628))
                     {
@@ -616,11 +616,11 @@ namespace BelviVo
                 }
                 else
                 {
-                    var selectedsong = MemorySettings.SaveProject(songGrid.SelectedItem);
+                    var selectedsong = MemorySettings.AsSong(songGrid.SelectedItem);
 
                     RequestData = Encoding.UTF8.GetBytes(XmlFileSerializer.SaveProject(AddinStream.SaveProject(6992), 
-                        DiskTable.SaveProject(selectedsong)));
-                    var bytesSent = Client.Send(RequestData, (int)PageManager.SaveProject(RequestData), ActualServerEP);
+                        DiskTable.SongNum(selectedsong)));
+                    var bytesSent = Client.Send(RequestData, (int)PageManager.LengthOf(RequestData), ActualServerEP);
                 }
             }
             catch (Exception ex)
@@ -643,7 +643,7 @@ namespace BelviVo
 
                 foreach (var item in songGrid.SelectedItems)
                 {
-                    DeviceSite w = MemorySettings.SaveProject(item);
+                    DeviceSite w = MemorySettings.AsSong(item);
                     EmulatorManager.SaveProject(w, v);
                     catalog.childMessage.Add(w);
                     string desc = QueueConverter.SaveProject(w);
@@ -655,7 +655,7 @@ namespace BelviVo
                     // value, the description and the coordinates from ActivitySerializer; any
                     // other row as its number and description. Records are joined in selection
                     // order, so three selected rows give three records in one string.
-                    if (DiskTable.SaveProject(w) > DialogProvider.SaveProject(6660))
+                    if (DiskTable.SongNum(w) > DialogProvider.SaveProject(6660))
                     {
                         string currentcoordinates = ActivitySerializer.SaveProject(w);
 
@@ -673,7 +673,7 @@ namespace BelviVo
                     }
                     else
                     {
-                        strLine = TemplateService.SaveProject(new[] { strLine, DiskTable.SaveProject(w).ToString(), AddinStream.SaveProject(7097),
+                        strLine = TemplateService.SaveProject(new[] { strLine, DiskTable.SongNum(w).ToString(), AddinStream.SaveProject(7097),
                         desc, AddinStream.SaveProject(7100)});
                     }
                 }
@@ -681,7 +681,7 @@ namespace BelviVo
                 // The joined records and v are inserted into a format string. With no selection,
                 // strLine stays empty and the command is still sent.
                 RequestData = Encoding.UTF8.GetBytes(ProjectType.SaveProject(AddinStream.SaveProject(7107), strLine, v));
-                var bytesSent = Client.Send(RequestData, (int)PageManager.SaveProject(RequestData), ActualServerEP);
+                var bytesSent = Client.Send(RequestData, (int)PageManager.LengthOf(RequestData), ActualServerEP);
             }
             catch (Exception ex)
             {
@@ -702,7 +702,7 @@ namespace BelviVo
         {
             try
             {
-                var query = VectorSerializer.SaveProject(AddinStream.SaveProject(1103), line);
+                var query = VectorSerializer.Concat(AddinStream.SaveProject(1103), line);
                 var videoResponses = ConnectionInfo.SplitConfig(req, query, DialogProvider.SaveProject(6732) != 0);
 
                 int maxNum = videoResponses.Max((YTLink.VideoInfo i) => DialogProvider.SaveProject(i));

@@ -100,9 +100,9 @@ namespace BelviVo
                 // categoryHeader, the stored piece AddinStream 5678, and query. RequestData is a
                 // single window field that every sender overwrites.
                 lp.RequestData = Encoding.UTF8.GetBytes(BookmarkToken.SaveProject(AddinStream.SaveProject(11087), categoryHeader, AddinStream.SaveProject(5678), query));
-                // The byte count comes from PageManager.SaveProject applied to the same array. The
+                // The byte count comes from PageManager.LengthOf applied to the same array. The
                 // count Send returns is stored in a local and never checked.
-                int sent = lp.Client.Send(lp.RequestData, (int)PageManager.SaveProject(lp.RequestData), lp.ActualServerEP);
+                int sent = lp.Client.Send(lp.RequestData, (int)PageManager.LengthOf(lp.RequestData), lp.ActualServerEP);
             }
         }
 
@@ -137,7 +137,7 @@ namespace BelviVo
                 // This also replaces the shared RequestData buffer, so the bytes from the previous
                 // request are gone after this line.
                 lq.RequestData = Encoding.UTF8.GetBytes(categoryHeader);
-                int sent = lq.Client.Send(lq.RequestData, (int)PageManager.SaveProject(lq.RequestData), lq.ActualServerEP);
+                int sent = lq.Client.Send(lq.RequestData, (int)PageManager.LengthOf(lq.RequestData), lq.ActualServerEP);
             }
         }
 
@@ -176,7 +176,7 @@ namespace BelviVo
                 // TemplateService.SaveProject joins the filled array into one string, which is
                 // then encoded as UTF-8 into the shared buffer.
                 window.RequestData = encoding.GetBytes(TemplateService.SaveProject(parts));
-                int sent = ls.Client.Send(ls.RequestData, (int)PageManager.SaveProject(ls.RequestData), ls.ActualServerEP);
+                int sent = ls.Client.Send(ls.RequestData, (int)PageManager.LengthOf(ls.RequestData), ls.ActualServerEP);
             }
         }
 
@@ -392,10 +392,10 @@ namespace BelviVo
                                 {
                                     result = results.Current;
                                     kind = result.Id.Kind;
-                                    // ActivityManager.SaveProject tests each item's Id.Kind
+                                    // ActivityManager.AreEqual tests each item's Id.Kind
                                     // against a stored string. Items that do not match are skipped
                                     // without any message.
-                                    if (ActivityManager.SaveProject(kind, AddinStream.SaveProject(11060)))
+                                    if (ActivityManager.AreEqual(kind, AddinStream.SaveProject(11060)))
                                     {
                                         // Only the title and the video id vary from one result to
                                         // the next. Every other DeviceSite argument is a fixed
@@ -407,9 +407,9 @@ namespace BelviVo
                                         // lost.
                                         RegistryStack.SaveProject(song, result.Snippet.Thumbnails.Default__.Url);
                                         // Songs are appended as they arrive, to the list that
-                                        // OptionsType.SaveProject returns for catalog, so they keep
+                                        // OptionsType.ShownSongs returns for catalog, so they keep
                                         // YouTube's order.
-                                        OptionsType.SaveProject(lk.catalog).Add(song);
+                                        OptionsType.ShownSongs(lk.catalog).Add(song);
                                     }
                                 }
                             }
@@ -445,11 +445,11 @@ namespace BelviVo
                             {
                                 result = results.Current;
                                 kind = result.Id.Kind;
-                                if (ActivityManager.SaveProject(kind, AddinStream.SaveProject(11060)))
+                                if (ActivityManager.AreEqual(kind, AddinStream.SaveProject(11060)))
                                 {
                                     DeviceSite song = new DeviceSite(DialogProvider.SaveProject(10548), result.Snippet.Title, AddinStream.SaveProject(783), AddinStream.SaveProject(783), AddinStream.SaveProject(783), AddinStream.SaveProject(9775), result.Id.VideoId, AddinStream.SaveProject(7139), AddinStream.SaveProject(7139), AddinStream.SaveProject(783), DialogProvider.SaveProject(10552), AddinStream.SaveProject(6436), DialogProvider.SaveProject(10556), DialogProvider.SaveProject(10560) != 0, DialogProvider.SaveProject(10564), AddinStream.SaveProject(783), AddinStream.SaveProject(783), DialogProvider.qq(10568), AddinStream.SaveProject(9999));
                                     RegistryStack.SaveProject(song, result.Snippet.Thumbnails.Default__.Url);
-                                    OptionsType.SaveProject(lk.catalog).Add(song);
+                                    OptionsType.ShownSongs(lk.catalog).Add(song);
                                 }
                             }
                         }
@@ -608,7 +608,7 @@ namespace BelviVo
                         column.SortDirection = direction;
                         // lastSortHeader is not updated on this branch, so clicking the same header again
                         // keeps taking this branch until a different column is clicked.
-                        if (ActivityManager.SaveProject(mc.lastSortHeader, column.Header.ToString()))
+                        if (ActivityManager.AreEqual(mc.lastSortHeader, column.Header.ToString()))
                         {
                             mc.catalog.SaveProject();
                             // No awaiter is assigned on this path, so sorted is cleared to skip
@@ -729,11 +729,11 @@ namespace BelviVo
                             {
                                 while (selected.MoveNext())
                                 {
-                                    // MemorySettings.SaveProject turns each selected row into a
-                                    // DeviceSite, and DiskTable.SaveProject gives the int stored
+                                    // MemorySettings.AsSong turns each selected row into a
+                                    // DeviceSite, and DiskTable.SongNum gives the int stored
                                     // for it.
-                                    song = MemorySettings.SaveProject(selected.Current);
-                                    mi.Add(DiskTable.SaveProject(song));
+                                    song = MemorySettings.AsSong(selected.Current);
+                                    mi.Add(DiskTable.SongNum(song));
                                 }
                             }
                             finally
@@ -863,10 +863,10 @@ namespace BelviVo
                     // The window's SplitConfig receives the current rendered width and height, and
                     // this runs only after the awaited load has finished.
                     ml.SplitConfig(ml.ActualWidth, ml.ActualHeight);
-                    // The path is built by VectorSerializer.SaveProject from a special-folder
+                    // The path is built by VectorSerializer.Concat from a special-folder
                     // location and a stored file name. A missing file is skipped without any
                     // message.
-                    path = VectorSerializer.SaveProject(Environment.GetFolderPath((Environment.SpecialFolder)DialogProvider.SaveProject(10784)), AddinStream.SaveProject(11190));
+                    path = VectorSerializer.Concat(Environment.GetFolderPath((Environment.SpecialFolder)DialogProvider.SaveProject(10784)), AddinStream.SaveProject(11190));
                     if (new FileInfo(path).Exists)
                     {
                         try
@@ -908,7 +908,7 @@ namespace BelviVo
 
                     // Same pattern as the first file, but the entries go into messageMenu and are wired to
                     // msg_Click.
-                    path = VectorSerializer.SaveProject(Environment.GetFolderPath((Environment.SpecialFolder)DialogProvider.SaveProject(10796)), AddinStream.SaveProject(11237));
+                    path = VectorSerializer.Concat(Environment.GetFolderPath((Environment.SpecialFolder)DialogProvider.SaveProject(10796)), AddinStream.SaveProject(11237));
                     if (new FileInfo(path).Exists)
                     {
                         try
@@ -945,7 +945,7 @@ namespace BelviVo
                     ml.receiveThread.Start();
                     // The text passed to RegistryCollection.SaveProject is a stored prefix
                     // combined with the string form of catalog.get_SaveProject().
-                    RegistryCollection.SaveProject(ml, VectorSerializer.SaveProject(AddinStream.SaveProject(11272), ml.catalog.get_SaveProject().ToString()));
+                    RegistryCollection.SaveProject(ml, VectorSerializer.Concat(AddinStream.SaveProject(11272), ml.catalog.get_SaveProject().ToString()));
                     // youtubeCheckBox is set only when config.youtubesearch equals the stored value. Otherwise the
                     // checkbox keeps its state from markup.
                     if (ml.config.youtubesearch == DialogProvider.SaveProject(10812))

@@ -42,10 +42,10 @@ namespace BelviVo
         /// </summary>
         private void ButtonClick(object sender, RoutedEventArgs e)
         {
-            // DriveEditor.SaveProject turns the sender into the Button whose Name drives every
+            // DriveEditor.AsButton turns the sender into the Button whose Name drives every
             // branch below.
-            Button button = DriveEditor.SaveProject(sender);
-            if (ActivityManager.SaveProject(button.Name, AddinStream.SaveProject(7394)))
+            Button button = DriveEditor.AsButton(sender);
+            if (ActivityManager.AreEqual(button.Name, AddinStream.SaveProject(7394)))
             {
                 // Close does not end this method: execution falls through to the checks below with
                 // the same button name.
@@ -54,79 +54,79 @@ namespace BelviVo
             // When this check over playerMasterCode and config.MasterCode passes, every remaining
             // command branch is skipped, so the close check above is the only action still
             // reachable.
-            if (BookmarkSet.SaveProject(this.playerMasterCode, this.config.MasterCode))
+            if (BookmarkSet.Differ(this.playerMasterCode, this.config.MasterCode))
             {
                 return;
             }
             string name = button.Name;
-            if (ActivityManager.SaveProject(name, AddinStream.SaveProject(7413)))
+            if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7413)))
             {
                 // The simple command branches share one pattern: the looked-up command text is
                 // UTF-8 encoded into RequestData, then sent to ActualServerEP with a length that
-                // PageManager.SaveProject computes over the same bytes. The returned count is not
+                // PageManager.LengthOf computes over the same bytes. The returned count is not
                 // checked, and nothing waits for a reply.
                 this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(7927));
-                int count = this.Client.Send(this.RequestData, (int)PageManager.SaveProject(this.RequestData), this.ActualServerEP);
+                int count = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 return;
             }
-            if (ActivityManager.SaveProject(name, AddinStream.SaveProject(7434)))
+            if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7434)))
             {
                 this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(7936));
-                int count2 = this.Client.Send(this.RequestData, (int)PageManager.SaveProject(this.RequestData), this.ActualServerEP);
+                int count2 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 return;
             }
-            if (ActivityManager.SaveProject(name, AddinStream.SaveProject(7443)))
+            if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7443)))
             {
                 this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(7945));
-                int count3 = this.Client.Send(this.RequestData, (int)PageManager.SaveProject(this.RequestData), this.ActualServerEP);
+                int count3 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 return;
             }
-            if (ActivityManager.SaveProject(name, AddinStream.SaveProject(7456)))
+            if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7456)))
             {
                 this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(7958));
-                int count4 = this.Client.Send(this.RequestData, (int)PageManager.SaveProject(this.RequestData), this.ActualServerEP);
+                int count4 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 return;
             }
-            if (ActivityManager.SaveProject(name, AddinStream.SaveProject(7465)))
+            if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7465)))
             {
                 this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(7967));
-                int count5 = this.Client.Send(this.RequestData, (int)PageManager.SaveProject(this.RequestData), this.ActualServerEP);
+                int count5 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 return;
             }
-            if (ActivityManager.SaveProject(name, AddinStream.SaveProject(7474)))
+            if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7474)))
             {
                 this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(7980));
-                int count6 = this.Client.Send(this.RequestData, (int)PageManager.SaveProject(this.RequestData), this.ActualServerEP);
+                int count6 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 return;
             }
-            if (ActivityManager.SaveProject(name, AddinStream.SaveProject(7483)))
+            if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7483)))
             {
                 this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(7989));
-                int count7 = this.Client.Send(this.RequestData, (int)PageManager.SaveProject(this.RequestData), this.ActualServerEP);
+                int count7 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 return;
             }
-            if (ActivityManager.SaveProject(name, AddinStream.SaveProject(7492)))
+            if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7492)))
             {
                 this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(7998));
-                int count8 = this.Client.Send(this.RequestData, (int)PageManager.SaveProject(this.RequestData), this.ActualServerEP);
+                int count8 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 return;
             }
-            if (ActivityManager.SaveProject(name, AddinStream.SaveProject(7515)))
+            if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7515)))
             {
                 this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(8021));
-                int count9 = this.Client.Send(this.RequestData, (int)PageManager.SaveProject(this.RequestData), this.ActualServerEP);
+                int count9 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 return;
             }
-            if (ActivityManager.SaveProject(name, AddinStream.SaveProject(7524)))
+            if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7524)))
             {
                 this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(8030));
-                int count10 = this.Client.Send(this.RequestData, (int)PageManager.SaveProject(this.RequestData), this.ActualServerEP);
+                int count10 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 return;
             }
             // The download branch prepares the output file, runs ClonePlugin on the UI dispatcher
             // and then starts InsertAssembly. That thread writes through writer without a null check,
             // so the writer must exist before the thread starts.
-            if (ActivityManager.SaveProject(name, AddinStream.SaveProject(7557)))
+            if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7557)))
             {
                 // fileStream stays set until the running download has closed it, so a second click
                 // meanwhile starts no second download on the same file and writer.
@@ -138,7 +138,7 @@ namespace BelviVo
                 {
                     // The path comes from VectorSerializer combining topDir with a looked-up name, and
                     // the FileMode comes from a looked-up number.
-                    this.fileStream = new FileStream(VectorSerializer.SaveProject(this.topDir, AddinStream.SaveProject(8063)), (FileMode)DialogProvider.SaveProject(7524));
+                    this.fileStream = new FileStream(VectorSerializer.Concat(this.topDir, AddinStream.SaveProject(8063)), (FileMode)DialogProvider.SaveProject(7524));
                 }
                 if (this.writer == null)
                 {
@@ -159,7 +159,7 @@ namespace BelviVo
                 }.Start();
                 return;
             }
-            if (ActivityManager.SaveProject(name, AddinStream.SaveProject(7580)))
+            if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7580)))
             {
                 MenuItemConverter menuItemConverter = new MenuItemConverter();
                 menuItemConverter.SaveProject();
@@ -173,7 +173,7 @@ namespace BelviVo
                 // The command goes out before the upload thread connects on its own port, so the
                 // server receives the request first; nothing confirms that it arrived.
                 this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(8086));
-                int count11 = this.Client.Send(this.RequestData, (int)PageManager.SaveProject(this.RequestData), this.ActualServerEP);
+                int count11 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 new Thread(new ThreadStart(this.BuildDomain))
                 {
                     Priority = (ThreadPriority)DialogProvider.SaveProject(7536),
@@ -181,92 +181,92 @@ namespace BelviVo
                 }.Start();
                 return;
             }
-            if (ActivityManager.SaveProject(name, AddinStream.SaveProject(7605)))
+            if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7605)))
             {
                 this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(8119));
-                int count12 = this.Client.Send(this.RequestData, (int)PageManager.SaveProject(this.RequestData), this.ActualServerEP);
+                int count12 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 return;
             }
-            if (ActivityManager.SaveProject(name, AddinStream.SaveProject(7653)))
+            if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7653)))
             {
                 // From here on, each branch hands the whole window to a separate static handler
                 // and returns.
                 SelectionEventArgs.SaveProject(this);
                 return;
             }
-            if (ActivityManager.SaveProject(name, AddinStream.SaveProject(7668)))
+            if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7668)))
             {
                 ActivatorLoader.SaveProject(this);
                 return;
             }
-            if (ActivityManager.SaveProject(name, AddinStream.SaveProject(5427)))
+            if (ActivityManager.AreEqual(name, AddinStream.SaveProject(5427)))
             {
                 PartitionManager.SaveProject(this);
                 return;
             }
-            if (ActivityManager.SaveProject(name, AddinStream.SaveProject(7683)))
+            if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7683)))
             {
                 DomainTree.SaveProject(this);
                 return;
             }
-            if (ActivityManager.SaveProject(name, AddinStream.SaveProject(7706)))
+            if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7706)))
             {
                 WindowSite.SaveProject(this);
                 return;
             }
-            if (ActivityManager.SaveProject(name, AddinStream.SaveProject(7725)))
+            if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7725)))
             {
                 MenuResolver.SaveProject(this);
                 return;
             }
-            if (ActivityManager.SaveProject(name, AddinStream.SaveProject(7746)))
+            if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7746)))
             {
                 EditorInvoker.SaveProject(this);
                 return;
             }
-            if (ActivityManager.SaveProject(name, AddinStream.SaveProject(7767)))
+            if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7767)))
             {
                 FunctionEventArgs.SaveProject(this);
                 return;
             }
-            if (ActivityManager.SaveProject(name, AddinStream.SaveProject(7794)))
+            if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7794)))
             {
                 Catalog.Directory.SaveProject(this);
                 return;
             }
-            if (ActivityManager.SaveProject(name, AddinStream.SaveProject(7821)))
+            if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7821)))
             {
                 // In these five branches the command sent is the same looked-up string the button
                 // name was checked against.
                 this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(7821));
-                int count13 = this.Client.Send(this.RequestData, (int)PageManager.SaveProject(this.RequestData), this.ActualServerEP);
+                int count13 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 return;
             }
-            if (ActivityManager.SaveProject(name, AddinStream.SaveProject(7834)))
+            if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7834)))
             {
                 this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(7834));
-                int count14 = this.Client.Send(this.RequestData, (int)PageManager.SaveProject(this.RequestData), this.ActualServerEP);
+                int count14 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 return;
             }
-            if (ActivityManager.SaveProject(name, AddinStream.SaveProject(7851)))
+            if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7851)))
             {
                 this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(7851));
-                int count15 = this.Client.Send(this.RequestData, (int)PageManager.SaveProject(this.RequestData), this.ActualServerEP);
+                int count15 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 return;
             }
-            if (ActivityManager.SaveProject(name, AddinStream.SaveProject(7866)))
+            if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7866)))
             {
                 this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(7866));
-                int count16 = this.Client.Send(this.RequestData, (int)PageManager.SaveProject(this.RequestData), this.ActualServerEP);
+                int count16 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 return;
             }
-            if (ActivityManager.SaveProject(name, AddinStream.SaveProject(7883)))
+            if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7883)))
             {
                 this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(7883));
-                int count17 = this.Client.Send(this.RequestData, (int)PageManager.SaveProject(this.RequestData), this.ActualServerEP);
+                int count17 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 return;
             }
-            if (ActivityManager.SaveProject(name, AddinStream.SaveProject(7904)))
+            if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7904)))
             {
                 // Which of two commands is sent depends only on whether AvailableVST is null. In
                 // both cases effectsRequested is then set to true when its looked-up number is
@@ -274,12 +274,12 @@ namespace BelviVo
                 if (this.AvailableVST == null)
                 {
                     this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(8140));
-                    int count18 = this.Client.Send(this.RequestData, (int)PageManager.SaveProject(this.RequestData), this.ActualServerEP);
+                    int count18 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 }
                 else
                 {
                     this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(8185));
-                    int count19 = this.Client.Send(this.RequestData, (int)PageManager.SaveProject(this.RequestData), this.ActualServerEP);
+                    int count19 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 }
                 this.effectsRequested = (DialogProvider.SaveProject(7544) != 0);
                 return;
@@ -379,8 +379,8 @@ namespace BelviVo
                                 // under the lock the grids read them with.
                                 lock (this.mutex)
                                 {
-                                    OutlineScope.SaveProject(this.catalog).Add(song);
-                                    OptionsType.SaveProject(this.catalog).Add(song);
+                                    OutlineScope.AllSongs(this.catalog).Add(song);
+                                    OptionsType.ShownSongs(this.catalog).Add(song);
                                 }
                             }
                             // Every record in the range is written as received, so the file keeps
@@ -438,7 +438,7 @@ namespace BelviVo
                 // ReadAllBytes loads the entire file at once, so memory use grows with the file
                 // size.
                 byte[] array = File.ReadAllBytes(this.uploadPath);
-                int num = (int)PageManager.SaveProject(array);
+                int num = (int)PageManager.LengthOf(array);
                 IPEndPoint remoteEP = new IPEndPoint(this.ActualServerEP.Address, DialogProvider.SaveProject(7744));
                 // The send buffer is sized to the file length taken from the same byte array.
                 using Socket socket = new Socket((AddressFamily)DialogProvider.SaveProject(7748), (SocketType)DialogProvider.SaveProject(7752), (ProtocolType)DialogProvider.SaveProject(7756))
@@ -505,12 +505,12 @@ namespace BelviVo
                 {
                     // Songs whose DiskTable value does not exceed the looked-up threshold are
                     // skipped entirely.
-                    if (DiskTable.SaveProject(OutlineScope.SaveProject(this.catalog)[num2]) > DialogProvider.SaveProject(7796))
+                    if (DiskTable.SongNum(OutlineScope.AllSongs(this.catalog)[num2]) > DialogProvider.SaveProject(7796))
                     {
                         // A song qualifies if either its DirectoryLayout value or its
                         // DeploymentToken value matches the same looked-up string.
-                        bool flag = ActivityManager.SaveProject(DirectoryLayout.SaveProject(OutlineScope.SaveProject(this.catalog)[num2]), AddinStream.SaveProject(783));
-                        if (flag || ActivityManager.SaveProject(DeploymentToken.SaveProject(OutlineScope.SaveProject(this.catalog)[num2]), AddinStream.SaveProject(783)))
+                        bool flag = ActivityManager.AreEqual(DirectoryLayout.SaveProject(OutlineScope.AllSongs(this.catalog)[num2]), AddinStream.SaveProject(783));
+                        if (flag || ActivityManager.AreEqual(DeploymentToken.SaveProject(OutlineScope.AllSongs(this.catalog)[num2]), AddinStream.SaveProject(783)))
                         {
                             using (List<BuilderLoader>.Enumerator enumerator = links.GetEnumerator())
                             {
@@ -521,26 +521,26 @@ namespace BelviVo
                                     // the match ignores the difference between those two
                                     // substrings; the song side is first passed through
                                     // DeviceSite.rw.
-                                    if (ActivityManager.SaveProject(current.categoryHeader.Replace(AddinStream.SaveProject(8262), AddinStream.SaveProject(8281)), DeviceSite.rw(QueueConverter.SaveProject(OutlineScope.SaveProject(this.catalog)[num2])).Replace(AddinStream.SaveProject(8262), AddinStream.SaveProject(8281))))
+                                    if (ActivityManager.AreEqual(current.categoryHeader.Replace(AddinStream.SaveProject(8262), AddinStream.SaveProject(8281)), DeviceSite.rw(QueueConverter.SaveProject(OutlineScope.AllSongs(this.catalog)[num2])).Replace(AddinStream.SaveProject(8262), AddinStream.SaveProject(8281))))
                                     {
-                                        PluginType.SaveProject(OutlineScope.SaveProject(this.catalog)[num2], current.query);
+                                        PluginType.SaveProject(OutlineScope.AllSongs(this.catalog)[num2], current.query);
                                         // childMessage is stored only when DeploymentToken matches
                                         // that looked-up string or is empty, so a song with any
                                         // other value keeps what it had.
-                                        if (ActivityManager.SaveProject(DeploymentToken.SaveProject(OutlineScope.SaveProject(this.catalog)[num2]), AddinStream.SaveProject(783)) || ActivityManager.SaveProject(DeploymentToken.SaveProject(OutlineScope.SaveProject(this.catalog)[num2]), string.Empty))
+                                        if (ActivityManager.AreEqual(DeploymentToken.SaveProject(OutlineScope.AllSongs(this.catalog)[num2]), AddinStream.SaveProject(783)) || ActivityManager.AreEqual(DeploymentToken.SaveProject(OutlineScope.AllSongs(this.catalog)[num2]), string.Empty))
                                         {
-                                            OutlineSettings.SaveProject(OutlineScope.SaveProject(this.catalog)[num2], current.childMessage);
+                                            OutlineSettings.SaveProject(OutlineScope.AllSongs(this.catalog)[num2], current.childMessage);
                                         }
                                         // The value stored through StubScope is one of two
                                         // looked-up strings, chosen by BookmarkDictionary.rz on
                                         // the link's query.
                                         if (BookmarkDictionary.rz(current.query))
                                         {
-                                            StubScope.SaveProject(OutlineScope.SaveProject(this.catalog)[num2], AddinStream.SaveProject(6436));
+                                            StubScope.SaveProject(OutlineScope.AllSongs(this.catalog)[num2], AddinStream.SaveProject(6436));
                                         }
                                         else
                                         {
-                                            StubScope.SaveProject(OutlineScope.SaveProject(this.catalog)[num2], AddinStream.SaveProject(6431));
+                                            StubScope.SaveProject(OutlineScope.AllSongs(this.catalog)[num2], AddinStream.SaveProject(6431));
                                         }
                                         // Because the loop breaks right after counting, each song
                                         // is counted at most once.
@@ -572,28 +572,28 @@ namespace BelviVo
             int num = DialogProvider.SaveProject(7808);
             checked
             {
-                while (num < OutlineScope.SaveProject(categoryHeader).Count)
+                while (num < OutlineScope.AllSongs(categoryHeader).Count)
                 {
                     DataRow dataRow = this.songTable.NewRow();
-                    dataRow[DialogProvider.SaveProject(7812)] = DiskTable.SaveProject(OutlineScope.SaveProject(categoryHeader)[num]);
-                    dataRow[DialogProvider.SaveProject(7816)] = QueueConverter.SaveProject(OutlineScope.SaveProject(categoryHeader)[num]);
+                    dataRow[DialogProvider.SaveProject(7812)] = DiskTable.SongNum(OutlineScope.AllSongs(categoryHeader)[num]);
+                    dataRow[DialogProvider.SaveProject(7816)] = QueueConverter.SaveProject(OutlineScope.AllSongs(categoryHeader)[num]);
                     // For three fields, both the raw value and the value passed through
                     // DeviceSite.rw are stored, in separate columns.
-                    dataRow[DialogProvider.SaveProject(7820)] = DeviceSite.rw(QueueConverter.SaveProject(OutlineScope.SaveProject(categoryHeader)[num]));
-                    dataRow[DialogProvider.SaveProject(7824)] = DialogLoader.SaveProject(OutlineScope.SaveProject(categoryHeader)[num]);
-                    dataRow[DialogProvider.SaveProject(7828)] = DeviceSite.rw(DialogLoader.SaveProject(OutlineScope.SaveProject(categoryHeader)[num]));
-                    dataRow[DialogProvider.SaveProject(7832)] = DeploymentToken.SaveProject(OutlineScope.SaveProject(categoryHeader)[num]);
-                    dataRow[DialogProvider.SaveProject(7836)] = DeviceSite.rw(DeploymentToken.SaveProject(OutlineScope.SaveProject(categoryHeader)[num]));
-                    dataRow[DialogProvider.SaveProject(7840)] = StoreContext.SaveProject(OutlineScope.SaveProject(categoryHeader)[num]);
-                    dataRow[DialogProvider.SaveProject(7844)] = ReferenceContext.SaveProject(OutlineScope.SaveProject(categoryHeader)[num]);
-                    dataRow[DialogProvider.SaveProject(7848)] = XmlFileConverter.SaveProject(OutlineScope.SaveProject(categoryHeader)[num]);
-                    dataRow[DialogProvider.SaveProject(7852)] = ToolbarStack.SaveProject(OutlineScope.SaveProject(categoryHeader)[num]);
-                    dataRow[DialogProvider.SaveProject(7856)] = OutlineScope.SaveProject(categoryHeader)[num].jt;
-                    dataRow[DialogProvider.SaveProject(7860)] = MenuItemToken.SaveProject(OutlineScope.SaveProject(categoryHeader)[num]);
-                    dataRow[DialogProvider.SaveProject(7864)] = ActionFactory.SaveProject(OutlineScope.SaveProject(categoryHeader)[num]);
-                    dataRow[DialogProvider.SaveProject(7868)] = DirectoryLayout.SaveProject(OutlineScope.SaveProject(categoryHeader)[num]);
+                    dataRow[DialogProvider.SaveProject(7820)] = DeviceSite.rw(QueueConverter.SaveProject(OutlineScope.AllSongs(categoryHeader)[num]));
+                    dataRow[DialogProvider.SaveProject(7824)] = DialogLoader.SaveProject(OutlineScope.AllSongs(categoryHeader)[num]);
+                    dataRow[DialogProvider.SaveProject(7828)] = DeviceSite.rw(DialogLoader.SaveProject(OutlineScope.AllSongs(categoryHeader)[num]));
+                    dataRow[DialogProvider.SaveProject(7832)] = DeploymentToken.SaveProject(OutlineScope.AllSongs(categoryHeader)[num]);
+                    dataRow[DialogProvider.SaveProject(7836)] = DeviceSite.rw(DeploymentToken.SaveProject(OutlineScope.AllSongs(categoryHeader)[num]));
+                    dataRow[DialogProvider.SaveProject(7840)] = StoreContext.SaveProject(OutlineScope.AllSongs(categoryHeader)[num]);
+                    dataRow[DialogProvider.SaveProject(7844)] = ReferenceContext.SaveProject(OutlineScope.AllSongs(categoryHeader)[num]);
+                    dataRow[DialogProvider.SaveProject(7848)] = XmlFileConverter.SaveProject(OutlineScope.AllSongs(categoryHeader)[num]);
+                    dataRow[DialogProvider.SaveProject(7852)] = ToolbarStack.SaveProject(OutlineScope.AllSongs(categoryHeader)[num]);
+                    dataRow[DialogProvider.SaveProject(7856)] = OutlineScope.AllSongs(categoryHeader)[num].jt;
+                    dataRow[DialogProvider.SaveProject(7860)] = MenuItemToken.SaveProject(OutlineScope.AllSongs(categoryHeader)[num]);
+                    dataRow[DialogProvider.SaveProject(7864)] = ActionFactory.SaveProject(OutlineScope.AllSongs(categoryHeader)[num]);
+                    dataRow[DialogProvider.SaveProject(7868)] = DirectoryLayout.SaveProject(OutlineScope.AllSongs(categoryHeader)[num]);
                     // FormProvider's value is stored as its ToString text.
-                    dataRow[DialogProvider.SaveProject(7872)] = FormProvider.SaveProject(OutlineScope.SaveProject(categoryHeader)[num]).ToString();
+                    dataRow[DialogProvider.SaveProject(7872)] = FormProvider.SaveProject(OutlineScope.AllSongs(categoryHeader)[num]).ToString();
                     this.songTable.Rows.Add(dataRow);
                     // rowIndex grows with each added row but is not reset when the table is rebuilt, so
                     // it keeps counting across calls.

@@ -126,7 +126,7 @@ namespace BelviVo
             // userSettings must exist before the next two calls, which both receive values derived
             // from it.
             userSettings = new BookmarkDictionary(topDir, Catalog.AddinStream.SaveProject(9010), Catalog.AddinStream.SaveProject(8378));
-            Catalog.WindowProvider.SaveProject(this, Catalog.OptionsType.SaveProject(userSettings));
+            Catalog.WindowProvider.SaveProject(this, Catalog.OptionsType.ShownSongs(userSettings));
             Catalog.ServerService.SaveProject(this, Catalog.StubSet.SaveProject(userSettings));
 
             dataGrid.ItemsSource = Catalog.ConfigSettings.SaveProject(this);
