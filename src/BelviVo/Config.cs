@@ -285,7 +285,7 @@ namespace BelviVo
                 {
                    // Any exception, including a bad number, is shown to the user as text and not
                    // rethrown, so callers cannot tell a failed read from a successful one.
-                   MessageBoxResult result = System.Windows.MessageBox.Show(e.ToString());
+                   System.Windows.MessageBox.Show(e.ToString());
                 }
 
 
@@ -353,7 +353,7 @@ namespace BelviVo
             {
                 // Write errors are shown as text and swallowed. The file may then hold only the
                 // lines written before the failure.
-                MessageBoxResult result = System.Windows.MessageBox.Show(e.ToString());
+                System.Windows.MessageBox.Show(e.ToString());
             }
             
             

@@ -474,7 +474,7 @@ namespace BelviVo
                     }
                     catch (Exception ex)
                     {
-                        MessageBoxResult mbr = MessageBox.Show(ex.ToString());
+                        MessageBox.Show(ex.ToString());
                     }
 
                     // Focus returns to the window after either branch, including after an error
@@ -529,7 +529,7 @@ namespace BelviVo
                 // This command carries no song number. The branches below fill a format string
                 // with the number DiskTable returns for selectedsong.
                 RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(6979));
-                var bytesSent = Client.Send(RequestData, (int)PageManager.LengthOf(RequestData), ActualServerEP);
+                Client.Send(RequestData, (int)PageManager.LengthOf(RequestData), ActualServerEP);
             }
             else if (ActivityManager.AreEqual(itemclicked, AddinStream.SaveProject(6890)))
             {
@@ -540,7 +540,7 @@ namespace BelviVo
                 // item.
                 RequestData = Encoding.UTF8.GetBytes(XmlFileSerializer.SaveProject(AddinStream.SaveProject(6992),
                     DiskTable.SongNum(selectedsong)) );
-                var bytesSent = Client.Send(RequestData, (int)PageManager.LengthOf(RequestData), ActualServerEP);
+                Client.Send(RequestData, (int)PageManager.LengthOf(RequestData), ActualServerEP);
             }
             else if (ActivityManager.AreEqual(itemclicked, AddinStream.SaveProject(6899)))
             {
@@ -549,7 +549,7 @@ namespace BelviVo
 
                 RequestData = Encoding.UTF8.GetBytes(XmlFileSerializer.SaveProject(AddinStream.SaveProject(7003),
                     DiskTable.SongNum(selectedsong)));
-                var bytesSent = Client.Send(RequestData, (int)PageManager.LengthOf(RequestData), ActualServerEP);
+                Client.Send(RequestData, (int)PageManager.LengthOf(RequestData), ActualServerEP);
 
             }
             else if (ActivityManager.AreEqual(itemclicked, AddinStream.SaveProject(6914)))
@@ -559,7 +559,7 @@ namespace BelviVo
 
                 RequestData = Encoding.UTF8.GetBytes(XmlFileSerializer.SaveProject(AddinStream.SaveProject(7020),
                     DiskTable.SongNum(selectedsong)));
-                var bytesSent = Client.Send(RequestData, (int)PageManager.LengthOf(RequestData), ActualServerEP);
+                Client.Send(RequestData, (int)PageManager.LengthOf(RequestData), ActualServerEP);
             }
             else if (ActivityManager.AreEqual(itemclicked, AddinStream.SaveProject(6925)))
             {
@@ -568,7 +568,7 @@ namespace BelviVo
 
                 RequestData = Encoding.UTF8.GetBytes(XmlFileSerializer.SaveProject(AddinStream.SaveProject(7033),
                     DiskTable.SongNum(selectedsong)));
-                var bytesSent = Client.Send(RequestData, (int)PageManager.LengthOf(RequestData), ActualServerEP);
+                Client.Send(RequestData, (int)PageManager.LengthOf(RequestData), ActualServerEP);
             }
             else if (ActivityManager.AreEqual(itemclicked, AddinStream.SaveProject(6940)))
             {
@@ -577,7 +577,7 @@ namespace BelviVo
 
                 RequestData = Encoding.UTF8.GetBytes(XmlFileSerializer.SaveProject(AddinStream.SaveProject(7050),
                     DiskTable.SongNum(selectedsong)));
-                var bytesSent = Client.Send(RequestData, (int)PageManager.LengthOf(RequestData), ActualServerEP);
+                Client.Send(RequestData, (int)PageManager.LengthOf(RequestData), ActualServerEP);
             }
             else if (ActivityManager.AreEqual(itemclicked, AddinStream.SaveProject(6953)))
             {
@@ -586,7 +586,7 @@ namespace BelviVo
 
                 RequestData = Encoding.UTF8.GetBytes(XmlFileSerializer.SaveProject(AddinStream.SaveProject(7065),
                     DiskTable.SongNum(selectedsong)));
-                var bytesSent = Client.Send(RequestData, (int)PageManager.LengthOf(RequestData), ActualServerEP);
+                Client.Send(RequestData, (int)PageManager.LengthOf(RequestData), ActualServerEP);
             }
 
             // This is reached after a window is opened, after a send, or when no name matched.
@@ -620,12 +620,12 @@ namespace BelviVo
 
                     RequestData = Encoding.UTF8.GetBytes(XmlFileSerializer.SaveProject(AddinStream.SaveProject(6992), 
                         DiskTable.SongNum(selectedsong)));
-                    var bytesSent = Client.Send(RequestData, (int)PageManager.LengthOf(RequestData), ActualServerEP);
+                    Client.Send(RequestData, (int)PageManager.LengthOf(RequestData), ActualServerEP);
                 }
             }
             catch (Exception ex)
             {
-                MessageBoxResult mbr = MessageBox.Show(ex.ToString());
+                MessageBox.Show(ex.ToString());
             }
         }
 
@@ -681,13 +681,13 @@ namespace BelviVo
                 // The joined records and v are inserted into a format string. With no selection,
                 // strLine stays empty and the command is still sent.
                 RequestData = Encoding.UTF8.GetBytes(ProjectType.SaveProject(AddinStream.SaveProject(7107), strLine, v));
-                var bytesSent = Client.Send(RequestData, (int)PageManager.LengthOf(RequestData), ActualServerEP);
+                Client.Send(RequestData, (int)PageManager.LengthOf(RequestData), ActualServerEP);
             }
             catch (Exception ex)
             {
                 // If a row throws partway through, rows already added to catalog.childMessage stay
                 // there and nothing is sent.
-                MessageBoxResult mbr = MessageBox.Show(ex.ToString());
+                MessageBox.Show(ex.ToString());
             }
         }
 
@@ -710,7 +710,7 @@ namespace BelviVo
             }
             catch (Exception ex)
             {
-                MessageBoxResult mbr = MessageBox.Show(ex.ToString());
+                MessageBox.Show(ex.ToString());
                 return WindowResolver.categoryHeader;
             }
         }

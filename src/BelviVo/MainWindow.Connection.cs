@@ -36,22 +36,22 @@ namespace BelviVo
 
         private void SplitEmulator()
         {
-            DataColumn idColumn = songTable.Columns.Add("codInfo_mividor", typeof(int));
-            DataColumn artistColumn = songTable.Columns.Add("artist_mividor", typeof(string));
-            DataColumn artistColumnSorter = songTable.Columns.Add("artistSort_mividor", typeof(string));
-            DataColumn songColumn = songTable.Columns.Add("song_mividor", typeof(string));
-            DataColumn songColumnSorter = songTable.Columns.Add("songSort_mividor", typeof(string));
-            DataColumn langColumn = songTable.Columns.Add("language_mividor", typeof(string));
-            DataColumn langColumnSorter = songTable.Columns.Add("languageSort_mividor", typeof(string));
-            DataColumn genreColumn = songTable.Columns.Add("genre_mividor", typeof(string));
-            DataColumn genreColumnSorter = songTable.Columns.Add("genreSort_mividor", typeof(string));
-            DataColumn yearColumn = songTable.Columns.Add("year_mividor", typeof(string));
-            DataColumn yearColumnSorter = songTable.Columns.Add("yearSort_mividor", typeof(int));
-            DataColumn detailColumn = songTable.Columns.Add("songFileType_mividor", typeof(int));
-            DataColumn detailFColumn = songTable.Columns.Add("songFileTypeF_mividor", typeof(string));
-            DataColumn stepAvapColumn = songTable.Columns.Add("stepAvap_mividor", typeof(string));
-            DataColumn stepAvapColumnSorter = songTable.Columns.Add("stepAvapSort_mividor", typeof(string));
-            DataColumn collabColumn = songTable.Columns.Add("collab_mividor", typeof(string));
+            songTable.Columns.Add("codInfo_mividor", typeof(int));
+            songTable.Columns.Add("artist_mividor", typeof(string));
+            songTable.Columns.Add("artistSort_mividor", typeof(string));
+            songTable.Columns.Add("song_mividor", typeof(string));
+            songTable.Columns.Add("songSort_mividor", typeof(string));
+            songTable.Columns.Add("language_mividor", typeof(string));
+            songTable.Columns.Add("languageSort_mividor", typeof(string));
+            songTable.Columns.Add("genre_mividor", typeof(string));
+            songTable.Columns.Add("genreSort_mividor", typeof(string));
+            songTable.Columns.Add("year_mividor", typeof(string));
+            songTable.Columns.Add("yearSort_mividor", typeof(int));
+            songTable.Columns.Add("songFileType_mividor", typeof(int));
+            songTable.Columns.Add("songFileTypeF_mividor", typeof(string));
+            songTable.Columns.Add("stepAvap_mividor", typeof(string));
+            songTable.Columns.Add("stepAvapSort_mividor", typeof(string));
+            songTable.Columns.Add("collab_mividor", typeof(string));
         }
 
         private void InsertAssembly(BookmarkDictionary d)
@@ -122,7 +122,7 @@ namespace BelviVo
                 if (String.Compare(c.Type, Config.Bootstrapper.Watson) == 0)
                 {
                     var fileBrowserDialog = new FileBrowserDialog();
-                    var fileBrowserResult = fileBrowserDialog.ShowDialog();
+                    fileBrowserDialog.ShowDialog();
 
                     var enteredStrings = fileBrowserDialog.GetReturnValues();
 
@@ -139,18 +139,18 @@ namespace BelviVo
                     }
                     else
                     {
-                        MessageBoxResult result = MessageBox.Show(Config.Bootstrapper.DeezerWatson);
+                        MessageBox.Show(Config.Bootstrapper.DeezerWatson);
                     }
                 }
                 else
                 {
-                    MessageBoxResult result = MessageBox.Show(Config.Bootstrapper.Watsons);
+                    MessageBox.Show(Config.Bootstrapper.Watsons);
                 }
                   
             }
             catch (Exception ex)
             {
-                MessageBoxResult result = MessageBox.Show(ex.ToString());
+                MessageBox.Show(ex.ToString());
             }
         }
 
@@ -288,7 +288,7 @@ namespace BelviVo
 
             for (int i = 0; i < localIPs.Length; i++)
             {
-                IPHostEntry hostEntry = Dns.GetHostEntry(localIPs[i]);
+                Dns.GetHostEntry(localIPs[i]);
             }
 
             return 0;
@@ -309,7 +309,7 @@ namespace BelviVo
             ConnectionContext context = new ConnectionContext();
             context.mw = this;
             context.categoryHeader = categoryHeader;
-            DispatcherOperation op = this.Dispatcher.BeginInvoke(new System.Action(context.Write), DispatcherPriority.Send);
+            this.Dispatcher.BeginInvoke(new System.Action(context.Write), DispatcherPriority.Send);
         }
 
         private void stopButton_Click(object sender, RoutedEventArgs e)
@@ -354,7 +354,7 @@ namespace BelviVo
                         Client.Close();
 
                         // set label to disconnected and write log entry
-                        DispatcherOperation op0 = statusLabel.Dispatcher.BeginInvoke(new System.Action(UncheckResource), DispatcherPriority.Loaded);
+                        statusLabel.Dispatcher.BeginInvoke(new System.Action(UncheckResource), DispatcherPriority.Loaded);
 
                         // continue with outer while loop and restart login process
                         restart = true;
@@ -371,7 +371,7 @@ namespace BelviVo
                         // signal label that next wait is for keep-alive message
                         isConnected = true;
 
-                        DispatcherOperation op0 = statusLabel.Dispatcher.BeginInvoke(new System.Action(CheckToolbox), DispatcherPriority.Loaded);
+                        statusLabel.Dispatcher.BeginInvoke(new System.Action(CheckToolbox), DispatcherPriority.Loaded);
                     }
                     else if (string.Compare(Info, "KONEXE_PREUSPESNE") == 0)
                     {
@@ -379,7 +379,7 @@ namespace BelviVo
                         isConnected = true;
 
                         // set label to connected and write log entry
-                        DispatcherOperation op0 = statusLabel.Dispatcher.BeginInvoke(new System.Action(QuoteStub), DispatcherPriority.Loaded);
+                        statusLabel.Dispatcher.BeginInvoke(new System.Action(QuoteStub), DispatcherPriority.Loaded);
                     }
                     else if (string.Compare(Info, "LOLCONNECTED") == 0)
                     {

@@ -230,7 +230,7 @@ namespace BelviVo
                 // "712#songtitle#0#345". IndexLookup is called after ReservedSet already holds the
                 // new ID.
                 RequestData = Encoding.UTF8.GetBytes(string.Concat("7", IndexLookup(temp), "#", "songtitle", "#0#", tb.Text));
-                int sendbytes = Client.Send(RequestData, RequestData.Length, ActualServerEP);
+                Client.Send(RequestData, RequestData.Length, ActualServerEP);
             }
             else
             {
@@ -322,14 +322,14 @@ namespace BelviVo
         private void Singer_Click(object sender, RoutedEventArgs e)
         {
             Button entry = sender as Button;
-            var x = SplitConfig(entry.ToolTip.ToString());
+            SplitConfig(entry.ToolTip.ToString());
         }
 
         private void Author_Click(object sender, RoutedEventArgs e)
         {
 
             Button entry = sender as Button;
-            var x = SplitConfig(entry.ToolTip.ToString());
+            SplitConfig(entry.ToolTip.ToString());
 
         }
 
@@ -337,14 +337,14 @@ namespace BelviVo
         {
 
             Button entry = sender as Button;
-            var x = SplitConfig(entry.ToolTip.ToString());
+            SplitConfig(entry.ToolTip.ToString());
 
         }
         private void Type_Click(object sender, RoutedEventArgs e)
         {
 
             Button entry = sender as Button;
-            var x = SplitConfig(entry.ToolTip.ToString());
+            SplitConfig(entry.ToolTip.ToString());
 
         }
 
@@ -359,14 +359,14 @@ namespace BelviVo
             {
                // The text is read from searchBox, not from the sender, so any box using this handler
                // searches with searchBox's contents.
-               var x = SplitConfig(((TextBox)searchBox).Text);
+               SplitConfig(searchBox.Text);
             }
         }
 
         private void Search_Click(object sender, RoutedEventArgs e)
         {
             // Same query as pressing Enter in the search box.
-            var x = SplitConfig(((TextBox)searchBox).Text);
+            SplitConfig(searchBox.Text);
         }
         #endregion
 
@@ -383,7 +383,7 @@ namespace BelviVo
             // The message is "31" followed by the new value in the invariant culture: a value of
             // 0.5 gives "310.5" under any user culture.
             RequestData = Encoding.UTF8.GetBytes(string.Concat("31", e.NewValue.ToString(CultureInfo.InvariantCulture)));
-            int sendbytes = Client.Send(RequestData, RequestData.Length, ActualServerEP);
+            Client.Send(RequestData, RequestData.Length, ActualServerEP);
         }
 
     }

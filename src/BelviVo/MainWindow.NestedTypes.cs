@@ -101,8 +101,8 @@ namespace BelviVo
                 // single window field that every sender overwrites.
                 lp.RequestData = Encoding.UTF8.GetBytes(BookmarkToken.SaveProject(AddinStream.SaveProject(11087), categoryHeader, AddinStream.SaveProject(5678), query));
                 // The byte count comes from PageManager.LengthOf applied to the same array. The
-                // count Send returns is stored in a local and never checked.
-                int sent = lp.Client.Send(lp.RequestData, (int)PageManager.LengthOf(lp.RequestData), lp.ActualServerEP);
+                // count Send returns is not checked.
+                lp.Client.Send(lp.RequestData, (int)PageManager.LengthOf(lp.RequestData), lp.ActualServerEP);
             }
         }
 
@@ -137,7 +137,7 @@ namespace BelviVo
                 // This also replaces the shared RequestData buffer, so the bytes from the previous
                 // request are gone after this line.
                 lq.RequestData = Encoding.UTF8.GetBytes(categoryHeader);
-                int sent = lq.Client.Send(lq.RequestData, (int)PageManager.LengthOf(lq.RequestData), lq.ActualServerEP);
+                lq.Client.Send(lq.RequestData, (int)PageManager.LengthOf(lq.RequestData), lq.ActualServerEP);
             }
         }
 
@@ -176,7 +176,7 @@ namespace BelviVo
                 // TemplateService.SaveProject joins the filled array into one string, which is
                 // then encoded as UTF-8 into the shared buffer.
                 window.RequestData = encoding.GetBytes(TemplateService.SaveProject(parts));
-                int sent = ls.Client.Send(ls.RequestData, (int)PageManager.LengthOf(ls.RequestData), ls.ActualServerEP);
+                ls.Client.Send(ls.RequestData, (int)PageManager.LengthOf(ls.RequestData), ls.ActualServerEP);
             }
         }
 
@@ -206,7 +206,7 @@ namespace BelviVo
                 // BeginInvoke queues the work at the priority FormTable.SaveProject returns and
                 // returns at once. The Table is therefore built on the window's dispatcher thread,
                 // which owns WPF elements, and the slot stays empty until that work runs.
-                System.Windows.Threading.DispatcherOperation operation = lv.Dispatcher.BeginInvoke((Delegate)new Action(context.SaveProject), FormTable.SaveProject(DialogProvider.SaveProject(10620)));
+                lv.Dispatcher.BeginInvoke(new Action(context.SaveProject), FormTable.SaveProject(DialogProvider.SaveProject(10620)));
             }
 
             internal void SaveProject()
@@ -534,11 +534,11 @@ namespace BelviVo
                         // In that case the confirmation message is replaced by the exception text.
                         awaiter.GetResult();
                         BookmarkSerializer.SaveProject(ref awaiter);
-                        MessageBoxResult doneResult = MessageBox.Show(AddinStream.SaveProject(11139));
+                        MessageBox.Show(AddinStream.SaveProject(11139));
                     }
                     catch (Exception ex)
                     {
-                        MessageBoxResult errorResult = MessageBox.Show(ex.ToString());
+                        MessageBox.Show(ex.ToString());
                     }
                 }
                 catch (Exception ex)
@@ -791,7 +791,7 @@ namespace BelviVo
                     {
                         // The exception is shown as text and then swallowed. The builder is never
                         // faulted by the awaited work.
-                        MessageBoxResult errorResult = MessageBox.Show(ex.ToString());
+                        MessageBox.Show(ex.ToString());
                     }
                 }
                 catch (Exception ex)
@@ -887,7 +887,7 @@ namespace BelviVo
                                 // Each entry is wired to citem_Click, which receives the clicked
                                 // MenuItem, and through it the line text in Header.
                                 item.Click += new RoutedEventHandler(ml.citem_Click);
-                                int index = ml.requesterMenu.Items.Add(item);
+                                ml.requesterMenu.Items.Add(item);
                                 // Peek looks ahead without consuming a character, and the loop
                                 // stops when it returns the stored end value. At end of stream
                                 // Peek returns -1.
@@ -902,7 +902,7 @@ namespace BelviVo
                         {
                             // An error while reading only shows its text. The second file and the
                             // rest of start-up still run.
-                            MessageBoxResult errorResult = MessageBox.Show(ex.ToString());
+                            MessageBox.Show(ex.ToString());
                         }
                     }
 
@@ -923,7 +923,7 @@ namespace BelviVo
                                 MenuItem item = new MenuItem();
                                 item.Header = line;
                                 item.Click += new RoutedEventHandler(ml.msg_Click);
-                                int index = ml.messageMenu.Items.Add(item);
+                                ml.messageMenu.Items.Add(item);
                                 next = reader.Peek();
                             } while (next != DialogProvider.SaveProject(10804));
                             reader.Close();
@@ -933,7 +933,7 @@ namespace BelviVo
                         }
                         catch (Exception ex)
                         {
-                            MessageBoxResult errorResult = MessageBox.Show(ex.ToString());
+                            MessageBox.Show(ex.ToString());
                         }
                     }
 
@@ -990,10 +990,10 @@ namespace BelviVo
                 {
                     // The task is not awaited. The message box appears while the work may still be
                     // running, and any failure of the task is not observed here.
-                    Task task = mn.catalog.TestDockingPane();
+                    mn.catalog.TestDockingPane();
                     // TextFileInvoker.SaveProject builds the message with the event's NewValue
                     // between two stored strings.
-                    MessageBoxResult result = MessageBox.Show(TextFileInvoker.SaveProject(AddinStream.SaveProject(11297), categoryHeader.NewValue, AddinStream.SaveProject(11312)));
+                    MessageBox.Show(TextFileInvoker.SaveProject(AddinStream.SaveProject(11297), categoryHeader.NewValue, AddinStream.SaveProject(11312)));
                     mn.autoSaveCount = DialogProvider.SaveProject(10832);
                 }
             }

@@ -66,61 +66,61 @@ namespace BelviVo
                 // PageManager.LengthOf computes over the same bytes. The returned count is not
                 // checked, and nothing waits for a reply.
                 this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(7927));
-                int count = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
+                this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 return;
             }
             if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7434)))
             {
                 this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(7936));
-                int count2 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
+                this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 return;
             }
             if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7443)))
             {
                 this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(7945));
-                int count3 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
+                this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 return;
             }
             if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7456)))
             {
                 this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(7958));
-                int count4 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
+                this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 return;
             }
             if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7465)))
             {
                 this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(7967));
-                int count5 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
+                this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 return;
             }
             if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7474)))
             {
                 this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(7980));
-                int count6 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
+                this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 return;
             }
             if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7483)))
             {
                 this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(7989));
-                int count7 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
+                this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 return;
             }
             if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7492)))
             {
                 this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(7998));
-                int count8 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
+                this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 return;
             }
             if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7515)))
             {
                 this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(8021));
-                int count9 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
+                this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 return;
             }
             if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7524)))
             {
                 this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(8030));
-                int count10 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
+                this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 return;
             }
             // The download branch prepares the output file, runs ClonePlugin on the UI dispatcher
@@ -173,7 +173,7 @@ namespace BelviVo
                 // The command goes out before the upload thread connects on its own port, so the
                 // server receives the request first; nothing confirms that it arrived.
                 this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(8086));
-                int count11 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
+                this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 new Thread(new ThreadStart(this.BuildDomain))
                 {
                     Priority = (ThreadPriority)DialogProvider.SaveProject(7536),
@@ -184,7 +184,7 @@ namespace BelviVo
             if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7605)))
             {
                 this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(8119));
-                int count12 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
+                this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 return;
             }
             if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7653)))
@@ -239,31 +239,31 @@ namespace BelviVo
                 // In these five branches the command sent is the same looked-up string the button
                 // name was checked against.
                 this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(7821));
-                int count13 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
+                this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 return;
             }
             if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7834)))
             {
                 this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(7834));
-                int count14 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
+                this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 return;
             }
             if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7851)))
             {
                 this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(7851));
-                int count15 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
+                this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 return;
             }
             if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7866)))
             {
                 this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(7866));
-                int count16 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
+                this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 return;
             }
             if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7883)))
             {
                 this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(7883));
-                int count17 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
+                this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 return;
             }
             if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7904)))
@@ -274,12 +274,12 @@ namespace BelviVo
                 if (this.AvailableVST == null)
                 {
                     this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(8140));
-                    int count18 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
+                    this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 }
                 else
                 {
                     this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(8185));
-                    int count19 = this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
+                    this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 }
                 this.effectsRequested = (DialogProvider.SaveProject(7544) != 0);
                 return;
@@ -392,20 +392,20 @@ namespace BelviVo
                 }
                 catch (ArgumentNullException ex)
                 {
-                    MessageBoxResult result = MessageBox.Show(ex.ToString());
+                    MessageBox.Show(ex.ToString());
                 }
                 catch (SocketException ex)
                 {
-                    MessageBoxResult result = MessageBox.Show(ex.ToString());
+                    MessageBox.Show(ex.ToString());
                 }
                 catch (Exception ex)
                 {
-                    MessageBoxResult result = MessageBox.Show(ex.ToString());
+                    MessageBox.Show(ex.ToString());
                 }
             }
             catch (Exception ex)
             {
-                MessageBoxResult result = MessageBox.Show(ex.ToString());
+                MessageBox.Show(ex.ToString());
             }
             finally
             {
@@ -449,14 +449,14 @@ namespace BelviVo
                 byte[] array2 = AssistantList.SaveProject(DialogProvider.SaveProject(7760));
                 // A single Send goes out from a looked-up offset for num bytes, and its returned
                 // count is not compared with num.
-                int num2 = socket.Send(array, DialogProvider.SaveProject(7764), num, (SocketFlags)DialogProvider.SaveProject(7768));
+                socket.Send(array, DialogProvider.SaveProject(7764), num, (SocketFlags)DialogProvider.SaveProject(7768));
                 socket.Shutdown((SocketShutdown)DialogProvider.SaveProject(7772));
                 socket.Close();
                 socket.Dispose();
             }
             catch (Exception ex)
             {
-                MessageBoxResult result = MessageBox.Show(ex.ToString());
+                MessageBox.Show(ex.ToString());
             }
         }
 
@@ -485,7 +485,7 @@ namespace BelviVo
             MainWindow.FileInvoker fileInvoker = new MainWindow.FileInvoker();
             fileInvoker.mn = this;
             fileInvoker.categoryHeader = e;
-            DispatcherOperation operation = base.Dispatcher.BeginInvoke(new Action(fileInvoker.SaveProject), FormTable.SaveProject(DialogProvider.SaveProject(7784)));
+            base.Dispatcher.BeginInvoke(new Action(fileInvoker.SaveProject), FormTable.SaveProject(DialogProvider.SaveProject(7784)));
         }
 
         /// <summary>

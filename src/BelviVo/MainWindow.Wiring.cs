@@ -199,7 +199,7 @@ namespace BelviVo
 		/// </summary>
 		private void ReplaceComponent()
 		{
-			var xmlFile = this.Dispatcher.BeginInvoke(new Action(ResolveXmlFile), DispatcherPriority.Background);
+			this.Dispatcher.BeginInvoke(new Action(ResolveXmlFile), DispatcherPriority.Background);
 		}
 
 
@@ -221,18 +221,18 @@ namespace BelviVo
 				// Parallel.For returns only after every iteration finishes. An exception from any
 				// iteration arrives wrapped in an AggregateException and is shown by the catch,
 				// after which the display steps below are still queued.
-				var parellelResult = Parallel.For(0, youtubeXmlFile.loopCount, youtubeXmlFile.GetYoutubeFeature);
+				Parallel.For(0, youtubeXmlFile.loopCount, youtubeXmlFile.GetYoutubeFeature);
 			}
 			catch (Exception e)
 			{
-				MessageBoxResult MB = MessageBox.Show(e.ToString());
+				MessageBox.Show(e.ToString());
 
 			}
 
 			// Both steps are queued at the same Background priority, so DisplayXmlResult runs
 			// before AddAllResult, and both run only after this method has returned.
-			var displayXml = this.Dispatcher.BeginInvoke(new Action(youtubeXmlFile.DisplayXmlResult), DispatcherPriority.Background);
-			var addAllXml = this.Dispatcher.BeginInvoke(new Action(youtubeXmlFile.AddAllResult), DispatcherPriority.Background);
+			this.Dispatcher.BeginInvoke(new Action(youtubeXmlFile.DisplayXmlResult), DispatcherPriority.Background);
+			this.Dispatcher.BeginInvoke(new Action(youtubeXmlFile.AddAllResult), DispatcherPriority.Background);
 		}
 
 		/// <summary>

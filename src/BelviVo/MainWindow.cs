@@ -87,11 +87,11 @@ namespace BelviVo
 
                 // All selected songs go out in one message. With nothing selected, result stays
                 // empty and is still passed to CommandProvider and sent.
-                int nSentBytes = this.Client.Send(RequestData, RequestData.Length, ActualServerEP);
+                this.Client.Send(RequestData, RequestData.Length, ActualServerEP);
             }
             catch (Exception ex)
             {
-                MessageBoxResult messageStage = MessageBox.Show(ex.ToString());
+                MessageBox.Show(ex.ToString());
             }
         }
 
@@ -114,7 +114,7 @@ namespace BelviVo
             }
             catch (Exception ex)
             {
-                MessageBoxResult messageStage = MessageBox.Show(ex.ToString());
+                MessageBox.Show(ex.ToString());
             }
         }
 
@@ -150,7 +150,7 @@ namespace BelviVo
             }
             catch (Exception ex)
             {
-                MessageBoxResult messageStage = MessageBox.Show(ex.ToString());
+                MessageBox.Show(ex.ToString());
             }
         }
 
@@ -183,7 +183,7 @@ namespace BelviVo
             }
             catch (Exception ex)
             {
-                MessageBoxResult messageStage = MessageBox.Show(ex.ToString());
+                MessageBox.Show(ex.ToString());
             }
         }
 
@@ -216,7 +216,7 @@ namespace BelviVo
             }
             catch (Exception ex)
             {
-                MessageBoxResult messageStage = MessageBox.Show(ex.ToString());
+                MessageBox.Show(ex.ToString());
             }
         }
 
@@ -242,7 +242,7 @@ namespace BelviVo
             else
             {
                 string sourceHR = this.InsertAssembly(song.SongPath);
-                Process externalListener = Process.Start("wmplayer.exe", sourceHR);
+                Process.Start("wmplayer.exe", sourceHR);
             }
         }
 
@@ -275,12 +275,12 @@ namespace BelviVo
                 // DirectoryName gives the parent folder, so C:\Karaoke\song.mp4 yields C:\Karaoke
                 // and explorer opens the folder rather than playing the file.
                 FileInfo fi = new FileInfo(song.SongPath);
-                Process externalListener = Process.Start("explorer.exe", fi.DirectoryName);
+                Process.Start("explorer.exe", fi.DirectoryName);
             }
             else
             {
                 // A "yt" entry has no folder on disk, so only a message is shown.
-                MessageBoxResult messageStage = MessageBox.Show("Unable to locate file");
+                MessageBox.Show("Unable to locate file");
             }
         }
         #endregion event handlers
@@ -313,7 +313,7 @@ namespace BelviVo
             // skips the network step.
             if (ActualServerEP != null)
             {
-                int nSentBytes = this.Client.Send(RequestData, RequestData.Length, ActualServerEP);
+                this.Client.Send(RequestData, RequestData.Length, ActualServerEP);
             }
 
             this.isStopping = true;
@@ -380,7 +380,7 @@ namespace BelviVo
                 // For example, Code 12 and title Hello give CMD_33540:cod:12:ttl:Hello.
                 this.RequestData = Encoding.UTF8.GetBytes("CMD_33540" + ":" +
                                         "cod" + ":" + toPlay.SongNum.ToString() + ":" + "ttl" + ":" + toPlay.SongTitle);
-                int nSentBytes = this.Client.Send(RequestData, RequestData.Length, ActualServerEP);
+                this.Client.Send(RequestData, RequestData.Length, ActualServerEP);
             }
         }
 
@@ -396,7 +396,7 @@ namespace BelviVo
             // The clicked menu item's header is the payload passed to CommandProvider with
             // CMD_21047.
             this.RequestData = Encoding.UTF8.GetBytes(param.CommandProvider("CMD_21047", header));
-            int nSentBytes = this.Client.Send(RequestData, RequestData.Length, ActualServerEP);
+            this.Client.Send(RequestData, RequestData.Length, ActualServerEP);
         }
         #endregion private and protected methods        
     }
