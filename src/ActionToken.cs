@@ -147,7 +147,7 @@ namespace Catalog
                                     // A value that fails to parse leaves kj at 0, so bad input and
                                     // an explicit 0 both end up as DefaultKeepAlive. For example,
                                     // "abc" and "0" both give the default, while "30" stays 30.
-                                    bool success = int.TryParse(reader.Value, out config.kj);
+                                    int.TryParse(reader.Value, out config.kj);
 
                                     if (config.kj == 0)
                                     {
@@ -404,7 +404,7 @@ namespace Catalog
                 // Any error, including a non-numeric date part, is shown as ex.Message in a
                 // message box instead of being thrown. kl then keeps the entries added before the
                 // failure.
-                MessageBoxResult result = MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -492,7 +492,7 @@ namespace Catalog
             {
                 // As in SplitConfig, kl keeps what was parsed before an error, or its earlier
                 // value if the request itself failed.
-                MessageBoxResult result = MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 

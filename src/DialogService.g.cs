@@ -86,7 +86,7 @@ namespace Catalog {
                         if (str == null) break;
                         ListViewItem listViewItem = new ListViewItem();
                         listViewItem.Content = (object)str;
-                        int index3 = this.RequesterLV.Items.Add((object)listViewItem);
+                        this.RequesterLV.Items.Add(listViewItem);
                     }
                     while (streamReader.Peek() != DialogProvider.SaveProject(5244));
                     streamReader.Close();
@@ -96,7 +96,7 @@ namespace Catalog {
                 }
                 catch (Exception ex)
                 {
-                    MessageBoxResult messageBoxResult = MessageBox.Show(ex.ToString());
+                    MessageBox.Show(ex.ToString());
                 }
             }
         }
@@ -121,7 +121,7 @@ namespace Catalog {
                                 MenuItem mItem = new MenuItem();
                                 mItem.Header = (object)listViewItem.Content.ToString();
                                 mItem.Click += new RoutedEventHandler(this.citem_Click);
-                                int index3 = requesterMenu.Items.Add((object)mItem);
+                                requesterMenu.Items.Add(mItem);
                                 streamWriter.WriteLine(listViewItem.Content.ToString());
                             }
                         }
@@ -141,7 +141,7 @@ namespace Catalog {
                 }
                 catch (Exception ex)
                 {
-                    MessageBoxResult messageBoxResult = MessageBox.Show(ex.ToString());
+                    MessageBox.Show(ex.ToString());
                 }
             }
         }
@@ -167,14 +167,14 @@ namespace Catalog {
                 objArray[index3] = (object)str3;
                 mainWindow.RequestData = utF8.GetBytes(string.Concat(objArray));
                 int length = (int)PageManager.LengthOf(this.mainWindow.RequestData);
-                int num = this.mainWindow.Client.Send(this.mainWindow.RequestData, length, this.mainWindow.ActualServerEP);
+                this.mainWindow.Client.Send(this.mainWindow.RequestData, length, this.mainWindow.ActualServerEP);
             }
         }
         private void AddRequester_Click_1(object sender, System.Windows.RoutedEventArgs e)
         {
             ListViewItem listViewItem = new ListViewItem();
             listViewItem.Content = (object)this.TxRequester.Text;
-            int index3 = this.RequesterLV.Items.Add((object)listViewItem);
+            this.RequesterLV.Items.Add(listViewItem);
         }
         private void DelRequester_Click_1(object sender, System.Windows.RoutedEventArgs e)
         {
@@ -199,7 +199,7 @@ namespace Catalog {
             {
                 ListViewItem listViewItem = new ListViewItem();
                 listViewItem.Content = (object)this.TxRequester.Text;
-                int index3 = this.RequesterLV.Items.Add((object)listViewItem);
+                this.RequesterLV.Items.Add(listViewItem);
             }
         }
         

@@ -177,7 +177,7 @@ namespace Catalog {
         
         private void EffectConfig_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            System.Collections.Generic.List<string> str = TextFileSet.SaveProject(this.mainWindow, this.selectedChannel, this.selectedEffect);
+            TextFileSet.SaveProject(this.mainWindow, this.selectedChannel, this.selectedEffect);
         }
         
         private void Window_Loaded(object sender, System.Windows.RoutedEventArgs e)
@@ -190,7 +190,7 @@ namespace Catalog {
                     string current = enumerator.Current;
                     ListViewItem listViewItem = new ListViewItem();
                     listViewItem.Content = (object)current;
-                    int index3 = AvailableLV.Items.Add((object)listViewItem);
+                    AvailableLV.Items.Add(listViewItem);
                 }
             }
             for (int index = DialogProvider.SaveProject(5052); this.mainWindow.MIC1VST != null && index < this.mainWindow.MIC1VST.Count - DialogProvider.SaveProject(5060); index += DialogProvider.SaveProject(5056))
@@ -198,35 +198,35 @@ namespace Catalog {
                 string mIc1Vst = this.mainWindow.MIC1VST[index];
                 ListViewItem listViewItem = new ListViewItem();
                 listViewItem.Content = (object)mIc1Vst;
-                int index3 = this.Mic1LV.Items.Add((object)listViewItem);
+                this.Mic1LV.Items.Add(listViewItem);
             }
             for (int index = DialogProvider.SaveProject(5064); this.mainWindow.MIC2VST != null && index < this.mainWindow.MIC2VST.Count - DialogProvider.SaveProject(5072); index += DialogProvider.SaveProject(5068))
             {
                 string mIc2Vst = this.mainWindow.MIC2VST[index];
                 ListViewItem listViewItem = new ListViewItem();
                 listViewItem.Content = (object)mIc2Vst;
-                int index3 = this.Mic2LV.Items.Add((object)listViewItem);
+                this.Mic2LV.Items.Add(listViewItem);
             }
             for (int index = DialogProvider.SaveProject(5076); this.mainWindow.MUSICVST != null && index < this.mainWindow.MUSICVST.Count - DialogProvider.SaveProject(5084); index += DialogProvider.SaveProject(5080))
             {
                 string musiCvst = this.mainWindow.MUSICVST[index];
                 ListViewItem listViewItem = new ListViewItem();
                 listViewItem.Content = (object)musiCvst;
-                int index3 = this.MusicLV.Items.Add((object)listViewItem);
+                this.MusicLV.Items.Add(listViewItem);
             }
             for (int index = DialogProvider.SaveProject(5088); this.mainWindow.MUSICRTVST != null && index < this.mainWindow.MUSICRTVST.Count - DialogProvider.SaveProject(5096); index += DialogProvider.SaveProject(5092))
             {
                 string musicrtvst = this.mainWindow.MUSICRTVST[index];
                 ListViewItem listViewItem = new ListViewItem();
                 listViewItem.Content = (object)musicrtvst;
-                int index3 = this.MusicRTLV.Items.Add((object)listViewItem);
+                this.MusicRTLV.Items.Add(listViewItem);
             }
             for (int index = DialogProvider.SaveProject(5100); this.mainWindow.MASTERVST != null && index < this.mainWindow.MASTERVST.Count - DialogProvider.SaveProject(5108); index += DialogProvider.SaveProject(5104))
             {
                 string masterVst = this.mainWindow.MASTERVST[index];
                 ListViewItem listViewItem = new ListViewItem();
                 listViewItem.Content = (object)masterVst;
-                int index3 = this.MixedLV.Items.Add((object)listViewItem);
+                this.MixedLV.Items.Add(listViewItem);
             }
         }
         private void AddMic_Click(object sender, System.Windows.RoutedEventArgs e)
@@ -243,7 +243,7 @@ namespace Catalog {
                 ListViewItem listViewItem = new ListViewItem();
                 listViewItem.Content = (object)content;
                 CommandInfo.SaveProject(this.mainWindow, BookmarkToken.SaveProject(AddinStream.SaveProject(5653), listViewItem.Content.ToString(), AddinStream.SaveProject(5678), num.ToString()));
-                int index3 = this.Mic1LV.Items.Add((object)listViewItem);
+                this.Mic1LV.Items.Add(listViewItem);
             }
         }
         private void RemoveMic_Click(object sender, System.Windows.RoutedEventArgs e)
@@ -272,7 +272,7 @@ namespace Catalog {
                 ListViewItem listViewItem = new ListViewItem();
                 listViewItem.Content = (object)content.Content;
                 CommandInfo.SaveProject(this.mainWindow, BookmarkToken.SaveProject(AddinStream.SaveProject(5712), listViewItem.Content.ToString(), AddinStream.SaveProject(5678), num.ToString()));
-                int index3 = this.Mic2LV.Items.Add((object)listViewItem);
+                this.Mic2LV.Items.Add(listViewItem);
             }
         }
         private void RemoveMic2_Click(object sender, System.Windows.RoutedEventArgs e)
@@ -300,7 +300,7 @@ namespace Catalog {
                 ListViewItem listViewItem = new ListViewItem();
                 listViewItem.Content = (object)ClientConverter.AsListViewItem(this.AvailableLV.SelectedItem).Content;
                 CommandInfo.SaveProject(this.mainWindow, BookmarkToken.SaveProject(AddinStream.SaveProject(5817), listViewItem.Content.ToString(), AddinStream.SaveProject(5678), num.ToString()));
-                int index3 = this.MusicLV.Items.Add((object)listViewItem);
+                this.MusicLV.Items.Add(listViewItem);
             }
         }
         private void RemoveMusic_Click(object sender, System.Windows.RoutedEventArgs e)
@@ -322,7 +322,7 @@ namespace Catalog {
                 ListViewItem listViewItem = new ListViewItem();
                 listViewItem.Content = (object)ClientConverter.AsListViewItem(this.AvailableLV.SelectedItem).Content;
                 CommandInfo.SaveProject(this.mainWindow, VectorSerializer.Concat(AddinStream.SaveProject(5877), listViewItem.Content.ToString()));
-                int index3 = this.MusicRTLV.Items.Add((object)listViewItem);
+                this.MusicRTLV.Items.Add(listViewItem);
             }
         }
         private void RemoveMusicRT_Click(object sender, System.Windows.RoutedEventArgs e)
@@ -344,7 +344,7 @@ namespace Catalog {
                 ListViewItem listViewItem = new ListViewItem();
                 listViewItem.Content = (object)ClientConverter.AsListViewItem(this.AvailableLV.SelectedItem).Content;
                 CommandInfo.SaveProject(this.mainWindow, VectorSerializer.Concat(AddinStream.SaveProject(5945), listViewItem.Content.ToString()));
-                int index3 = this.MixedLV.Items.Add((object)listViewItem);
+                this.MixedLV.Items.Add(listViewItem);
             }
         }
         private void RemoveMixed_Click(object sender, System.Windows.RoutedEventArgs e)

@@ -32,7 +32,7 @@ namespace WebSockets.Command
             // Keys are case-insensitive, so the version field is found however its name is cased.
             var data = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
             
-            var nonEmptyRequest = AspectContext.SaveProject(ConfigService.SaveProject(commandInfo), data);
+            AspectContext.SaveProject(ConfigService.SaveProject(commandInfo), data);
 
             var version = data.GetValue<string>(AddinStream.SaveProject(3788), string.Empty);
 
