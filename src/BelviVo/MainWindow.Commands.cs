@@ -2,7 +2,7 @@
  * Turns user actions on two song grids and their menus into calls on the catalog collection (sorting,
  * favourites, popular lists, duplicate handling, renumbering) and into text commands sent as UTF-8
  * bytes through Client to ActualServerEP. Selected rows are converted to DeviceSite records and
- * serialised into delimited lines before sending. Printing runs on its own thread, and SplitConfig
+ * serialised into delimited lines before sending. Printing runs on its own thread, and BuildPrintTable
  * lays out a slice of the catalog records as a three-column flow Table with a repeated header row.
  * SetVSTParam and SaveVSTParam move their work onto the window's dispatcher thread, while the
  * fields showsFavorites, childMessage and lastSortHeader link earlier commands to later column sorting.
@@ -55,12 +55,12 @@ namespace BelviVo
         }
 
         /// <summary>
-        /// Runs ExtractIcon synchronously on the dispatcher thread, so a caller on another thread
+        /// Runs SendSaveVSTParam synchronously on the dispatcher thread, so a caller on another thread
         /// waits until it has finished.
         /// </summary>
         public void SaveVSTParam()
         {
-            this.Dispatcher.Invoke(new Action(ExtractIcon));
+            this.Dispatcher.Invoke(new Action(SendSaveVSTParam));
         }
 
         /// <summary>
@@ -86,7 +86,7 @@ namespace BelviVo
         /// <summary>
         /// Stores the Name of the object ProcessHelper derives from sender in letterName and puts songMenu back
         /// as songGrid's context menu if another one is set. It then passes that object's Content, as
-        /// text, to the one-argument SplitConfig overload; a null Content makes ToString throw.
+        /// text, to Search; a null Content makes ToString throw.
         /// </summary>
         private void LetterClick(object sender, RoutedEventArgs e)
         {
@@ -99,17 +99,17 @@ namespace BelviVo
 
             var hc = result.Content.ToString();
 
-            SplitConfig(hc);
+            Search(hc);
         }
 
         /// <summary>
-        /// Starts ReplaceComponent on a new named thread, so the window's own thread keeps running
+        /// Starts QueuePrint on a new named thread, so the window's own thread keeps running
         /// while it works. SetApartmentState must come before Start, because .NET throws once the
         /// thread has started.
         /// </summary>
         public void Print()
         {
-            var thc = new Thread(new ThreadStart(ReplaceComponent))
+            var thc = new Thread(new ThreadStart(QueuePrint))
             {
                 Name = AddinStream.SaveProject(6779)
             };
@@ -125,7 +125,7 @@ namespace BelviVo
         /// the name and a second text. Both texts are reformatted by rm, truncated, and given
         /// smaller fonts as they get longer.
         /// </summary>
-        private Table SplitConfig(int startIndex, int maxRows)
+        private Table BuildPrintTable(int startIndex, int maxRows)
         {
             Table tbl = new Table();
 
@@ -698,7 +698,7 @@ namespace BelviVo
         /// used, because First keeps list order. An empty response makes Max throw; the catch then
         /// shows the message and returns WindowResolver.categoryHeader.
         /// </summary>
-        private string InsertAssembly(string line)
+        private string ResolveLink(string line)
         {
             try
             {

@@ -34,7 +34,7 @@ namespace BelviVo
             }
         }
 
-        private void SplitEmulator()
+        private void AddSongTableColumns()
         {
             songTable.Columns.Add("codInfo_mividor", typeof(int));
             songTable.Columns.Add("artist_mividor", typeof(string));
@@ -54,10 +54,10 @@ namespace BelviVo
             songTable.Columns.Add("collab_mividor", typeof(string));
         }
 
-        private void InsertAssembly(BookmarkDictionary d)
+        private void FillPackageTable(BookmarkDictionary d)
         {
             packageTable = new DataTable(tableName2);
-            UpdateBitmap(); // add the columns
+            AddPackageTableColumns(); // add the columns
 
             for (int f = 0; f < d.Items.Count; f++)
             {
@@ -78,7 +78,7 @@ namespace BelviVo
             }
         }
 
-        private void UpdateBitmap() // add columns to the DataTable
+        private void AddPackageTableColumns() // add columns to the DataTable
         {
             DataColumn artistColumn;
             DataColumn artistColumnSorter;
@@ -110,7 +110,7 @@ namespace BelviVo
 
         private void Catalog_StateChanged(object sender, EventArgs e)
         {
-            SplitConfig(this.ActualWidth, this.ActualHeight);
+            ResizeColumns(this.ActualWidth, this.ActualHeight);
         }
 
         private void ChangeFile_Click(object sender, RoutedEventArgs e)
@@ -154,7 +154,7 @@ namespace BelviVo
             }
         }
 
-        private void ChangeActivity()
+        private void EndDrag()
         {
             IsDragging = false;
             dragPopup.IsOpen = false;
@@ -178,7 +178,7 @@ namespace BelviVo
                     Client.Send(RequestData, RequestData.Length, ActualServerEP);
                 }
 
-                ChangeActivity();
+                EndDrag();
         }
 
         private void OnMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
@@ -218,7 +218,7 @@ namespace BelviVo
                 queueGrid.SelectedItem = r.Item;
         }
 
-        private String SplitConfig()
+        private String FindLocalAddress()
         {
             String Output = "192.168.1.1"; // default  
             IPAddress[] localIPs = Dns.GetHostEntry(Dns.GetHostName()).AddressList;
@@ -317,7 +317,7 @@ namespace BelviVo
         }
 
         #region ConnectionStatus
-        void FreeGroup()
+        void ListenForPlayer()
         {
             while (true)
             {
@@ -354,7 +354,7 @@ namespace BelviVo
                         Client.Close();
 
                         // set label to disconnected and write log entry
-                        statusLabel.Dispatcher.BeginInvoke(new System.Action(UncheckResource), DispatcherPriority.Loaded);
+                        statusLabel.Dispatcher.BeginInvoke(new System.Action(ShowDisconnected), DispatcherPriority.Loaded);
 
                         // continue with outer while loop and restart login process
                         restart = true;
@@ -371,7 +371,7 @@ namespace BelviVo
                         // signal label that next wait is for keep-alive message
                         isConnected = true;
 
-                        statusLabel.Dispatcher.BeginInvoke(new System.Action(CheckToolbox), DispatcherPriority.Loaded);
+                        statusLabel.Dispatcher.BeginInvoke(new System.Action(ShowConnected), DispatcherPriority.Loaded);
                     }
                     else if (string.Compare(Info, "KONEXE_PREUSPESNE") == 0)
                     {
@@ -379,7 +379,7 @@ namespace BelviVo
                         isConnected = true;
 
                         // set label to connected and write log entry
-                        statusLabel.Dispatcher.BeginInvoke(new System.Action(QuoteStub), DispatcherPriority.Loaded);
+                        statusLabel.Dispatcher.BeginInvoke(new System.Action(ShowConnectionConfirmed), DispatcherPriority.Loaded);
                     }
                     else if (string.Compare(Info, "LOLCONNECTED") == 0)
                     {

@@ -1,7 +1,7 @@
 /*
  * Handles the main window's events. Column toggles are recorded in config's Show flags, edits are
  * limited to a few song columns and copied back into catalog, and selected rows are highlighted. Column
- * toggles, searches and the singer, author, producer and type buttons all end in a SplitConfig
+ * toggles, searches and the singer, author, producer and type buttons all end in a Search
  * call; the query text comes from searchBox or from the clicked control's ToolTip. Edits to a reserved
  * song's ID and moves of the volume slider are sent through Client to ActualServerEP as UTF-8
  * text, built in the RequestData field.
@@ -128,7 +128,7 @@ namespace BelviVo
             }
 
             // Runs once after all columns are toggled, not once per column.
-            SplitConfig(this.ActualWidth, this.ActualHeight);
+            ResizeColumns(this.ActualWidth, this.ActualHeight);
         }
         
         /// <summary>
@@ -308,8 +308,8 @@ namespace BelviVo
         private void Singer_MouseClick(object sender, MouseButtonEventArgs e)
         {
             Image img = sender as Image;
-            // The image's ToolTip text is the query string passed to SplitConfig.
-            var z = SplitConfig(img.ToolTip.ToString());    
+            // The image's ToolTip text is the query string passed to Search.
+            var z = Search(img.ToolTip.ToString());    
         }        
         #endregion
 
@@ -317,19 +317,19 @@ namespace BelviVo
 
         /// <summary>
         /// Each query button carries its query text in its ToolTip, and that text is passed to
-        /// SplitConfig unchanged.
+        /// Search unchanged.
         /// </summary>
         private void Singer_Click(object sender, RoutedEventArgs e)
         {
             Button entry = sender as Button;
-            SplitConfig(entry.ToolTip.ToString());
+            Search(entry.ToolTip.ToString());
         }
 
         private void Author_Click(object sender, RoutedEventArgs e)
         {
 
             Button entry = sender as Button;
-            SplitConfig(entry.ToolTip.ToString());
+            Search(entry.ToolTip.ToString());
 
         }
 
@@ -337,14 +337,14 @@ namespace BelviVo
         {
 
             Button entry = sender as Button;
-            SplitConfig(entry.ToolTip.ToString());
+            Search(entry.ToolTip.ToString());
 
         }
         private void Type_Click(object sender, RoutedEventArgs e)
         {
 
             Button entry = sender as Button;
-            SplitConfig(entry.ToolTip.ToString());
+            Search(entry.ToolTip.ToString());
 
         }
 
@@ -359,14 +359,14 @@ namespace BelviVo
             {
                // The text is read from searchBox, not from the sender, so any box using this handler
                // searches with searchBox's contents.
-               SplitConfig(searchBox.Text);
+               Search(searchBox.Text);
             }
         }
 
         private void Search_Click(object sender, RoutedEventArgs e)
         {
             // Same query as pressing Enter in the search box.
-            SplitConfig(searchBox.Text);
+            Search(searchBox.Text);
         }
         #endregion
 

@@ -56,7 +56,7 @@ namespace BelviVo
         }
 
         /// <summary>Shows the songs matching query, and the online ones when that search is on.</summary>
-        private Task SplitConfig(string query)
+        private Task Search(string query)
         {
             XmlFileSettings stateMachine = default(XmlFileSettings);
             stateMachine.lk = this;

@@ -243,7 +243,7 @@ namespace BelviVo
         }
 
         /// <summary>
-        /// The queued work for one table index. It asks the window's SplitConfig for a Table
+        /// The queued work for one table index. It asks the window's BuildPrintTable for a Table
         /// covering a range derived from that index and stores the result in the matching slot of
         /// the shared array.
         /// </summary>
@@ -257,7 +257,7 @@ namespace BelviVo
                 // The range start is the index times one stored factor, and the end is the index
                 // plus a stored offset, times another factor. Each index therefore maps to its own
                 // range.
-                lw.categoryHeader[categoryHeader] = lw.lv.SplitConfig(categoryHeader * DialogProvider.SaveProject(10672), (categoryHeader + DialogProvider.SaveProject(10676)) * DialogProvider.SaveProject(10680));
+                lw.categoryHeader[categoryHeader] = lw.lv.BuildPrintTable(categoryHeader * DialogProvider.SaveProject(10672), (categoryHeader + DialogProvider.SaveProject(10676)) * DialogProvider.SaveProject(10680));
             }
         }
 
@@ -860,9 +860,9 @@ namespace BelviVo
 
                     awaiter.GetResult();
                     BookmarkSerializer.SaveProject(ref awaiter);
-                    // The window's SplitConfig receives the current rendered width and height, and
+                    // The window's ResizeColumns receives the current rendered width and height, and
                     // this runs only after the awaited load has finished.
-                    ml.SplitConfig(ml.ActualWidth, ml.ActualHeight);
+                    ml.ResizeColumns(ml.ActualWidth, ml.ActualHeight);
                     // The path is built by VectorSerializer.Concat from a special-folder
                     // location and a stored file name. A missing file is skipped without any
                     // message.
@@ -938,9 +938,9 @@ namespace BelviVo
                     }
 
                     ml.masterCodeBox.Text = ml.config.MasterCode;
-                    // FreeGroup runs on its own thread. IsBackground decides whether that thread
+                    // ListenForPlayer runs on its own thread. IsBackground decides whether that thread
                     // can keep the process alive after the window closes.
-                    ml.receiveThread = new Thread(new ThreadStart(ml.FreeGroup));
+                    ml.receiveThread = new Thread(new ThreadStart(ml.ListenForPlayer));
                     ml.receiveThread.IsBackground = (DialogProvider.SaveProject(10808) != 0);
                     ml.receiveThread.Start();
                     // The text passed to RegistryCollection.SaveProject is a stored prefix

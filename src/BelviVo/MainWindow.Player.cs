@@ -1,10 +1,10 @@
 /*
- * The window's part of talking to the player (the server). Discovery and keep-alive (FreeGroup,
+ * The window's part of talking to the player (the server). Discovery and keep-alive (ListenForPlayer,
  * ConnectionStatusTimer_Tick) send to discoveryEndPoint and use the end point, receive buffer,
  * flags and timer that the constructor sets up. ConnectionContext handles, on the window's thread,
  * each message the found player sends: a name, then its values, joined by ':'. Nothing else fills
  * the effect lists (the settings window reads them) or VSTparams and opens their window
- * (BatchBuildConnection), nor the player's master code that the command gates compare. The
+ * (OpenVstParamsWindow), nor the player's master code that the command gates compare. The
  * player's own message names are not in this source: here they are the names of the fields they
  * fill.
  */
@@ -58,7 +58,7 @@ namespace BelviVo
                     case "VSTparams":
                         // The answer to GetVSTparams: the parameters of the effect it asked for.
                         mw.VSTparams = values;
-                        mw.BatchBuildConnection();
+                        mw.OpenVstParamsWindow();
                         break;
                     case "MasterCode":
                         // The player's own code, read nowhere else: the commands that drive the

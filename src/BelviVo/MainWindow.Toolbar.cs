@@ -5,7 +5,7 @@
  * well-formed records to the song collections, and an upload that sends the bytes of a chosen
  * file. ButtonClick sets up the state these threads share, namely the file stream and writer and
  * the chosen path, before starting them, and worker results reach the UI through dispatcher calls.
- * The two SplitConfig overloads work on the loaded songs: one attaches matching link entries to
+ * AttachLinks and FillSongTable work on the loaded songs: one attaches matching link entries to
  * songs in an index range, the other copies every song into a freshly built DataTable.
  */
 using Catalog;
@@ -123,8 +123,8 @@ namespace BelviVo
                 this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
                 return;
             }
-            // The download branch prepares the output file, runs ClonePlugin on the UI dispatcher
-            // and then starts InsertAssembly. That thread writes through writer without a null check,
+            // The download branch prepares the output file, runs ClearSongLists on the UI dispatcher
+            // and then starts DownloadSongList. That thread writes through writer without a null check,
             // so the writer must exist before the thread starts.
             if (ActivityManager.AreEqual(name, AddinStream.SaveProject(7557)))
             {
@@ -146,10 +146,10 @@ namespace BelviVo
                     // the UTF-8 used on the wire.
                     this.writer = new StreamWriter(this.fileStream, Encoding.Unicode);
                 }
-                // Dispatcher.Invoke blocks until ClonePlugin finishes, so its work on the UI
+                // Dispatcher.Invoke blocks until ClearSongLists finishes, so its work on the UI
                 // thread is complete before the download thread starts.
-                this.rootSyncObject.Dispatcher.Invoke(new Action(this.ClonePlugin));
-                new Thread(new ThreadStart(this.InsertAssembly))
+                this.rootSyncObject.Dispatcher.Invoke(new Action(this.ClearSongLists));
+                new Thread(new ThreadStart(this.DownloadSongList))
                 {
                     // Priority and the background flag are looked-up values; the flag is true for
                     // any nonzero value, and a background thread does not keep the process alive
@@ -174,7 +174,7 @@ namespace BelviVo
                 // server receives the request first; nothing confirms that it arrived.
                 this.RequestData = Encoding.UTF8.GetBytes(AddinStream.SaveProject(8086));
                 this.Client.Send(this.RequestData, (int)PageManager.LengthOf(this.RequestData), this.ActualServerEP);
-                new Thread(new ThreadStart(this.BuildDomain))
+                new Thread(new ThreadStart(this.UploadFile))
                 {
                     Priority = (ThreadPriority)DialogProvider.SaveProject(7536),
                     IsBackground = (DialogProvider.SaveProject(7540) != 0)
@@ -292,7 +292,7 @@ namespace BelviVo
         /// parses records into songs and writes each record line to writer. An exception ends the
         /// download and is shown in a message box; the socket and the file are closed either way.
         /// </summary>
-        private void InsertAssembly()
+        private void DownloadSongList()
         {
             // Receive below writes at offset num3; the buffer grows to the declared total when the
             // next chunk would run past its end.
@@ -431,7 +431,7 @@ namespace BelviVo
         /// connection down. A missing file or a refused connection is shown in a message box, and
         /// the socket is closed either way.
         /// </summary>
-        private void BuildDomain()
+        private void UploadFile()
         {
             try
             {
@@ -495,7 +495,7 @@ namespace BelviVo
         /// first match wins, so later duplicate entries are ignored. checked makes an overflow of
         /// the index or the count throw instead of wrapping.
         /// </summary>
-        private int SplitConfig(int startIndex, int endIndex, List<BuilderLoader> links)
+        private int AttachLinks(int startIndex, int endIndex, List<BuilderLoader> links)
         {
             int num = DialogProvider.SaveProject(7792);
             int num2 = startIndex;
@@ -561,14 +561,14 @@ namespace BelviVo
         /// Rebuilds songTable from scratch as a DataTable named tableName, with one row per song in the
         /// given list.
         /// </summary>
-        private void SplitConfig(BookmarkDictionary categoryHeader)
+        private void FillSongTable(BookmarkDictionary categoryHeader)
         {
             this.songTable = new DataTable(this.tableName);
             // NewRow builds rows with the table's columns as they stand at that moment.
-            // SplitEmulator is the only call between creating the empty table and the first
+            // AddSongTableColumns is the only call between creating the empty table and the first
             // NewRow, so the column positions written below must exist after it, or the DataRow
             // indexer throws.
-            this.SplitEmulator();
+            this.AddSongTableColumns();
             int num = DialogProvider.SaveProject(7808);
             checked
             {

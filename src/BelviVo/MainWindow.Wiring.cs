@@ -172,7 +172,7 @@ namespace BelviVo
 			generatorList.Click += ButtonClick;
 		}
 
-		private void TestDockingPane()
+		private void ShowMessageButton()
 		{
 			messageTimer.Stop();
 
@@ -186,24 +186,24 @@ namespace BelviVo
 		/// ActualServerEP in one Send call with its full length. RequestData keeps the bytes of the
 		/// last send.
 		/// </summary>
-		private void ExtractIcon()
+		private void SendSaveVSTParam()
 		{
 			RequestData = Encoding.UTF8.GetBytes(string.Concat("", vstType, "", vstName));
 			Client.Send(RequestData, RequestData.Length, ActualServerEP);
 		}
 
 		/// <summary>
-		/// BeginInvoke only queues ResolveXmlFile at Background priority and returns at once. The
+		/// BeginInvoke only queues PrintSongList at Background priority and returns at once. The
 		/// resolve runs later on the window's dispatcher thread, after higher-priority work such as
 		/// input and rendering.
 		/// </summary>
-		private void ReplaceComponent()
+		private void QueuePrint()
 		{
-			this.Dispatcher.BeginInvoke(new Action(ResolveXmlFile), DispatcherPriority.Background);
+			this.Dispatcher.BeginInvoke(new Action(PrintSongList), DispatcherPriority.Background);
 		}
 
 
-		private void ResolveXmlFile()
+		private void PrintSongList()
 		{
 			YoutubeXmlFile youtubeXmlFile = new YoutubeXmlFile();
 			youtubeXmlFile.window = this;
@@ -239,7 +239,7 @@ namespace BelviVo
 		/// Emptying catalog makes the next resolve use a single iteration, since 0 / numXmlReadThreads +
 		/// 1 is 1.
 		/// </summary>
-		private void ClonePlugin()
+		private void ClearSongLists()
 		{
 			rootSyncObject.IsEnabled = true;
 
@@ -249,7 +249,7 @@ namespace BelviVo
 
 		/// <summary>
 		/// While rootSyncObject is disabled, its ButtonClick handler receives no clicks until
-		/// ClonePlugin enables it again.
+		/// ClearSongLists enables it again.
 		/// </summary>
 		private void ListSolution()
 		{
@@ -263,18 +263,18 @@ namespace BelviVo
 
 		/// <summary>
 		/// Show opens the window without blocking, so this method returns while the window stays
-		/// open. It receives the same vstType and vstName that ExtractIcon sends.
+		/// open. It receives the same vstType and vstName that SendSaveVSTParam sends.
 		/// </summary>
-		private void BatchBuildConnection()
+		private void OpenVstParamsWindow()
 		{
 			new VstParamsWindow(vstType, vstName, VSTparams).Show();
 		}
 
 		/// <summary>
 		/// UpdateLayout forces a layout pass now, so the new content is measured before whatever
-		/// runs next. UncheckResource sets the same red wait state.
+		/// runs next. ShowDisconnected sets the same red wait state.
 		/// </summary>
-		private void FormatFile()
+		private void ShowWaiting()
 		{
 			statusLabel.Content = Strings.MS_PLEASE_WAIT;
 			statusLabel.Foreground = Brushes.Red;
@@ -282,7 +282,7 @@ namespace BelviVo
 		}
 
 
-		private void UncheckResource()
+		private void ShowDisconnected()
 		{
 			statusLabel.Content = Strings.MS_PLEASE_WAIT;
 			statusLabel.Foreground = Brushes.Red;
@@ -290,17 +290,17 @@ namespace BelviVo
 		}
 
 		/// <summary>
-		/// This is the green completed counterpart to the red wait state, and QuoteStub sets the
+		/// This is the green completed counterpart to the red wait state, and ShowConnectionConfirmed sets the
 		/// same values.
 		/// </summary>
-		private void CheckToolbox()
+		private void ShowConnected()
 		{
 			statusLabel.Content = Strings.MS_PLEASE_WAIT_COMPLETE;
 			statusLabel.Foreground = Brushes.Green;
 			statusLabel.UpdateLayout();
 		}
 
-		private void QuoteStub()
+		private void ShowConnectionConfirmed()
 		{
 			statusLabel.Content = Strings.MS_PLEASE_WAIT_COMPLETE;
 			statusLabel.Foreground = Brushes.Green;

@@ -234,14 +234,14 @@ namespace BelviVo
 
             // Any category other than "yt" is treated as a local path, and handing it to
             // explorer.exe opens it with the program the shell associates with it. "yt" songs
-            // instead go through InsertAssembly, and the result is opened in wmplayer.exe.
+            // instead go through ResolveLink, and the result is opened in wmplayer.exe.
             if (song.Type != "yt")
             {
                 Process.Start("explorer.exe", song.SongPath);
             }
             else
             {
-                string sourceHR = this.InsertAssembly(song.SongPath);
+                string sourceHR = this.ResolveLink(song.SongPath);
                 Process.Start("wmplayer.exe", sourceHR);
             }
         }
@@ -258,7 +258,7 @@ namespace BelviVo
             // content.
             if (song.Type == "yt")
             {
-                Clipboard.SetText(this.InsertAssembly(song.SongPath));
+                Clipboard.SetText(this.ResolveLink(song.SongPath));
             }
         }
 
@@ -295,9 +295,9 @@ namespace BelviVo
             this.songGrid.Height = this.Height - 84;
             //Resizing contact list with window resizing         
             this.queueGrid.Width = this.Width - 28;
-            // SplitConfig gets ActualWidth and ActualHeight, while the margins above use Width and
+            // ResizeColumns gets ActualWidth and ActualHeight, while the margins above use Width and
             // Height.
-            SplitConfig(this.ActualWidth, this.ActualHeight);
+            ResizeColumns(this.ActualWidth, this.ActualHeight);
         }
 
         /// <summary>

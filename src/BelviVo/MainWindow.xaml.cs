@@ -2,7 +2,7 @@
  * Builds the main karaoke window and keeps its two grids sized to the window. The constructor
  * creates helpers and timers, sets up a per-user folder, sizes the window from saved config within
  * the primary screen, loads user settings, binds both grids and reconciles a folder setting
- * between config and user settings. SplitConfig(width, height) rescales fonts, grid sizes and each
+ * between config and user settings. ResizeColumns(width, height) rescales fonts, grid sizes and each
  * song-list column from saved widths and flags, then lets the queue grid's title column take the
  * remaining width. The edit handlers allow editing only in the leftmost column, and GetVSTparams
  * and sendCommand run their work on the UI thread and block until it finishes.
@@ -144,7 +144,7 @@ namespace BelviVo
                 userSettings.kf = config.DeleteFolder;
 
             // The returned value is kept in localAddress.
-            localAddress = SplitConfig();
+            localAddress = FindLocalAddress();
             // This constructor only sets the interval and handler of both one-second timers;
             // nothing here starts them.
             messageTimer.Interval = TimeSpan.FromSeconds(1.0);
@@ -178,7 +178,7 @@ namespace BelviVo
         private StreamWriter writer;
         private string localAddress;
         /// <summary>
-        /// Ticks from this timer reach TestDockingPane through messageTimeout_Tick.
+        /// Ticks from this timer reach ShowMessageButton through messageTimeout_Tick.
         /// </summary>
         private System.Windows.Threading.DispatcherTimer messageTimer;
         private string playerMasterCode;
@@ -219,8 +219,8 @@ namespace BelviVo
         void messageTimeout_Tick(object sender, EventArgs e)
         {
             // A DispatcherTimer created on the UI thread ticks on that thread, so this Invoke runs
-            // TestDockingPane at once and in line.
-            this.Dispatcher.Invoke(new Action(TestDockingPane));
+            // ShowMessageButton at once and in line.
+            this.Dispatcher.Invoke(new Action(ShowMessageButton));
         }
 
         public bool IsEditing { get; set; }
@@ -259,7 +259,7 @@ namespace BelviVo
         /// the width ratio and font sizes with the height ratio, so a window 1.5 times the base
         /// width turns a saved column width of 80 into 120.
         /// </summary>
-        private void SplitConfig(double p1usWide, double p2usWide)
+        private void ResizeColumns(double p1usWide, double p2usWide)
         {
             // Headers are lowercased with this culture before they are compared with the
             // Vietnamese literals below, so a header's letter case does not affect the match.
