@@ -60,7 +60,7 @@ namespace Catalog
             {
                 string[] f = new string[DialogProvider.SaveProject(7656)];
                 object[] values = { song.SongNum, song.SongTitle, song.Singer, song.SingerIcon, song.Author, song.Producer, song.SongPath,
-                    song.Type, song.Classified, song.Tone, song.BPM, song.Language, song.Favorite, song.Swapped, song.jt, song.Lyric,
+                    song.Type, song.Classified, song.Tone, song.BPM, song.Language, song.Favorite, song.Swapped, song.downloaded, song.Lyric,
                     song.OnlineLyric, song.PeakVolume, song.Requester };
                 for (int i = 0; i < Fields.Length; i++)
                     f[DialogProvider.SaveProject(Fields[i])] = Convert.ToString(values[i], CultureInfo.InvariantCulture);

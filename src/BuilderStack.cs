@@ -1,5 +1,5 @@
 /*
- * Compares items by their generatorAvailable text with Russian-culture collation and options from
+ * Compares items by their singerKey text with Russian-culture collation and options from
  * DialogProvider; Compare forwards to CompareItems, which boxes value-type items as object.
  */
 namespace Catalog
@@ -23,7 +23,7 @@ namespace Catalog
 
 		private int CompareItems(object d, object e)
 		{
-			return _iCompareInfo.Compare(MemorySettings.AsSong(d).generatorAvailable, MemorySettings.AsSong(e).generatorAvailable, (CompareOptions)DialogProvider.SaveProject(8920));
+			return _iCompareInfo.Compare(MemorySettings.AsSong(d).singerKey, MemorySettings.AsSong(e).singerKey, (CompareOptions)DialogProvider.SaveProject(8920));
 		}
 	}
 }

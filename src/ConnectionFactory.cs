@@ -1,5 +1,5 @@
 /*
- * Collates generatorAvailable text under ru-RU rules with the second item passed first, which
+ * Collates singerKey text under ru-RU rules with the second item passed first, which
  * reverses the direction; the CompareOptions value comes from DialogProvider.
  */
 namespace Catalog
@@ -22,7 +22,7 @@ namespace Catalog
 
 		private int CompareItems(object d, object e)
 		{
-			return _iCompareInfo.Compare(MemorySettings.AsSong(e).generatorAvailable, MemorySettings.AsSong(d).generatorAvailable, (CompareOptions)DialogProvider.SaveProject(8924));
+			return _iCompareInfo.Compare(MemorySettings.AsSong(e).singerKey, MemorySettings.AsSong(d).singerKey, (CompareOptions)DialogProvider.SaveProject(8924));
 		}
 	}
 }

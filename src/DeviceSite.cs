@@ -1,8 +1,8 @@
 /*
  * Holds one catalogue song for a WPF list. It keeps plain backing fields behind properties that
- * raise change notices, plus lowercase accent-folded keys that only the constructors compute. rw
+ * raise change notices, plus lowercase accent-folded keys that only the constructors compute. Fold
  * folds a whole string: Vietnamese vowels and đ become ASCII base letters, other characters are
- * lowercased and runs of spaces shrink to one. SplitEmulator keeps only the initial of each word,
+ * lowercased and runs of spaces shrink to one. Initials keeps only the initial of each word,
  * and CompareTo orders songs by the folded title. ThumbNail picks a cover picture on every read
  * from the cover marker returned by XmlFileConverter.SplitConfig, the producer and the singer
  * icon. Edit support keeps a snapshot object, so BeginEdit must run before CancelEdit or EndEdit.
@@ -26,10 +26,10 @@ namespace Catalog
         private DeviceSite categoryHeader = null;
 
         /// <summary>
-        /// Set only by the constructors, from SplitEmulator over the title, so it does not follow
+        /// Set only by the constructors, from Initials over the title, so it does not follow
         /// later SongTitle changes.
         /// </summary>
-        public string jo;
+        public string titleInitials;
 
         private int number;
 
@@ -39,14 +39,14 @@ namespace Catalog
         /// Folded title key that CompareTo sorts on. Only the constructors set it, so assigning
         /// SongTitle afterwards leaves it unchanged.
         /// </summary>
-        public string childMessage;
+        public string titleKey;
 
         private string captionHandle;
 
         /// <summary>
         /// Folded singer key, set only in the constructors.
         /// </summary>
-        public string generatorAvailable;
+        public string singerKey;
 
         private string activeWrapper;
 
@@ -55,7 +55,7 @@ namespace Catalog
         /// <summary>
         /// Folded author key, set only in the constructors.
         /// </summary>
-        public string previousUrl;
+        public string authorKey;
 
         private string names;
 
@@ -75,7 +75,7 @@ namespace Catalog
 
         private bool swapped;
 
-        public int jt;
+        public int downloaded;
 
         private string reasonList;
 
@@ -84,7 +84,7 @@ namespace Catalog
         /// <summary>
         /// Folded online-lyric key, set only in the constructors.
         /// </summary>
-        public string cancelCache;
+        public string onlineLyricKey;
 
         private float peakVolume;
 
@@ -104,9 +104,9 @@ namespace Catalog
 
         /// <summary>
         /// Arguments map in this order: number, title, singer, singer icon, author, producer, path,
-        /// type, classified, tone, BPM, language, favorite, swapped, jt, lyric, online lyric, peak
+        /// type, classified, tone, BPM, language, favorite, swapped, downloaded, lyric, online lyric, peak
         /// volume and requester. BeginEdit relies on this order. The title, singer, author and
-        /// online lyric arguments must be non-null, because they are passed to rw, Trim or
+        /// online lyric arguments must be non-null, because they are passed to Fold, Trim or
         /// Contains.
         /// </summary>
         public DeviceSite(int d, string e, string x, string y, string @as, string by,
@@ -116,14 +116,14 @@ namespace Catalog
         {
 
             // Word-initial key of the title: "Anh Yeu Em" gives "aye".
-            jo = SplitEmulator(e);
+            titleInitials = Initials(e);
 
             number = d;
 
             query = e;
 
             // Folded title: "Đêm Nay" becomes "dem nay".
-            childMessage = rw(e).Trim();
+            titleKey = Fold(e).Trim();
 
             // The full-width comma is tested first. A string holding both comma kinds is therefore
             // split only on the full-width one, and its ASCII commas stay inside the pieces.
@@ -192,13 +192,13 @@ namespace Catalog
 
             // Folded from the raw argument rather than the sorted join, so the names keep their
             // input order in this key.
-            generatorAvailable = rw(x).Trim();
+            singerKey = Fold(x).Trim();
 
             activeWrapper = y;
 
             versionCache = @as;
 
-            previousUrl = rw(@as).Trim();
+            authorKey = Fold(@as).Trim();
 
             names = by;
 
@@ -226,39 +226,39 @@ namespace Catalog
 
             // Folded from the online lyric argument. The lyric argument sv is stored without a
             // key.
-            cancelCache = rw(sw).Trim();
+            onlineLyricKey = Fold(sw).Trim();
 
             peakVolume = sx;
 
-            jt = su;                 //已下載
+            downloaded = su;                 //已下載
 
             jv = true;
         }
 
         /// <summary>
         /// Copies every stored field from d and recomputes the folded keys from d's stored values.
-        /// jo is copied as is. The singer key here comes from the already sorted and joined singer
+        /// titleInitials is copied as is. The singer key here comes from the already sorted and joined singer
         /// string rather than from raw input.
         /// </summary>
         public DeviceSite(DeviceSite d)
         {
-            jo = d.jo;
+            titleInitials = d.titleInitials;
 
             number = d.number;
 
             query = d.query;
 
-            childMessage = rw(d.query.Trim());
+            titleKey = Fold(d.query.Trim());
 
             captionHandle = d.captionHandle;
 
-            generatorAvailable = rw(d.captionHandle.Trim());
+            singerKey = Fold(d.captionHandle.Trim());
 
             activeWrapper = d.activeWrapper;
 
             versionCache = d.versionCache;
 
-            previousUrl = rw(d.versionCache).Trim();
+            authorKey = Fold(d.versionCache).Trim();
 
             names = d.names;
 
@@ -284,19 +284,19 @@ namespace Catalog
 
             timerToken = d.timerToken;
 
-            cancelCache = rw(d.timerToken).Trim();
+            onlineLyricKey = Fold(d.timerToken).Trim();
 
             peakVolume = d.peakVolume;
 
-            jt = d.jt;
+            downloaded = d.downloaded;
 
             jv = d.jv;
         }
 
         /// <summary>
         /// Each property reads or writes one backing field and raises a notice with its own name.
-        /// No setter validates its value or recomputes jo, childMessage, generatorAvailable,
-        /// previousUrl or cancelCache.
+        /// No setter validates its value or recomputes titleInitials, titleKey, singerKey,
+        /// authorKey or onlineLyricKey.
         /// </summary>
         public int SongNum
 
@@ -692,7 +692,7 @@ namespace Catalog
             // (handlerPosition) goes last as sy.
             if (categoryHeader == null)
                 categoryHeader = new DeviceSite(number, query, captionHandle, activeWrapper, versionCache, names, cancelInitialized, parentNames,
-                                             firstLog, previousContainer, bpm, parentCaption, favorite, swapped, jt, reasonList, timerToken, peakVolume, handlerPosition);
+                                             firstLog, previousContainer, bpm, parentCaption, favorite, swapped, downloaded, reasonList, timerToken, peakVolume, handlerPosition);
 
             else
             {
@@ -734,7 +734,7 @@ namespace Catalog
 
                 categoryHeader.peakVolume = peakVolume;
 
-                categoryHeader.jt = jt;
+                categoryHeader.downloaded = downloaded;
             }
         }
 
@@ -782,7 +782,7 @@ namespace Catalog
 
             peakVolume = categoryHeader.peakVolume;
 
-            jt = categoryHeader.jt;
+            downloaded = categoryHeader.downloaded;
         }
 
 
@@ -813,7 +813,7 @@ namespace Catalog
 
             categoryHeader.Requester = string.Empty;
 
-            categoryHeader.jt = 0;
+            categoryHeader.downloaded = 0;
 
             categoryHeader.reasonList = string.Empty;
 
@@ -831,9 +831,9 @@ namespace Catalog
             // Compares the folded titles character by character by code value, with no culture
             // rules. other must be non-null. "bo" against "ba" returns 1 at index 1, because 'o'
             // is greater than 'a'.
-            string d = childMessage;
+            string d = titleKey;
 
-            string e = other.childMessage;
+            string e = other.titleKey;
 
             // Only the shared prefix is compared in the loop. When it matches, the shorter string
             // sorts first, so "ban" against "bang" returns -1 and equal strings return 0.
@@ -860,7 +860,7 @@ namespace Catalog
         /// letter, đ becomes d, other characters are lowercased, and runs of spaces shrink to one.
         /// d must be non-null.
         /// </summary>
-        internal static string rw(string d)
+        internal static string Fold(string d)
         {
             d = d.Trim();
 
@@ -971,7 +971,7 @@ namespace Catalog
         /// <summary>
         /// 用來給 Sorting 用的..
         /// </summary>
-        private string SplitEmulator(string d)
+        private string Initials(string d)
         {
             // Builds a word-initial key. The first character is lowercased, and each later word
             // adds its folded first letter, with spaces dropped. "Tình Yêu Đôi Ta" gives 't', 'y',
@@ -1024,7 +1024,7 @@ namespace Catalog
                                 x[y++] = 'a';
                                 break;
 
-                            // 'ð' folds to 'd' in this key, but rw does not map it.
+                            // 'ð' folds to 'd' in this key, but Fold does not map it.
                             case 'ð':
                             case 'Đ':
                             case 'đ':

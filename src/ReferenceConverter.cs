@@ -1,5 +1,5 @@
 /*
- * Collates childMessage text under ru-RU rules like its sibling, but passes the second item's text
+ * Collates titleKey text under ru-RU rules like its sibling, but passes the second item's text
  * first, so the comparison runs in the opposite direction.
  */
 namespace Catalog
@@ -22,7 +22,7 @@ namespace Catalog
 
 		private int CompareItems(object d, object e)
 		{
-			return _iCompareInfo.Compare(MemorySettings.AsSong(e).childMessage, MemorySettings.AsSong(d).childMessage, (CompareOptions)DialogProvider.SaveProject(8916));
+			return _iCompareInfo.Compare(MemorySettings.AsSong(e).titleKey, MemorySettings.AsSong(d).titleKey, (CompareOptions)DialogProvider.SaveProject(8916));
 		}
 	}
 }

@@ -1,5 +1,5 @@
 /*
- * Compares previousUrl with the second item's value first, reversing the order; case is ignored
+ * Compares authorKey with the second item's value first, reversing the order; case is ignored
  * only when the DialogProvider value is non-zero.
  */
 namespace Catalog
@@ -19,7 +19,7 @@ namespace Catalog
 
 		private int CompareItems(object d, object e)
 		{
-			return string.Compare(MemorySettings.AsSong(e).previousUrl, MemorySettings.AsSong(d).previousUrl, DialogProvider.SaveProject(8932) != 0);
+			return string.Compare(MemorySettings.AsSong(e).authorKey, MemorySettings.AsSong(d).authorKey, DialogProvider.SaveProject(8932) != 0);
 		}
 	}
 }

@@ -1,12 +1,12 @@
 /*
- * The song catalogue behind the main window's catalog. The collection itself is the list the song grid
- * shows; Songs (also Items) holds every song of the user's store and childMessage (also
- * ReservedSet) the reserved queue. sb searches the folded keys of DeviceSite, sd lists the songs
- * reserved most often, sg and the SplitConfig overloads add, list and drop favourites, the list
- * overload of SaveProject deletes songs, the column sort uses one comparer per column and
- * direction, BuildDomain/InsertAssembly and UpdateBitmap/SplitEmulator find and remove songs
- * doubled by title and singer or by file, ChangeActivity renumbers the catalogue and
- * TestDockingPane saves it where the store reads it back.
+ * The song catalogue behind the main window's catalog. The collection itself is the list the song
+ * grid shows; Songs holds every song of the user's store and ReservedSet the reserved queue.
+ * Search searches the folded keys of DeviceSite, ShowPopular lists the songs reserved most often,
+ * AddFavorite, ShowFavorites and RemoveFavorites add, list and drop favourites, DeleteSongs deletes
+ * songs, the column sort uses one comparer per column and direction, ShowTitleDoubles,
+ * RemoveTitleDoubles, ShowFileDoubles and RemoveFileDoubles find and remove songs doubled by title
+ * and singer or by file, Renumber renumbers the catalogue and Save saves it where the store reads
+ * it back.
  */
 using System;
 using System.Collections.Generic;
@@ -40,14 +40,10 @@ namespace Catalog
 
         public ObservableCollection<DeviceSite> Songs { get { return store.Items; } }
 
-        public new ObservableCollection<DeviceSite> Items { get { return store.Items; } }
-
-        public ObservableCollection<DeviceSite> childMessage { get { return store.Reserved; } }
-
         public ObservableCollection<DeviceSite> ReservedSet { get { return store.Reserved; } }
 
         /// <summary>Number of songs in the catalogue.</summary>
-        public int get_SaveProject()
+        public int SongCount()
         {
             return store.Items.Count;
         }
@@ -57,14 +53,14 @@ namespace Catalog
         /// contain the folded query, shortest title first and by title among equal lengths; an
         /// empty query shows every song by title.
         /// </summary>
-        public async Task sb(string query)
+        public async Task Search(string query)
         {
-            string key = DeviceSite.rw(query);
+            string key = DeviceSite.Fold(query);
             DeviceSite[] songs = store.Items.ToArray();
             DeviceSite[] found = await Task.Run(() =>
             {
-                DeviceSite[] hits = songs.Where(s => s.childMessage.Contains(key) || s.generatorAvailable.Contains(key)
-                    || s.previousUrl.Contains(key) || s.cancelCache.Contains(key) || s.jo.Contains(key)).ToArray();
+                DeviceSite[] hits = songs.Where(s => s.titleKey.Contains(key) || s.singerKey.Contains(key)
+                    || s.authorKey.Contains(key) || s.onlineLyricKey.Contains(key) || s.titleInitials.Contains(key)).ToArray();
                 // Downloaded songs are appended to the store unsorted.
                 ViewOptions.Sort(hits);
                 return key.Length == 0 ? hits : hits.OrderBy(h => h, new CommandDesigner<DeviceSite>()).ToArray();
@@ -75,7 +71,7 @@ namespace Catalog
         /// <summary>
         /// Shows the n songs reserved most often, as (song number, count) pairs ordered by count.
         /// </summary>
-        public Task sd(int n)
+        public Task ShowPopular(int n)
         {
             List<int> popular = store.Reserved.GroupBy(s => s.SongNum).Select(g => new KeyValuePair<int, int>(g.Key, g.Count()))
                 .OrderBy(p => p, new PackageList<KeyValuePair<int, int>>()).Take(n).Select(p => p.Key).ToList();
@@ -84,7 +80,7 @@ namespace Catalog
         }
 
         /// <summary>Marks the song with this number as a favourite.</summary>
-        public void sg(int code)
+        public void AddFavorite(int code)
         {
             foreach (DeviceSite song in store.Items)
                 if (song.SongNum == code)
@@ -92,14 +88,14 @@ namespace Catalog
         }
 
         /// <summary>Shows the favourite songs.</summary>
-        public Task SplitConfig()
+        public Task ShowFavorites()
         {
             Show(store.Items.Where(s => s.Favorite > 0));
             return Task.CompletedTask;
         }
 
         /// <summary>Drops the songs with these numbers from the favourites and from the list shown.</summary>
-        public Task SplitConfig(List<int> codes)
+        public Task RemoveFavorites(List<int> codes)
         {
             foreach (DeviceSite song in store.Items.Where(s => codes.Contains(s.SongNum)).ToList())
             {
@@ -110,14 +106,14 @@ namespace Catalog
         }
 
         /// <summary>Deletes the songs with these numbers from the catalogue and from the list shown.</summary>
-        public Task SaveProject(List<int> codes)
+        public Task DeleteSongs(List<int> codes)
         {
             Delete(store.Items.Where(s => codes.Contains(s.SongNum)));
             return Task.CompletedTask;
         }
 
         /// <summary>Sorts the list shown by the clicked column in the given direction.</summary>
-        public Task SaveProject(ListSortDirection direction, System.Windows.Controls.DataGridColumn column)
+        public Task SortByColumn(ListSortDirection direction, System.Windows.Controls.DataGridColumn column)
         {
             return Sort(direction, column.SortMemberPath);
         }
@@ -137,44 +133,44 @@ namespace Catalog
         }
 
         /// <summary>Turns the list shown round, for a second click on the same column.</summary>
-        public void SaveProject()
+        public void ReverseOrder()
         {
             Show(this.Reverse().ToArray());
         }
 
         /// <summary>Saves the catalogue to the store's list file.</summary>
-        public Task TestDockingPane()
+        public Task Save()
         {
             DeviceSite[] songs = store.Items.ToArray();
             return Task.Run(() => store.Save(songs));
         }
 
         /// <summary>Shows the songs that share their title and singer with another song.</summary>
-        public void BuildDomain()
+        public void ShowTitleDoubles()
         {
             ShowDoubles(TitleSinger, StringComparer.Ordinal);
         }
 
         /// <summary>Keeps the first of the songs that share title and singer.</summary>
-        public void InsertAssembly()
+        public void RemoveTitleDoubles()
         {
             RemoveDoubles(TitleSinger, StringComparer.Ordinal);
         }
 
         /// <summary>Shows the songs that share their file with another song.</summary>
-        public void UpdateBitmap()
+        public void ShowFileDoubles()
         {
             ShowDoubles(s => s.SongPath, StringComparer.OrdinalIgnoreCase);
         }
 
         /// <summary>Keeps the first of the songs that share a file.</summary>
-        public void SplitEmulator()
+        public void RemoveFileDoubles()
         {
             RemoveDoubles(s => s.SongPath, StringComparer.OrdinalIgnoreCase);
         }
 
         /// <summary>Numbers the catalogue's songs from 1 in their order.</summary>
-        public void ChangeActivity()
+        public void Renumber()
         {
             for (int i = 0; i < store.Items.Count; i++)
                 store.Items[i].SongNum = i + 1;
@@ -182,7 +178,7 @@ namespace Catalog
 
         private static string TitleSinger(DeviceSite song)
         {
-            return song.childMessage + "\n" + song.generatorAvailable;
+            return song.titleKey + "\n" + song.singerKey;
         }
 
         private void ShowDoubles(Func<DeviceSite, string> key, StringComparer comparer)

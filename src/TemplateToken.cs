@@ -1,5 +1,5 @@
 /*
- * Compares the items' childMessage text with Russian-culture collation, using options read from
+ * Compares the items' titleKey text with Russian-culture collation, using options read from
  * DialogProvider, so letter order follows ru-RU rules instead of raw character codes.
  */
 namespace Catalog
@@ -22,7 +22,7 @@ namespace Catalog
 
 		private int CompareItems(object d, object e)
 		{
-			return _iCompareInfo.Compare(MemorySettings.AsSong(d).childMessage, MemorySettings.AsSong(e).childMessage, (CompareOptions)DialogProvider.SaveProject(8912));
+			return _iCompareInfo.Compare(MemorySettings.AsSong(d).titleKey, MemorySettings.AsSong(e).titleKey, (CompareOptions)DialogProvider.SaveProject(8912));
 		}
 	}
 }

@@ -1,5 +1,5 @@
 /*
- * Compares the items' previousUrl strings; case is ignored only when the DialogProvider value is
+ * Compares the items' authorKey strings; case is ignored only when the DialogProvider value is
  * non-zero, and a null string sorts before any non-null one.
  */
 namespace Catalog
@@ -21,7 +21,7 @@ namespace Catalog
 
 		private int CompareItems(object d, object e)
 		{
-			return string.Compare(MemorySettings.AsSong(d).previousUrl, MemorySettings.AsSong(e).previousUrl, DialogProvider.SaveProject(8928) != 0);
+			return string.Compare(MemorySettings.AsSong(d).authorKey, MemorySettings.AsSong(e).authorKey, DialogProvider.SaveProject(8928) != 0);
 		}
 	}
 }

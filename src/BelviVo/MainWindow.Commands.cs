@@ -64,23 +64,23 @@ namespace BelviVo
         }
 
         /// <summary>
-        /// Sets showsFavorites from a fixed value. ListData_Sorting reads showsFavorites to choose between catalog.sd (showsFavorites true)
-        /// and catalog.SplitConfig (showsFavorites false) when a column is re-sorted. The list is then reloaded
-        /// through catalog.SplitConfig, whose returned task is not awaited here.
+        /// Sets showsFavorites from a fixed value. ListData_Sorting reads showsFavorites to choose between catalog.ShowPopular (showsFavorites true)
+        /// and catalog.ShowFavorites (showsFavorites false) when a column is re-sorted. The list is then reloaded
+        /// through catalog.ShowFavorites, whose returned task is not awaited here.
         /// </summary>
         public void Favorites()
         {
             showsFavorites = DialogProvider.SaveProject(6076) != 0;
-            catalog.SplitConfig();
+            catalog.ShowFavorites();
         }
 
         /// <summary>
-        /// Reloads through catalog.sd with the same argument ListData_Sorting passes, and leaves showsFavorites as
+        /// Reloads through catalog.ShowPopular with the same argument ListData_Sorting passes, and leaves showsFavorites as
         /// it was.
         /// </summary>
         public void Popular()
         {
-            catalog.sd(DialogProvider.SaveProject(6080));
+            catalog.ShowPopular(DialogProvider.SaveProject(6080));
         }
 
         /// <summary>
@@ -325,27 +325,27 @@ namespace BelviVo
         /// </summary>
         public void CheckDup()
         {
-            catalog.BuildDomain();
+            catalog.ShowTitleDoubles();
         }
 
         public void RemoveDup()
         {
-            catalog.InsertAssembly();
+            catalog.RemoveTitleDoubles();
         }
 
         public void CheckDup2()
         {
-            catalog.UpdateBitmap();
+            catalog.ShowFileDoubles();
         }
 
         public void RemoveDup2()
         {
-            catalog.SplitEmulator();
+            catalog.RemoveFileDoubles();
         }
 
         public void ReAssignNumber()
         {
-            catalog.ChangeActivity();
+            catalog.Renumber();
         }
 
         public async void SaveList()
@@ -364,8 +364,8 @@ namespace BelviVo
         /// the event is marked handled, catalog is bound back as songGrid's ItemsSource, and grouping is
         /// cleared. Any other column flips its own SortDirection, with no direction becoming
         /// Ascending, sorts the list by it in that direction in place of the grid's own sort, and
-        /// records its header in lastSortHeader. When childMessage is set, it then reloads through catalog.sd or
-        /// catalog.SplitConfig depending on showsFavorites.
+        /// records its header in lastSortHeader. When childMessage is set, it then reloads through catalog.ShowPopular or
+        /// catalog.ShowFavorites depending on showsFavorites.
         /// </summary>
         private async void ListData_Sorting(object sender, DataGridSortingEventArgs e)
         {
@@ -409,14 +409,14 @@ namespace BelviVo
                         {
                             if (childMessage)
                             {
-                                await catalog.sd(DialogProvider.SaveProject(6080));
+                                await catalog.ShowPopular(DialogProvider.SaveProject(6080));
                             }
                         }
                         else
                         {
                             if (childMessage)
                             {
-                                await catalog.SplitConfig();
+                                await catalog.ShowFavorites();
                             }
                         }
                     }
@@ -631,7 +631,7 @@ namespace BelviVo
 
         /// <summary>
         /// Builds one payload for all rows selected in songGrid and sends it with a single Client.Send
-        /// call. For each row, EmulatorManager receives v, the row is added to catalog.childMessage, and
+        /// call. For each row, EmulatorManager receives v, the row is added to catalog.ReservedSet, and
         /// three characters in its description are swapped for others before the description is
         /// placed between separators.
         /// </summary>
@@ -645,7 +645,7 @@ namespace BelviVo
                 {
                     DeviceSite w = MemorySettings.AsSong(item);
                     EmulatorManager.SaveProject(w, v);
-                    catalog.childMessage.Add(w);
+                    catalog.ReservedSet.Add(w);
                     string desc = QueueConverter.SaveProject(w);
                     desc = desc.Replace((char)DialogProvider.SaveProject(6636), (char)DialogProvider.SaveProject(6640));
                     desc = desc.Replace((char)DialogProvider.SaveProject(6644), (char)DialogProvider.SaveProject(6648));
@@ -685,7 +685,7 @@ namespace BelviVo
             }
             catch (Exception ex)
             {
-                // If a row throws partway through, rows already added to catalog.childMessage stay
+                // If a row throws partway through, rows already added to catalog.ReservedSet stay
                 // there and nothing is sent.
                 MessageBox.Show(ex.ToString());
             }

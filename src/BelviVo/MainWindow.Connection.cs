@@ -65,13 +65,13 @@ namespace BelviVo
                 {
                     DataRow row = packageTable.NewRow();
                     row["Artist_mividor"] = d.Items[f].Singer.Replace("\n", string.Empty);
-                    row["ArtistSort_mividor"] = DeviceSite.rw(d.Items[f].Singer);
+                    row["ArtistSort_mividor"] = DeviceSite.Fold(d.Items[f].Singer);
 
                     row["Song_mividor"] = d.Items[f].SongTitle;
-                    row["SongSort_mividor"] = DeviceSite.rw(d.Items[f].SongTitle);
+                    row["SongSort_mividor"] = DeviceSite.Fold(d.Items[f].SongTitle);
 
                     row["Language_mividor"] = d.Items[f].Language;
-                    row["LanguageSort_mividor"] = DeviceSite.rw(d.Items[f].Language);
+                    row["LanguageSort_mividor"] = DeviceSite.Fold(d.Items[f].Language);
 
                     packageTable.Rows.Add(row);
                 }
@@ -131,11 +131,11 @@ namespace BelviVo
 
                     if (enteredStrings.Count == 1)
                     {
-                        int i = catalog.Items.IndexOf(c);
+                        int i = catalog.Songs.IndexOf(c);
                         System.IO.FileInfo fi = new System.IO.FileInfo(enteredStrings[0]);
 
-                        catalog.Items[i].Type = fi.Extension;
-                        catalog.Items[i].SongPath = fi.FullName;
+                        catalog.Songs[i].Type = fi.Extension;
+                        catalog.Songs[i].SongPath = fi.FullName;
                     }
                     else
                     {

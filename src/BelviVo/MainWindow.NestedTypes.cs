@@ -267,7 +267,7 @@ namespace BelviVo
             /// Resumes the search at the point the saved state names. The branches compare the
             /// state against 0, 1 and 2, while the values stored before each suspension come from
             /// DialogProvider, and the two must line up for resumption to land correctly. The flow
-            /// is: await catalog.sb with the query ll; if online search is on, run the YouTube search;
+            /// is: await catalog.Search with the query ll; if online search is on, run the YouTube search;
             /// add the matching videos to the list; then repeat the same request with a different
             /// VideoDefinition.
             /// </summary>
@@ -311,10 +311,10 @@ namespace BelviVo
                             if (state != 0)
                             {
                                 // showsFavorites is set before the first await. FunctionProvider reads mh.showsFavorites
-                                // to choose between catalog.SplitConfig and catalog.SaveProject, so the
+                                // to choose between catalog.RemoveFavorites and catalog.DeleteSongs, so the
                                 // latest search decides which of the two runs.
                                 lk.showsFavorites = DialogProvider.SaveProject(10472) != 0;
-                                awaiter = lk.catalog.sb(ll).GetAwaiter();
+                                awaiter = lk.catalog.Search(ll).GetAwaiter();
                                 if (!awaiter.IsCompleted)
                                 {
                                     int waiting = DialogProvider.SaveProject(10476);
@@ -337,7 +337,7 @@ namespace BelviVo
                                 categoryHeader = resumed;
                             }
 
-                            // GetResult rethrows any failure from catalog.sb. The outer catch then
+                            // GetResult rethrows any failure from catalog.Search. The outer catch then
                             // faults the builder, and no YouTube request is made.
                             awaiter.GetResult();
                             BookmarkSerializer.SaveProject(ref awaiter);
@@ -482,7 +482,7 @@ namespace BelviVo
         }
 
         /// <summary>
-        /// Awaits catalog.TestDockingPane and then shows a stored confirmation message. Any failure of
+        /// Awaits catalog.Save and then shows a stored confirmation message. Any failure of
         /// that task is shown in a message box and swallowed, so the builder completes normally.
         /// The method uses AsyncVoidMethodBuilder, so callers cannot await it or observe its
         /// errors.
@@ -508,7 +508,7 @@ namespace BelviVo
                         TaskAwaiter awaiter;
                         if (state != 0)
                         {
-                            awaiter = ly.catalog.TestDockingPane().GetAwaiter();
+                            awaiter = ly.catalog.Save().GetAwaiter();
                             if (!awaiter.IsCompleted)
                             {
                                 int waiting = DialogProvider.SaveProject(10684);
@@ -561,8 +561,8 @@ namespace BelviVo
 
         /// <summary>
         /// Handles DataGrid column sorting by itself. It marks the event as handled, toggles the
-        /// column's sort direction, and either calls catalog.SaveProject() when the clicked header
-        /// matches lastSortHeader or, for a new header, records it in lastSortHeader and awaits catalog.SaveProject(direction,
+        /// column's sort direction, and either calls catalog.ReverseOrder() when the clicked header
+        /// matches lastSortHeader or, for a new header, records it in lastSortHeader and awaits catalog.SortByColumn(direction,
         /// column).
         /// </summary>
         [StructLayout(LayoutKind.Auto)]
@@ -603,14 +603,14 @@ namespace BelviVo
                         int isCurrent = currentDirection.GetValueOrDefault() == ascending ? ((currentDirection.HasValue ? 1 : 0) == DialogProvider.SaveProject(10712) ? 1 : 0) : DialogProvider.SaveProject(10708);
                         direction = (ListSortDirection)(isCurrent != 0 ? DialogProvider.SaveProject(10720) : DialogProvider.SaveProject(10716));
                         // The new direction is written to the column in both branches, so the
-                        // arrow in the header changes even when the plain catalog.SaveProject() path
+                        // arrow in the header changes even when the plain catalog.ReverseOrder() path
                         // runs.
                         column.SortDirection = direction;
                         // lastSortHeader is not updated on this branch, so clicking the same header again
                         // keeps taking this branch until a different column is clicked.
                         if (ActivityManager.AreEqual(mc.lastSortHeader, column.Header.ToString()))
                         {
-                            mc.catalog.SaveProject();
+                            mc.catalog.ReverseOrder();
                             // No awaiter is assigned on this path, so sorted is cleared to skip
                             // GetResult on a default awaiter.
                             sorted = false;
@@ -620,7 +620,7 @@ namespace BelviVo
                             mc.lastSortHeader = mb.Column.Header.ToString();
                             // lastSortHeader is recorded before the await. A second click arriving while this
                             // sort is pending therefore already counts as the same header.
-                            awaiter = mc.catalog.SaveProject(direction, column).GetAwaiter();
+                            awaiter = mc.catalog.SortByColumn(direction, column).GetAwaiter();
                             if (!awaiter.IsCompleted)
                             {
                                 int waiting = DialogProvider.SaveProject(10724);
@@ -666,8 +666,8 @@ namespace BelviVo
         }
 
         /// <summary>
-        /// Collects one int per selected row of songGrid into the list mi, then awaits catalog.SplitConfig(mi)
-        /// if showsFavorites is set, or catalog.SaveProject(mi) if not. The list is cleared afterwards. Errors are
+        /// Collects one int per selected row of songGrid into the list mi, then awaits catalog.RemoveFavorites(mi)
+        /// if showsFavorites is set, or catalog.DeleteSongs(mi) if not. The list is cleared afterwards. Errors are
         /// shown in a message box and not passed to the builder.
         /// </summary>
         [StructLayout(LayoutKind.Auto)]
@@ -755,7 +755,7 @@ namespace BelviVo
                             // await, so the choice here follows the most recent search.
                             if (mh.showsFavorites)
                             {
-                                awaiter = mh.catalog.SplitConfig(mi).GetAwaiter();
+                                awaiter = mh.catalog.RemoveFavorites(mi).GetAwaiter();
                                 if (!awaiter.IsCompleted)
                                 {
                                     int waiting = DialogProvider.SaveProject(10752);
@@ -768,7 +768,7 @@ namespace BelviVo
                             }
                             else
                             {
-                                awaiter = mh.catalog.SaveProject(mi).GetAwaiter();
+                                awaiter = mh.catalog.DeleteSongs(mi).GetAwaiter();
                                 if (!awaiter.IsCompleted)
                                 {
                                     int waiting = DialogProvider.SaveProject(10760);
@@ -813,7 +813,7 @@ namespace BelviVo
         }
 
         /// <summary>
-        /// Runs window start-up once. It awaits catalog.sb with an empty string, lays out the window
+        /// Runs window start-up once. It awaits catalog.Search with an empty string, lays out the window
         /// from its actual size, loads two optional text files into the requesterMenu and messageMenu menus, shows
         /// config.MasterCode, starts the background thread receiveThread, reports a value through
         /// RegistryCollection, and checks youtubeCheckBox when the setting matches.
@@ -838,7 +838,7 @@ namespace BelviVo
                     TaskAwaiter awaiter;
                     if (state != 0)
                     {
-                        awaiter = ml.catalog.sb("").GetAwaiter();
+                        awaiter = ml.catalog.Search("").GetAwaiter();
                         if (!awaiter.IsCompleted)
                         {
                             int waiting = DialogProvider.SaveProject(10776);
@@ -944,8 +944,8 @@ namespace BelviVo
                     ml.receiveThread.IsBackground = (DialogProvider.SaveProject(10808) != 0);
                     ml.receiveThread.Start();
                     // The text passed to RegistryCollection.SaveProject is a stored prefix
-                    // combined with the string form of catalog.get_SaveProject().
-                    RegistryCollection.SaveProject(ml, VectorSerializer.Concat(AddinStream.SaveProject(11272), ml.catalog.get_SaveProject().ToString()));
+                    // combined with the string form of catalog.SongCount().
+                    RegistryCollection.SaveProject(ml, VectorSerializer.Concat(AddinStream.SaveProject(11272), ml.catalog.SongCount().ToString()));
                     // youtubeCheckBox is set only when config.youtubesearch equals the stored value. Otherwise the
                     // checkbox keeps its state from markup.
                     if (ml.config.youtubesearch == DialogProvider.SaveProject(10812))
@@ -973,7 +973,7 @@ namespace BelviVo
 
         /// <summary>
         /// Counts events through changeCount. Each call adds a stored step, and only when
-        /// changeCount equals autoSaveCount does it start catalog.TestDockingPane, show NewValue
+        /// changeCount equals autoSaveCount does it start catalog.Save, show NewValue
         /// between two stored texts, and move autoSaveCount to a stored value.
         /// </summary>
         private sealed class FileInvoker
@@ -990,7 +990,7 @@ namespace BelviVo
                 {
                     // The task is not awaited. The message box appears while the work may still be
                     // running, and any failure of the task is not observed here.
-                    mn.catalog.TestDockingPane();
+                    mn.catalog.Save();
                     // TextFileInvoker.SaveProject builds the message with the event's NewValue
                     // between two stored strings.
                     MessageBox.Show(TextFileInvoker.SaveProject(AddinStream.SaveProject(11297), categoryHeader.NewValue, AddinStream.SaveProject(11312)));

@@ -520,8 +520,8 @@ namespace BelviVo
                                     // Both sides get the same Replace before they are compared, so
                                     // the match ignores the difference between those two
                                     // substrings; the song side is first passed through
-                                    // DeviceSite.rw.
-                                    if (ActivityManager.AreEqual(current.categoryHeader.Replace(AddinStream.SaveProject(8262), AddinStream.SaveProject(8281)), DeviceSite.rw(QueueConverter.SaveProject(OutlineScope.AllSongs(this.catalog)[num2])).Replace(AddinStream.SaveProject(8262), AddinStream.SaveProject(8281))))
+                                    // DeviceSite.Fold.
+                                    if (ActivityManager.AreEqual(current.categoryHeader.Replace(AddinStream.SaveProject(8262), AddinStream.SaveProject(8281)), DeviceSite.Fold(QueueConverter.SaveProject(OutlineScope.AllSongs(this.catalog)[num2])).Replace(AddinStream.SaveProject(8262), AddinStream.SaveProject(8281))))
                                     {
                                         PluginType.SaveProject(OutlineScope.AllSongs(this.catalog)[num2], current.query);
                                         // childMessage is stored only when DeploymentToken matches
@@ -578,17 +578,17 @@ namespace BelviVo
                     dataRow[DialogProvider.SaveProject(7812)] = DiskTable.SongNum(OutlineScope.AllSongs(categoryHeader)[num]);
                     dataRow[DialogProvider.SaveProject(7816)] = QueueConverter.SaveProject(OutlineScope.AllSongs(categoryHeader)[num]);
                     // For three fields, both the raw value and the value passed through
-                    // DeviceSite.rw are stored, in separate columns.
-                    dataRow[DialogProvider.SaveProject(7820)] = DeviceSite.rw(QueueConverter.SaveProject(OutlineScope.AllSongs(categoryHeader)[num]));
+                    // DeviceSite.Fold are stored, in separate columns.
+                    dataRow[DialogProvider.SaveProject(7820)] = DeviceSite.Fold(QueueConverter.SaveProject(OutlineScope.AllSongs(categoryHeader)[num]));
                     dataRow[DialogProvider.SaveProject(7824)] = DialogLoader.SaveProject(OutlineScope.AllSongs(categoryHeader)[num]);
-                    dataRow[DialogProvider.SaveProject(7828)] = DeviceSite.rw(DialogLoader.SaveProject(OutlineScope.AllSongs(categoryHeader)[num]));
+                    dataRow[DialogProvider.SaveProject(7828)] = DeviceSite.Fold(DialogLoader.SaveProject(OutlineScope.AllSongs(categoryHeader)[num]));
                     dataRow[DialogProvider.SaveProject(7832)] = DeploymentToken.SaveProject(OutlineScope.AllSongs(categoryHeader)[num]);
-                    dataRow[DialogProvider.SaveProject(7836)] = DeviceSite.rw(DeploymentToken.SaveProject(OutlineScope.AllSongs(categoryHeader)[num]));
+                    dataRow[DialogProvider.SaveProject(7836)] = DeviceSite.Fold(DeploymentToken.SaveProject(OutlineScope.AllSongs(categoryHeader)[num]));
                     dataRow[DialogProvider.SaveProject(7840)] = StoreContext.SaveProject(OutlineScope.AllSongs(categoryHeader)[num]);
                     dataRow[DialogProvider.SaveProject(7844)] = ReferenceContext.SaveProject(OutlineScope.AllSongs(categoryHeader)[num]);
                     dataRow[DialogProvider.SaveProject(7848)] = XmlFileConverter.SaveProject(OutlineScope.AllSongs(categoryHeader)[num]);
                     dataRow[DialogProvider.SaveProject(7852)] = ToolbarStack.SaveProject(OutlineScope.AllSongs(categoryHeader)[num]);
-                    dataRow[DialogProvider.SaveProject(7856)] = OutlineScope.AllSongs(categoryHeader)[num].jt;
+                    dataRow[DialogProvider.SaveProject(7856)] = OutlineScope.AllSongs(categoryHeader)[num].downloaded;
                     dataRow[DialogProvider.SaveProject(7860)] = MenuItemToken.SaveProject(OutlineScope.AllSongs(categoryHeader)[num]);
                     dataRow[DialogProvider.SaveProject(7864)] = ActionFactory.SaveProject(OutlineScope.AllSongs(categoryHeader)[num]);
                     dataRow[DialogProvider.SaveProject(7868)] = DirectoryLayout.SaveProject(OutlineScope.AllSongs(categoryHeader)[num]);

@@ -36,7 +36,7 @@ namespace BelviVo
         private void InsertReseredList(object sender, RoutedEventArgs e)
         {
             // Everything is inside one try. If a cast or the Send fails partway, songs handled
-            // before the failure keep their new ListTag and stay in catalog.childMessage, but nothing
+            // before the failure keep their new ListTag and stay in catalog.ReservedSet, but nothing
             // reaches the server, and the exception text is shown in a message box.
             try
             {
@@ -49,7 +49,7 @@ namespace BelviVo
                     song.Requester = "CMD_47098";
                     // Index 0 places each song ahead of the earlier ones, so with several songs
                     // selected the last one handled ends up first.
-                    catalog.childMessage.Insert(0, song);
+                    catalog.ReservedSet.Insert(0, song);
                     string title = song.SongTitle;
                     //  Removing ':'
                     title = title.Replace(':', ';');
@@ -104,12 +104,12 @@ namespace BelviVo
         {
             try
             {
-                // Each selected song's Code is passed to catalog.sg one at a time; a failure stops the
+                // Each selected song's Code is passed to catalog.AddFavorite one at a time; a failure stops the
                 // loop, and the calls already made stay made.
                 foreach (object obj in this.songGrid.SelectedItems)
                 {
                     DeviceSite song = (DeviceSite)obj;
-                    this.catalog.sg(song.SongNum);
+                    this.catalog.AddFavorite(song.SongNum);
                 }
             }
             catch (Exception ex)

@@ -54,15 +54,15 @@ namespace Catalog.Tests
         public async Task SearchMatchesEveryFoldedKeyAndListsByTitle()
         {
             SongCatalog catalog = Catalogue(Song(1, "Đêm Nay", "Lam"), Song(2, "Anh Yeu Em", "Hà Anh", "Trịnh"), Song(3, "Biển", "Tuấn"), Song(4, "Em", "Mỹ"));
-            await catalog.sb("ĐEM");
+            await catalog.Search("ĐEM");
             Assert.Equal("Đêm Nay", Titles(catalog));
-            await catalog.sb("ha anh");
+            await catalog.Search("ha anh");
             Assert.Equal("Anh Yeu Em", Titles(catalog));
-            await catalog.sb("trinh");
+            await catalog.Search("trinh");
             Assert.Equal("Anh Yeu Em", Titles(catalog));
-            await catalog.sb("aye");
+            await catalog.Search("aye");
             Assert.Equal("Anh Yeu Em", Titles(catalog));
-            await catalog.sb("em");
+            await catalog.Search("em");
             Assert.Equal("Em,Đêm Nay,Anh Yeu Em", Titles(catalog));
         }
 
@@ -70,9 +70,9 @@ namespace Catalog.Tests
         public async Task EmptyQueryShowsAllAndNoMatchShowsNone()
         {
             SongCatalog catalog = Catalogue(Song(1, "Cỏ", "A"), Song(2, "Bão", "B"), Song(3, "Ánh", "C"));
-            await catalog.sb("");
+            await catalog.Search("");
             Assert.Equal("Ánh,Bão,Cỏ", Titles(catalog));
-            await catalog.sb("zzz");
+            await catalog.Search("zzz");
             Assert.Empty(catalog);
         }
 
@@ -88,7 +88,7 @@ namespace Catalog.Tests
             catalog.Songs[0].Producer = "z";
             catalog.Songs[1].Producer = "M";
             catalog.Songs[2].Producer = "a";
-            await catalog.sb("");
+            await catalog.Search("");
             await catalog.Sort(ListSortDirection.Ascending, column);
             Assert.Equal(ascending, Titles(catalog));
             await catalog.Sort(ListSortDirection.Descending, column);
@@ -99,8 +99,8 @@ namespace Catalog.Tests
         public async Task SecondClickReversesAndTiesKeepTheirOrder()
         {
             SongCatalog catalog = Catalogue(Song(1, "c", "Lam"), Song(2, "a", "An"), Song(3, "b", "Lam"));
-            await catalog.sb("");
-            catalog.SaveProject();
+            await catalog.Search("");
+            catalog.ReverseOrder();
             Assert.Equal("c,b,a", Titles(catalog));
             await catalog.Sort(ListSortDirection.Ascending, "Singer");
             Assert.Equal("a,c,b", Titles(catalog));
@@ -112,13 +112,13 @@ namespace Catalog.Tests
         public async Task FavouritesAreAddedListedAndDropped()
         {
             SongCatalog catalog = Catalogue(Song(1, "a", "x"), Song(2, "b", "y"), Song(3, "c", "z"));
-            catalog.sg(3);
-            catalog.sg(1);
-            await catalog.SplitConfig();
+            catalog.AddFavorite(3);
+            catalog.AddFavorite(1);
+            await catalog.ShowFavorites();
             Assert.Equal("a,c", Titles(catalog));
-            await catalog.SplitConfig(new List<int> { 3 });
+            await catalog.RemoveFavorites(new List<int> { 3 });
             Assert.Equal("a", Titles(catalog));
-            await catalog.SplitConfig();
+            await catalog.ShowFavorites();
             Assert.Equal("a", Titles(catalog));
         }
 
@@ -126,10 +126,10 @@ namespace Catalog.Tests
         public async Task DeleteRemovesTheSongsFromTheCatalogueAndTheSavedList()
         {
             SongCatalog catalog = Catalogue(Song(1, "a", "x"), Song(2, "b", "y"), Song(3, "c", "z"));
-            await catalog.sb("");
-            await catalog.SaveProject(new List<int> { 2, 3 });
+            await catalog.Search("");
+            await catalog.DeleteSongs(new List<int> { 2, 3 });
             Assert.Equal("a", Titles(catalog));
-            await catalog.TestDockingPane();
+            await catalog.Save();
             Assert.Equal("a", Titles(Catalogue().Songs));
         }
 
@@ -138,8 +138,8 @@ namespace Catalog.Tests
         {
             SongCatalog catalog = Catalogue(Song(1, "a", "x"), Song(2, "b", "y"), Song(3, "c", "z"));
             foreach (int i in new[] { 0, 1, 1, 1, 2, 2 })
-                catalog.childMessage.Insert(0, catalog.Songs[i]);
-            await catalog.sd(2);
+                catalog.ReservedSet.Insert(0, catalog.Songs[i]);
+            await catalog.ShowPopular(2);
             Assert.Equal("b,c", Titles(catalog));
         }
 
@@ -147,12 +147,12 @@ namespace Catalog.Tests
         public async Task TitleAndSingerDoublesAreShownThenRemoved()
         {
             SongCatalog catalog = Catalogue(Song(1, "Em", "Lam"), Song(2, "em ", "LAM"), Song(3, "Em", "An"), Song(4, "Mưa", "An"));
-            catalog.BuildDomain();
+            catalog.ShowTitleDoubles();
             Assert.Equal(new[] { 1, 2 }, catalog.Select(s => s.SongNum));
-            catalog.InsertAssembly();
+            catalog.RemoveTitleDoubles();
             Assert.Equal(new[] { 1, 3, 4 }, catalog.Songs.Select(s => s.SongNum));
-            await catalog.sb("");
-            catalog.BuildDomain();
+            await catalog.Search("");
+            catalog.ShowTitleDoubles();
             Assert.Empty(catalog);
         }
 
@@ -162,9 +162,9 @@ namespace Catalog.Tests
             DeviceSite first = Song(1, "a", "x"), second = Song(2, "b", "y"), third = Song(3, "c", "z");
             second.SongPath = first.SongPath.ToUpper();
             SongCatalog catalog = Catalogue(first, second, third);
-            catalog.UpdateBitmap();
+            catalog.ShowFileDoubles();
             Assert.Equal("a,b", Titles(catalog));
-            catalog.SplitEmulator();
+            catalog.RemoveFileDoubles();
             Assert.Equal("a,c", Titles(catalog.Songs));
             Assert.Equal("a", Titles(catalog));
         }
@@ -173,7 +173,7 @@ namespace Catalog.Tests
         public void RenumberCountsFromOneInCatalogueOrder()
         {
             SongCatalog catalog = Catalogue(Song(7, "a", "x"), Song(7, "b", "y"), Song(40, "c", "z"));
-            catalog.ChangeActivity();
+            catalog.Renumber();
             Assert.Equal(new[] { 1, 2, 3 }, catalog.Songs.Select(s => s.SongNum));
         }
 
@@ -183,7 +183,7 @@ namespace Catalog.Tests
             DeviceSite song = Song(5, "Mưa", "Lam, An", "Trịnh");
             song.Favorite = 2;
             SongCatalog catalog = Catalogue(song, Song(6, "Biển", "Tuấn"));
-            await catalog.TestDockingPane();
+            await catalog.Save();
             // a downloaded record keeps the player's invariant numbers, whatever the user's culture
             File.AppendAllText(Path.Combine(folder, "songs.txt"), "short|line\r\n7|Gió|Lam||x||p7||||0||0|False|0|||0.25|\r\n", System.Text.Encoding.Unicode);
             System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;

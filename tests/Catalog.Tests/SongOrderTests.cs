@@ -32,21 +32,21 @@ namespace Catalog.Tests
         public void ConstructorFoldsTheKeysSearchMatchesOn()
         {
             DeviceSite song = Song(7, "  Tình   Yêu Đôi Ta ", "Lam, An", "Tác Giả", onlineLyric: "Ướt Mi");
-            Assert.Equal("tinh yeu doi ta", song.childMessage);
-            Assert.Equal("tydt", song.jo);
-            Assert.Equal("tac gia", song.previousUrl);
-            Assert.Equal("uot mi", song.cancelCache);
+            Assert.Equal("tinh yeu doi ta", song.titleKey);
+            Assert.Equal("tydt", song.titleInitials);
+            Assert.Equal("tac gia", song.authorKey);
+            Assert.Equal("uot mi", song.onlineLyricKey);
             // the singer key keeps the input order; the shown list is sorted
-            Assert.Equal("lam, an", song.generatorAvailable);
+            Assert.Equal("lam, an", song.singerKey);
             Assert.Equal("An, Lam", song.Singer);
             Assert.Equal("Khoa, Vy", Song(1, "x", "Vy，Khoa").Singer);
             Assert.Equal(" Solo ", Song(1, "x", " Solo ").Singer);
-            Assert.Equal(string.Empty, Song(1, "").jo);
+            Assert.Equal(string.Empty, Song(1, "").titleInitials);
             // letters outside the folding table are kept whole
             DeviceSite other = Song(1, "月亮 代表", "Ēva");
-            Assert.Equal(new[] { "月亮 代表", "月代", "ēva" }, new[] { other.childMessage, other.jo, other.generatorAvailable });
+            Assert.Equal(new[] { "月亮 代表", "月代", "ēva" }, new[] { other.titleKey, other.titleInitials, other.singerKey });
             // a copy folds again from the stored, joined values
-            Assert.Equal("an, lam", new DeviceSite(song).generatorAvailable);
+            Assert.Equal("an, lam", new DeviceSite(song).singerKey);
         }
 
         [Fact]
@@ -76,8 +76,8 @@ namespace Catalog.Tests
             }
             ViewOptions.Sort(serial);
             ViewOptions.ParallelSort(parallel);
-            Assert.Equal(expected, System.Array.ConvertAll(serial, s => s.childMessage));
-            Assert.Equal(expected, System.Array.ConvertAll(parallel, s => s.childMessage));
+            Assert.Equal(expected, System.Array.ConvertAll(serial, s => s.titleKey));
+            Assert.Equal(expected, System.Array.ConvertAll(parallel, s => s.titleKey));
 
             DeviceSite[] none = new DeviceSite[0];
             ViewOptions.Sort(none);
