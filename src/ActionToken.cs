@@ -1,10 +1,10 @@
 /*
  * Builds the catalog in memory from a settings file and an entry XML. LoadConfigurationFromFile
  * reads the settings into a ClientAttribute, fills defaults for blank values and places relative
- * paths in the settings file's directory. The single-argument constructor then runs SaveProject to
- * read entries from the local file at generatorAvailable. The two-argument constructor stores both
- * paths directly and runs InsertAssembly, which fetches an entry XML of the same format over HTTP;
- * SplitConfig fetches it over FTP. All three loaders share one parsing loop that gives kl a new
+ * paths in the settings file's directory. The single-argument constructor then runs LoadFromFile to
+ * read entries from the local file at serverPath. The two-argument constructor stores both
+ * paths directly and runs LoadFromHttp, which fetches an entry XML of the same format over HTTP;
+ * LoadFromFtp fetches it over FTP. All three loaders share one parsing loop that gives entries a new
  * list and adds one TextFileLoader for each ID element whose end tag is read.
  */
 using System;
@@ -42,43 +42,43 @@ namespace Catalog
         private static readonly string MethodPath = AddinStream.SaveProject(10648);
 
         /// <summary>
-        /// Holds the settings used by the loaders; its generatorAvailable path is the entry source
+        /// Holds the settings used by the loaders; its serverPath path is the entry source
         /// that every loader reads or appends to a base address.
         /// </summary>
-        public ClientAttribute categoryHeader;
+        public ClientAttribute settings;
         /// <summary>
         /// Each loader assigns a new list here rather than appending, so entries never accumulate
         /// across loads.
         /// </summary>
-        public List<TextFileLoader> kl;
+        public List<TextFileLoader> entries;
 
         /// <summary>
-        /// applicationCacheUri becomes generatorAvailable, the part that InsertAssembly appends to
-        /// MethodPath, and isoConfigUri is stored as activeWrapper.
+        /// applicationCacheUri becomes serverPath, the part that LoadFromHttp appends to
+        /// MethodPath, and isoConfigUri is stored as serverPathLocalDrive.
         /// </summary>
         public ActionToken(string isoConfigUri, string applicationCacheUri)
         {
-            categoryHeader.generatorAvailable = applicationCacheUri;
-            categoryHeader.activeWrapper = isoConfigUri;
+            settings.serverPath = applicationCacheUri;
+            settings.serverPathLocalDrive = isoConfigUri;
 
-            this.InsertAssembly();
+            this.LoadFromHttp();
         }
 
         /// <summary>
-        /// The settings must be read first because SaveProject opens the path in
-        /// generatorAvailable, which LoadConfigurationFromFile has already joined to the settings
+        /// The settings must be read first because LoadFromFile opens the path in
+        /// serverPath, which LoadConfigurationFromFile has already joined to the settings
         /// file's directory.
         /// </summary>
         public ActionToken(string configFilePath)
         {
-            categoryHeader = LoadConfigurationFromFile(configFilePath);
+            settings = LoadConfigurationFromFile(configFilePath);
 
-            this.SaveProject();
+            this.LoadFromFile();
         }
 
         /// <summary>
         /// When the file does not exist, the object comes back as freshly constructed: none of its
-        /// fields, kk and versionCache included, are set here. Otherwise kk starts as true.
+        /// fields, loaded and versionTag included, are set here. Otherwise loaded starts as true.
         /// </summary>
         internal static ClientAttribute LoadConfigurationFromFile(string configFilePath)
         {
@@ -87,7 +87,7 @@ namespace Catalog
 
             if (fileInfo.Exists)
             {
-                config.kk = true;
+                config.loaded = true;
                 using XmlTextReader reader = new XmlTextReader(configFilePath);
                 // With no resolver, DTDs and external entities named in the file are not fetched.
                 reader.XmlResolver = null;
@@ -95,7 +95,7 @@ namespace Catalog
                 while (reader.Read())
                 {
                     // The try sits inside the loop, so an error while handling one element only
-                    // sets kk to false, and reading goes on with the next node.
+                    // sets loaded to false, and reading goes on with the next node.
                     try
                     {
                         if (reader.NodeType == XmlNodeType.Element)
@@ -109,95 +109,95 @@ namespace Catalog
                                     // node after it, normally the element's text, and takes that
                                     // node's Value.
                                     reader.Read();
-                                    config.categoryHeader = reader.Value;
+                                    config.version = reader.Value;
                                     break;
                                 case "IsPasswordRequired":
                                     reader.Read();
-                                    config.query = reader.Value;
+                                    config.isPasswordRequired = reader.Value;
 
                                     // A blank value falls back to the default, here and in the
                                     // next two cases.
-                                    if (config.query.Length == 0)
+                                    if (config.isPasswordRequired.Length == 0)
                                     {
-                                        config.query = DefaultPasswordRequirement;
+                                        config.isPasswordRequired = DefaultPasswordRequirement;
                                     }
                                     break;
                                 case "RequirePassword":
                                     reader.Read();
-                                    config.childMessage = reader.Value;
+                                    config.requirePassword = reader.Value;
 
                                     // RequirePassword falls back to the same default as
                                     // IsPasswordRequired, not to a separate one.
-                                    if (config.childMessage.Length == 0)
+                                    if (config.requirePassword.Length == 0)
                                     {
-                                        config.childMessage = DefaultPasswordRequirement;
+                                        config.requirePassword = DefaultPasswordRequirement;
                                     }
                                     break;
                                 case "IsCodeRequired":
                                     reader.Read();
-                                    config.captionHandle = reader.Value;
+                                    config.isCodeRequired = reader.Value;
 
-                                    if (config.captionHandle.Length == 0)
+                                    if (config.isCodeRequired.Length == 0)
                                     {
-                                        config.captionHandle = DefaultCodeRequirement;
+                                        config.isCodeRequired = DefaultCodeRequirement;
                                     }
                                     break;
                                 case "KeepAlive":
                                     reader.Read();
-                                    // A value that fails to parse leaves kj at 0, so bad input and
+                                    // A value that fails to parse leaves keepAlive at 0, so bad input and
                                     // an explicit 0 both end up as DefaultKeepAlive. For example,
                                     // "abc" and "0" both give the default, while "30" stays 30.
-                                    int.TryParse(reader.Value, out config.kj);
+                                    int.TryParse(reader.Value, out config.keepAlive);
 
-                                    if (config.kj == 0)
+                                    if (config.keepAlive == 0)
                                     {
-                                        config.kj = DefaultKeepAlive;
+                                        config.keepAlive = DefaultKeepAlive;
                                     }
                                     break;
                                 case "ServerPath":
                                     {
                                         reader.Read();
-                                        config.generatorAvailable = reader.Value;
+                                        config.serverPath = reader.Value;
 
                                         // Only the last ServerPathSeparator-delimited token is
                                         // kept and joined to the settings file's directory with
                                         // PathSeparator. For example, a value with tokens t1, t2
                                         // and t3 becomes directory + PathSeparator + t3, and a
                                         // value without the separator is joined whole.
-                                        string[] tokenList = config.generatorAvailable.Split(new char[] { ServerPathSeparator });
+                                        string[] tokenList = config.serverPath.Split(new char[] { ServerPathSeparator });
 
                                         if (tokenList.Length > 1)
                                         {
                                             // replace with {ConfigDir} token
-                                            config.generatorAvailable = fileInfo.DirectoryName + PathSeparator +
+                                            config.serverPath = fileInfo.DirectoryName + PathSeparator +
                                                 tokenList[tokenList.Length - 1];
                                         }
                                         else
                                         {
-                                            config.generatorAvailable = fileInfo.DirectoryName + PathSeparator +
-                                                config.generatorAvailable;
+                                            config.serverPath = fileInfo.DirectoryName + PathSeparator +
+                                                config.serverPath;
                                         }
                                     }
                                     break;
                                 case "ServerPathLocalDrive":
                                     {
                                         reader.Read();
-                                        config.activeWrapper = reader.Value;
+                                        config.serverPathLocalDrive = reader.Value;
 
                                         // ServerPathLocalDrive gets the same rewrite, stored in
-                                        // activeWrapper.
-                                        string[] tokenList = config.activeWrapper.Split(new char[] { ServerPathSeparator });
+                                        // serverPathLocalDrive.
+                                        string[] tokenList = config.serverPathLocalDrive.Split(new char[] { ServerPathSeparator });
 
                                         if (tokenList.Length > 1)
                                         {
                                             // replace with {ConfigDir} token
-                                            config.activeWrapper = fileInfo.DirectoryName + PathSeparator +
+                                            config.serverPathLocalDrive = fileInfo.DirectoryName + PathSeparator +
                                                 tokenList[tokenList.Length - 1];
                                         }
                                         else
                                         {
-                                            config.activeWrapper = fileInfo.DirectoryName + PathSeparator +
-                                                config.activeWrapper;
+                                            config.serverPathLocalDrive = fileInfo.DirectoryName + PathSeparator +
+                                                config.serverPathLocalDrive;
                                         }
                                     }
                                     break;
@@ -206,19 +206,19 @@ namespace Catalog
                     }
                     catch (Exception)
                     {
-                        config.kk = false;
+                        config.loaded = false;
                     }
                 }
 
                 // A version made only of ASCII letters, digits, '_' and '-' gets VersionTagValid.
                 // Anything else, including an empty version, gets VersionTagInvalid.
-                if (sr(config.categoryHeader))
+                if (IsValidVersion(config.version))
                 {
-                    config.versionCache = VersionTagValid;
+                    config.versionTag = VersionTagValid;
                 }
                 else
                 {
-                    config.versionCache = VersionTagInvalid;
+                    config.versionTag = VersionTagInvalid;
                 }
             }
 
@@ -226,15 +226,15 @@ namespace Catalog
         }
 
         /// <summary>
-        /// Reads entries from the local file at generatorAvailable; if that file is missing, kl is
+        /// Reads entries from the local file at serverPath; if that file is missing, entries is
         /// left as an empty list. Nothing is caught here, so a non-numeric date part ends the load
         /// with the exception from int.Parse.
         /// </summary>
-        public void SaveProject()
+        public void LoadFromFile()
         {
             TextFileLoader item = new TextFileLoader();
-            var xmlFileInfo = new FileInfo(categoryHeader.generatorAvailable);
-            kl = new List<TextFileLoader>();
+            var xmlFileInfo = new FileInfo(settings.serverPath);
+            entries = new List<TextFileLoader>();
 
             if (xmlFileInfo.Exists)
             {
@@ -246,17 +246,17 @@ namespace Catalog
                     switch (xmlReader.NodeType)
                     {
                         case XmlNodeType.Element:
-                            // An ID start tag gets fresh lists, and its first attribute becomes ki
+                            // An ID start tag gets fresh lists, and its first attribute becomes id
                             // whatever that attribute's name is. The following Read steps off the
                             // element, so the keywords check below looks at the next node.
                             if (xmlReader.Name == ElementKeyID)
                             {
-                                item.categoryHeader = new List<long>();
-                                item.kh = new List<string>();
+                                item.dateKeys = new List<long>();
+                                item.keywords = new List<string>();
 
                                 xmlReader.MoveToFirstAttribute();
 
-                                item.ki = xmlReader.Value;
+                                item.id = xmlReader.Value;
 
                                 xmlReader.Read();
                             }
@@ -280,7 +280,7 @@ namespace Catalog
                                                int.Parse(tokenArray[1]) * 100 +
                                                int.Parse(tokenArray[2]);
 
-                                        item.categoryHeader.Add(dateKey);
+                                        item.dateKeys.Add(dateKey);
                                     }
                                 }
 
@@ -291,11 +291,11 @@ namespace Catalog
 
                                 if (xmlReader.Value.Contains('%'))
                                 {
-                                    item.kh.Add(AllKeyword);
+                                    item.keywords.Add(AllKeyword);
                                 }
                                 else
                                 {
-                                    item.kh.Add(xmlReader.Value);
+                                    item.keywords.Add(xmlReader.Value);
                                 }
                             }
                             break;
@@ -304,7 +304,7 @@ namespace Catalog
                         case XmlNodeType.EndElement:
                             if (xmlReader.Name == ElementKeyID)
                             {
-                                kl.Add(item);
+                                entries.Add(item);
                                 item = new TextFileLoader();
                             }
                             break;
@@ -314,13 +314,13 @@ namespace Catalog
         }
 
         /// <summary>
-        /// Fetches the entry XML over FTP from cfgFileHost joined with generatorAvailable, logs in
-        /// with cfgFtpUser and cfgFtpPwd, and parses it with the same loop as SaveProject.
+        /// Fetches the entry XML over FTP from cfgFileHost joined with serverPath, logs in
+        /// with cfgFtpUser and cfgFtpPwd, and parses it with the same loop as LoadFromFile.
         /// </summary>
-        public void SplitConfig()
+        public void LoadFromFtp()
         {
             TextFileLoader item = new TextFileLoader();
-            string remotePath = cfgFileHost + categoryHeader.generatorAvailable;
+            string remotePath = cfgFileHost + settings.serverPath;
 
             try
             {
@@ -331,9 +331,9 @@ namespace Catalog
                 request.Credentials = new NetworkCredential(cfgFtpUser, cfgFtpPwd);
                 using FtpWebResponse response = (FtpWebResponse)request.GetResponse();
                 Stream responseStream = response.GetResponseStream();
-                // kl is replaced only after the response arrives, so a failed request leaves the
+                // entries is replaced only after the response arrives, so a failed request leaves the
                 // previous list in place.
-                kl = new List<TextFileLoader>();
+                entries = new List<TextFileLoader>();
 
                 XmlTextReader xmlReader = new XmlTextReader(responseStream);
                 xmlReader.XmlResolver = null;
@@ -345,12 +345,12 @@ namespace Catalog
                         case XmlNodeType.Element:
                             if (xmlReader.Name == ElementKeyID)
                             {
-                                item.categoryHeader = new List<long>();
-                                item.kh = new List<string>();
+                                item.dateKeys = new List<long>();
+                                item.keywords = new List<string>();
 
                                 xmlReader.MoveToFirstAttribute();
 
-                                item.ki = xmlReader.Value;
+                                item.id = xmlReader.Value;
 
                                 xmlReader.Read();
                             }
@@ -369,7 +369,7 @@ namespace Catalog
                                                int.Parse(tokenArray[1]) * 100 +
                                                int.Parse(tokenArray[2]);
 
-                                        item.categoryHeader.Add(dateKey);
+                                        item.dateKeys.Add(dateKey);
                                     }
                                 }
 
@@ -377,18 +377,18 @@ namespace Catalog
 
                                 if (xmlReader.Value.Contains('%'))
                                 {
-                                    item.kh.Add(AllKeyword);
+                                    item.keywords.Add(AllKeyword);
                                 }
                                 else
                                 {
-                                    item.kh.Add(xmlReader.Value);
+                                    item.keywords.Add(xmlReader.Value);
                                 }
                             }
                             break;
                         case XmlNodeType.EndElement:
                             if (xmlReader.Name == ElementKeyID)
                             {
-                                kl.Add(item);
+                                entries.Add(item);
                                 item = new TextFileLoader();
                             }
                             break;
@@ -402,27 +402,27 @@ namespace Catalog
             catch (Exception ex)
             {
                 // Any error, including a non-numeric date part, is shown as ex.Message in a
-                // message box instead of being thrown. kl then keeps the entries added before the
+                // message box instead of being thrown. entries then keeps the entries added before the
                 // failure.
                 MessageBox.Show(ex.Message);
             }
         }
 
         /// <summary>
-        /// Works like SplitConfig, but it requests MethodPath joined with generatorAvailable
+        /// Works like LoadFromFtp, but it requests MethodPath joined with serverPath
         /// through WebRequest.Create without credentials and casts the request to HttpWebRequest. A
         /// failed cast or request is reported by the catch below.
         /// </summary>
-        public void InsertAssembly()
+        public void LoadFromHttp()
         {
             TextFileLoader item = new TextFileLoader();
-            string remotePath = MethodPath + categoryHeader.generatorAvailable;
+            string remotePath = MethodPath + settings.serverPath;
 
             try
             {
                 using HttpWebResponse response = (HttpWebResponse)((HttpWebRequest)WebRequest.Create(remotePath)).GetResponse();
                 Stream responseStream = response.GetResponseStream();
-                kl = new List<TextFileLoader>();
+                entries = new List<TextFileLoader>();
 
                 XmlTextReader xmlReader = new XmlTextReader(responseStream);
                 xmlReader.XmlResolver = null;
@@ -434,12 +434,12 @@ namespace Catalog
                         case XmlNodeType.Element:
                             if (xmlReader.Name == ElementKeyID)
                             {
-                                item.categoryHeader = new List<long>();
-                                item.kh = new List<string>();
+                                item.dateKeys = new List<long>();
+                                item.keywords = new List<string>();
 
                                 xmlReader.MoveToFirstAttribute();
 
-                                item.ki = xmlReader.Value;
+                                item.id = xmlReader.Value;
 
                                 xmlReader.Read();
                             }
@@ -458,7 +458,7 @@ namespace Catalog
                                                int.Parse(tokenArray[1]) * 100 +
                                                int.Parse(tokenArray[2]);
 
-                                        item.categoryHeader.Add(dateKey);
+                                        item.dateKeys.Add(dateKey);
                                     }
                                 }
 
@@ -466,18 +466,18 @@ namespace Catalog
 
                                 if (xmlReader.Value.Contains('%'))
                                 {
-                                    item.kh.Add(AllKeyword);
+                                    item.keywords.Add(AllKeyword);
                                 }
                                 else
                                 {
-                                    item.kh.Add(xmlReader.Value);
+                                    item.keywords.Add(xmlReader.Value);
                                 }
                             }
                             break;
                         case XmlNodeType.EndElement:
                             if (xmlReader.Name == ElementKeyID)
                             {
-                                kl.Add(item);
+                                entries.Add(item);
                                 item = new TextFileLoader();
                             }
                             break;
@@ -490,29 +490,29 @@ namespace Catalog
             }
             catch (Exception ex)
             {
-                // As in SplitConfig, kl keeps what was parsed before an error, or its earlier
+                // As in LoadFromFtp, entries keeps what was parsed before an error, or its earlier
                 // value if the request itself failed.
                 MessageBox.Show(ex.Message);
             }
         }
 
         /// <summary>
-        /// Clears the five string settings, then empties kl before dropping the reference. Any
+        /// Clears the five string settings, then empties entries before dropping the reference. Any
         /// other holder of the same list therefore also sees it empty.
         /// </summary>
         public void Dispose()
         {
-            categoryHeader.query = null;
-            categoryHeader.generatorAvailable = null;
-            categoryHeader.activeWrapper = null;
-            categoryHeader.childMessage = null;
-            categoryHeader.categoryHeader = null;
+            settings.isPasswordRequired = null;
+            settings.serverPath = null;
+            settings.serverPathLocalDrive = null;
+            settings.requirePassword = null;
+            settings.version = null;
 
-            if (kl != null)
+            if (entries != null)
             {
-                kl.Clear();
+                entries.Clear();
             }
-            kl = null;
+            entries = null;
         }
 
         /// <summary>
@@ -521,7 +521,7 @@ namespace Catalog
         /// "v2_1-b" gives true, "2.0" gives false at '.', and "" gives false because the loop never
         /// runs.
         /// </summary>
-        public static bool sr(string str)
+        public static bool IsValidVersion(string str)
         {
             bool ret = false;
             foreach (char c in str)

@@ -1,27 +1,27 @@
 /*
- * Bundles seven public string fields, an int kj and a bool kk into a mutable struct, which is
- * copied by value on assignment.
+ * Bundles seven public string fields, an int keepAlive and a bool loaded into a mutable struct,
+ * which is copied by value on assignment.
  */
 namespace Catalog
 {
     internal struct ClientAttribute
     {
-        public string categoryHeader;
+        public string version;
 
-        public string query;
+        public string isPasswordRequired;
 
-        public string childMessage;
+        public string requirePassword;
 
-        public string captionHandle;
+        public string isCodeRequired;
 
-        public string generatorAvailable;
+        public string serverPath;
 
-        public string activeWrapper;
+        public string serverPathLocalDrive;
 
-        public int kj;
+        public int keepAlive;
 
-        public string versionCache;
+        public string versionTag;
 
-        public bool kk;
+        public bool loaded;
     }
 }

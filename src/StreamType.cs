@@ -1,6 +1,6 @@
 /*
- * Resets a caller's ClientAttribute through the ref parameter: every string becomes null, kj zero
- * and kk false.
+ * Resets a caller's ClientAttribute through the ref parameter: every string becomes null, keepAlive
+ * zero and loaded false.
  */
 namespace Catalog
 {

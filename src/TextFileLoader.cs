@@ -8,10 +8,10 @@ namespace Catalog
 {
     internal sealed class TextFileLoader
     {
-        public List<long> categoryHeader;
+        public List<long> dateKeys;
 
-        public List<string> kh;
+        public List<string> keywords;
 
-        public string ki;
+        public string id;
     }
 }

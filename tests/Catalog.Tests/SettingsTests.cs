@@ -105,13 +105,13 @@ namespace Catalog.Tests
             "  <ID n=\"9\">\n    <Keywords on=\"1901-01-31\">rock</Keywords>\n  </ID>\n" +
             "</Entries>\n";
 
-        private static void AssertEntries(List<TextFileLoader> kl)
+        private static void AssertEntries(List<TextFileLoader> entries)
         {
-            Assert.Equal(new[] { "7", "9" }, kl.Select(e => e.ki));
-            Assert.Equal(new[] { "love", "ALL" }, kl[0].kh);
-            Assert.Equal(new long[] { 20150704 }, kl[0].categoryHeader);
-            Assert.Equal(new[] { "rock" }, kl[1].kh);
-            Assert.Equal(new long[] { 19010131 }, kl[1].categoryHeader);
+            Assert.Equal(new[] { "7", "9" }, entries.Select(e => e.id));
+            Assert.Equal(new[] { "love", "ALL" }, entries[0].keywords);
+            Assert.Equal(new long[] { 20150704 }, entries[0].dateKeys);
+            Assert.Equal(new[] { "rock" }, entries[1].keywords);
+            Assert.Equal(new long[] { 19010131 }, entries[1].dateKeys);
         }
 
         [Fact]
@@ -126,21 +126,21 @@ namespace Catalog.Tests
 
             ClientAttribute c = ActionToken.LoadConfigurationFromFile(path);
 
-            Assert.True(c.kk);
-            Assert.Equal("v2_1-b", c.categoryHeader);
-            Assert.Equal("valid", c.versionCache);
-            Assert.Equal("pw-default", c.query);
-            Assert.Equal("pw-default", c.childMessage);
-            Assert.Equal("yes", c.captionHandle);
-            Assert.Equal(45, c.kj);
+            Assert.True(c.loaded);
+            Assert.Equal("v2_1-b", c.version);
+            Assert.Equal("valid", c.versionTag);
+            Assert.Equal("pw-default", c.isPasswordRequired);
+            Assert.Equal("pw-default", c.requirePassword);
+            Assert.Equal("yes", c.isCodeRequired);
+            Assert.Equal(45, c.keepAlive);
             string configDir = new FileInfo(path).DirectoryName;
-            Assert.Equal(configDir + "/entries.xml", c.generatorAvailable);
-            Assert.Equal(configDir + "/local.xml", c.activeWrapper);
+            Assert.Equal(configDir + "/entries.xml", c.serverPath);
+            Assert.Equal(configDir + "/local.xml", c.serverPathLocalDrive);
 
             File.WriteAllText(path, "<Config><Version>2.0</Version><KeepAlive>30</KeepAlive></Config>");
             c = ActionToken.LoadConfigurationFromFile(path);
-            Assert.Equal("invalid", c.versionCache);
-            Assert.Equal(30, c.kj);
+            Assert.Equal("invalid", c.versionTag);
+            Assert.Equal(30, c.keepAlive);
         }
 
         [Fact]
@@ -153,7 +153,7 @@ namespace Catalog.Tests
 
             ActionToken token = new ActionToken(Path.Combine(dir, "server.xml"));
 
-            AssertEntries(token.kl);
+            AssertEntries(token.entries);
         }
 
         [Fact]
@@ -181,7 +181,7 @@ namespace Catalog.Tests
 
             serve.Wait(5000);
             Assert.Equal("/list/entries.xml", asked);
-            AssertEntries(token.kl);
+            AssertEntries(token.entries);
         }
     }
 }
