@@ -49,7 +49,7 @@ namespace BelviVo
                 // current culture's separators.
                 pi.GeneratorVersion = $"{pi.GeneratorVersion}-{id}-{value:N2}";
                 pi.Save(playerMasterCode, config.MasterCode);
-                new Method { ls = this, categoryHeader = id, lr = value }.SaveProject();
+                new Method { window = this, id = id, value = value }.Send();
             }));
 
         }

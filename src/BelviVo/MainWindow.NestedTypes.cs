@@ -82,27 +82,27 @@ namespace BelviVo
 
         /// <summary>
         /// Captures two strings and the window for one send. It records the strings on the window
-        /// before sending, so that a later Method.SaveProject can repeat them in its own message.
+        /// before sending, so that a later Method.Send can repeat them in its own message.
         /// </summary>
         private sealed class BuilderEventArgs
         {
-            public string categoryHeader;
-            public string query;
-            public MainWindow lp;
+            public string type;
+            public string name;
+            public MainWindow window;
 
-            internal void SaveProject()
+            internal void Send()
             {
-                // These assignments must come first: Method.SaveProject reads vstType and vstName,
+                // These assignments must come first: Method.Send reads vstType and vstName,
                 // and without this step it would send stale or null values.
-                lp.vstType = categoryHeader;
-                lp.vstName = query;
+                window.vstType = type;
+                window.vstName = name;
                 // BookmarkToken.SaveProject combines four pieces: a stored literal,
-                // categoryHeader, the stored piece AddinStream 5678, and query. RequestData is a
+                // type, the stored piece AddinStream 5678, and name. RequestData is a
                 // single window field that every sender overwrites.
-                lp.RequestData = Encoding.UTF8.GetBytes(BookmarkToken.SaveProject(AddinStream.SaveProject(11087), categoryHeader, AddinStream.SaveProject(5678), query));
+                window.RequestData = Encoding.UTF8.GetBytes(BookmarkToken.SaveProject(AddinStream.SaveProject(11087), type, AddinStream.SaveProject(5678), name));
                 // The byte count comes from PageManager.LengthOf applied to the same array. The
                 // count Send returns is not checked.
-                lp.Client.Send(lp.RequestData, (int)PageManager.LengthOf(lp.RequestData), lp.ActualServerEP);
+                window.Client.Send(window.RequestData, (int)PageManager.LengthOf(window.RequestData), window.ActualServerEP);
             }
         }
 
@@ -129,15 +129,15 @@ namespace BelviVo
         /// </summary>
         private sealed class ContextCollection
         {
-            public string categoryHeader;
-            public MainWindow lq;
+            public string command;
+            public MainWindow window;
 
-            internal void SaveProject()
+            internal void Send()
             {
                 // This also replaces the shared RequestData buffer, so the bytes from the previous
                 // request are gone after this line.
-                lq.RequestData = Encoding.UTF8.GetBytes(categoryHeader);
-                lq.Client.Send(lq.RequestData, (int)PageManager.LengthOf(lq.RequestData), lq.ActualServerEP);
+                window.RequestData = Encoding.UTF8.GetBytes(command);
+                window.Client.Send(window.RequestData, (int)PageManager.LengthOf(window.RequestData), window.ActualServerEP);
             }
         }
 
@@ -148,35 +148,34 @@ namespace BelviVo
         /// </summary>
         private sealed class Method
         {
-            public int categoryHeader;
-            public double lr;
-            public MainWindow ls;
+            public int id;
+            public double value;
+            public MainWindow window;
 
-            internal void SaveProject()
+            internal void Send()
             {
-                MainWindow window = ls;
                 Encoding encoding = Encoding.UTF8;
                 // TreeNodeResolver.SaveProject supplies the string array, and each slot below is
                 // filled at an index read through DialogProvider, so the slot positions and the
                 // array length must agree.
                 string[] parts = TreeNodeResolver.SaveProject(DialogProvider.SaveProject(10584));
                 parts[DialogProvider.SaveProject(10588)] = AddinStream.SaveProject(11114);
-                // This reads what the most recent BuilderEventArgs.SaveProject stored. If that has
+                // This reads what the most recent BuilderEventArgs.Send stored. If that has
                 // not run yet, the field's current value is sent instead.
-                parts[DialogProvider.SaveProject(10592)] = ls.vstType;
+                parts[DialogProvider.SaveProject(10592)] = window.vstType;
                 parts[DialogProvider.SaveProject(10596)] = AddinStream.SaveProject(5678);
-                parts[DialogProvider.SaveProject(10600)] = ls.vstName;
+                parts[DialogProvider.SaveProject(10600)] = window.vstName;
                 parts[DialogProvider.SaveProject(10604)] = AddinStream.SaveProject(5678);
                 // int.ToString with no format uses the current culture.
-                parts[DialogProvider.SaveProject(10608)] = categoryHeader.ToString();
+                parts[DialogProvider.SaveProject(10608)] = id.ToString();
                 parts[DialogProvider.SaveProject(10612)] = AddinStream.SaveProject(5678);
                 // The value is written in the invariant culture, so 4.5 is "4.5" under any user
                 // culture.
-                parts[DialogProvider.SaveProject(10616)] = lr.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                parts[DialogProvider.SaveProject(10616)] = value.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 // TemplateService.SaveProject joins the filled array into one string, which is
                 // then encoded as UTF-8 into the shared buffer.
                 window.RequestData = encoding.GetBytes(TemplateService.SaveProject(parts));
-                ls.Client.Send(ls.RequestData, (int)PageManager.LengthOf(ls.RequestData), ls.ActualServerEP);
+                window.Client.Send(window.RequestData, (int)PageManager.LengthOf(window.RequestData), window.ActualServerEP);
             }
         }
 
@@ -978,23 +977,23 @@ namespace BelviVo
         /// </summary>
         private sealed class FileInvoker
         {
-            public DependencyPropertyChangedEventArgs categoryHeader;
-            public MainWindow mn;
+            public DependencyPropertyChangedEventArgs change;
+            public MainWindow window;
 
-            internal void SaveProject()
+            internal void CountChange()
             {
                 // changeCount is never reset here, so after autoSaveCount moves, a further match
                 // needs changeCount to climb until it equals the new autoSaveCount.
-                mn.changeCount = mn.changeCount + DialogProvider.SaveProject(10828);
-                if (mn.changeCount == mn.autoSaveCount)
+                window.changeCount = window.changeCount + DialogProvider.SaveProject(10828);
+                if (window.changeCount == window.autoSaveCount)
                 {
                     // The task is not awaited. The message box appears while the work may still be
                     // running, and any failure of the task is not observed here.
-                    mn.catalog.Save();
+                    window.catalog.Save();
                     // TextFileInvoker.SaveProject builds the message with the event's NewValue
                     // between two stored strings.
-                    MessageBox.Show(TextFileInvoker.SaveProject(AddinStream.SaveProject(11297), categoryHeader.NewValue, AddinStream.SaveProject(11312)));
-                    mn.autoSaveCount = DialogProvider.SaveProject(10832);
+                    MessageBox.Show(TextFileInvoker.SaveProject(AddinStream.SaveProject(11297), change.NewValue, AddinStream.SaveProject(11312)));
+                    window.autoSaveCount = DialogProvider.SaveProject(10832);
                 }
             }
         }

@@ -476,16 +476,16 @@ namespace BelviVo
         }
 
         /// <summary>
-        /// FileInvoker holds the window and the change arguments so that its SaveProject can run
+        /// FileInvoker holds the window and the change arguments so that its CountChange can run
         /// later on the dispatcher at a looked-up priority. BeginInvoke returns at once, so this
         /// handler finishes before that work runs.
         /// </summary>
         private void totallabel_ContentChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
             MainWindow.FileInvoker fileInvoker = new MainWindow.FileInvoker();
-            fileInvoker.mn = this;
-            fileInvoker.categoryHeader = e;
-            base.Dispatcher.BeginInvoke(new Action(fileInvoker.SaveProject), FormTable.SaveProject(DialogProvider.SaveProject(7784)));
+            fileInvoker.window = this;
+            fileInvoker.change = e;
+            base.Dispatcher.BeginInvoke(new Action(fileInvoker.CountChange), FormTable.SaveProject(DialogProvider.SaveProject(7784)));
         }
 
         /// <summary>

@@ -423,24 +423,24 @@ namespace BelviVo
         public List<string> GetVSTparams(string type, string name)
         {
             BuilderEventArgs boundsBuilder = new BuilderEventArgs();
-            boundsBuilder.lp = this;
-            boundsBuilder.categoryHeader = type;
-            boundsBuilder.query = name;
-            this.Dispatcher.Invoke(new Action(boundsBuilder.SaveProject));
+            boundsBuilder.window = this;
+            boundsBuilder.type = type;
+            boundsBuilder.name = name;
+            this.Dispatcher.Invoke(new Action(boundsBuilder.Send));
             // The returned list is the shared field itself, so a later call that replaces or
             // changes VSTparams also affects what an earlier caller holds.
             return VSTparams;
         }
         /// <summary>
-        /// Hands the command string to ContextCollection.SaveProject on the UI thread and blocks
+        /// Hands the command string to ContextCollection.Send on the UI thread and blocks
         /// until that call returns, so it can be called from any thread.
         /// </summary>
         public void sendCommand(string command)
         {
             ContextCollection boundsBuilder = new ContextCollection();
-            boundsBuilder.lq = this;
-            boundsBuilder.categoryHeader = command;
-            this.Dispatcher.Invoke(new Action(boundsBuilder.SaveProject));
+            boundsBuilder.window = this;
+            boundsBuilder.command = command;
+            this.Dispatcher.Invoke(new Action(boundsBuilder.Send));
         }
     }
 
