@@ -304,11 +304,11 @@ namespace BelviVo
             config.youtubesearch = 0;
         }
 
-        private void DispatchServerMessage(String categoryHeader)
+        private void DispatchServerMessage(String message)
         {
             ConnectionContext context = new ConnectionContext();
-            context.mw = this;
-            context.categoryHeader = categoryHeader;
+            context.window = this;
+            context.message = message;
             this.Dispatcher.BeginInvoke(new System.Action(context.Write), DispatcherPriority.Send);
         }
 

@@ -31,39 +31,39 @@ namespace BelviVo
 
         private sealed class ConnectionContext
         {
-            public MainWindow mw;
-            public string categoryHeader;
+            public MainWindow window;
+            public string message;
 
             internal void Write()
             {
-                string[] parts = categoryHeader.Split(':');
+                string[] parts = message.Split(':');
                 List<string> values = parts.Skip(1).ToList();
                 switch (parts[0])
                 {
-                    case "AvailableVST": mw.AvailableVST = values; break;
-                    case "MIC1VST": mw.MIC1VST = values; break;
-                    case "MIC2VST": mw.MIC2VST = values; break;
-                    case "MUSICVST": mw.MUSICVST = values; break;
-                    case "MUSICRTVST": mw.MUSICRTVST = values; break;
+                    case "AvailableVST": window.AvailableVST = values; break;
+                    case "MIC1VST": window.MIC1VST = values; break;
+                    case "MIC2VST": window.MIC2VST = values; break;
+                    case "MUSICVST": window.MUSICVST = values; break;
+                    case "MUSICRTVST": window.MUSICRTVST = values; break;
                     case "MASTERVST":
-                        mw.MASTERVST = values;
+                        window.MASTERVST = values;
                         // The last list of the answer the effects button asked for (effectsRequested):
                         // the effects window opens on the lists now filled.
-                        if (mw.effectsRequested)
+                        if (window.effectsRequested)
                         {
-                            mw.effectsRequested = false;
+                            window.effectsRequested = false;
                             i.categoryHeader.SaveProject();
                         }
                         break;
                     case "VSTparams":
                         // The answer to GetVSTparams: the parameters of the effect it asked for.
-                        mw.VSTparams = values;
-                        mw.OpenVstParamsWindow();
+                        window.VSTparams = values;
+                        window.OpenVstParamsWindow();
                         break;
                     case "MasterCode":
                         // The player's own code, read nowhere else: the commands that drive the
                         // player go out only while the code typed in masterCodeBox (config.MasterCode) matches it.
-                        mw.playerMasterCode = string.Join(":", values);
+                        window.playerMasterCode = string.Join(":", values);
                         break;
                 }
             }

@@ -1,5 +1,5 @@
 /*
- * The window's members that only printing uses: the print job that ResolveXmlFile runs slice
+ * The window's members that only printing uses: the print job that PrintSongList runs slice
  * by slice, and the slice size.
  */
 using System.Threading;
@@ -18,7 +18,7 @@ namespace BelviVo
         private readonly int numXmlReadThreads = DialogProvider.SaveProject(10672);
 
         /// <summary>
-        /// One print job as ResolveXmlFile drives it: GetYoutubeFeature queues the table of one
+        /// One print job as PrintSongList drives it: GetYoutubeFeature queues the table of one
         /// slice, DisplayXmlResult adds the tables to xmlDoc and AddAllResult prints it, each
         /// through the DeploymentManager that holds the tables.
         /// </summary>
