@@ -298,7 +298,7 @@ namespace Catalog {
             if (this.AvailableLV.SelectedIndex >= DialogProvider.SaveProject(5168))
             {
                 ListViewItem listViewItem = new ListViewItem();
-                listViewItem.Content = (object)ClientConverter.AsListViewItem(this.AvailableLV.SelectedItem).Content;
+                listViewItem.Content = ClientConverter.AsListViewItem(this.AvailableLV.SelectedItem).Content;
                 CommandInfo.SaveProject(this.mainWindow, BookmarkToken.SaveProject(AddinStream.SaveProject(5817), listViewItem.Content.ToString(), AddinStream.SaveProject(5678), num.ToString()));
                 this.MusicLV.Items.Add(listViewItem);
             }
@@ -320,7 +320,7 @@ namespace Catalog {
             if (this.AvailableLV.SelectedIndex >= DialogProvider.SaveProject(5172))
             {
                 ListViewItem listViewItem = new ListViewItem();
-                listViewItem.Content = (object)ClientConverter.AsListViewItem(this.AvailableLV.SelectedItem).Content;
+                listViewItem.Content = ClientConverter.AsListViewItem(this.AvailableLV.SelectedItem).Content;
                 CommandInfo.SaveProject(this.mainWindow, VectorSerializer.Concat(AddinStream.SaveProject(5877), listViewItem.Content.ToString()));
                 this.MusicRTLV.Items.Add(listViewItem);
             }
@@ -342,7 +342,7 @@ namespace Catalog {
             if (this.AvailableLV.SelectedIndex >= DialogProvider.SaveProject(5176))
             {
                 ListViewItem listViewItem = new ListViewItem();
-                listViewItem.Content = (object)ClientConverter.AsListViewItem(this.AvailableLV.SelectedItem).Content;
+                listViewItem.Content = ClientConverter.AsListViewItem(this.AvailableLV.SelectedItem).Content;
                 CommandInfo.SaveProject(this.mainWindow, VectorSerializer.Concat(AddinStream.SaveProject(5945), listViewItem.Content.ToString()));
                 this.MixedLV.Items.Add(listViewItem);
             }
