@@ -25,7 +25,6 @@ namespace BelviVo
         private string vstName;
         private int changeCount;
         private int autoSaveCount;
-        private MainWindow window;
         private readonly CommandParam param = new CommandParam();
 
         private partial struct XmlFileSettings

@@ -29,17 +29,15 @@ namespace BelviVo
     {
 		/// <summary>
 		/// Every line here adds a handler with +=, so a second call would attach each handler again
-		/// and fire it twice per event. window is set to the window itself first, so the events below
-		/// are the window's own.
+		/// and fire it twice per event. The first five are the window's own events.
 		/// </summary>
 		private void InitializeLayout()
 		{
-			window = this;
-			window.Loaded += Window_Loaded;
-			window.SizeChanged += Window_SizeChanged;
-			window.MouseLeftButtonDown += Window_MouseLeftButtonDown;
-			window.Closed += Window_Closed;
-			window.StateChanged += Catalog_StateChanged;
+			Loaded += Window_Loaded;
+			SizeChanged += Window_SizeChanged;
+			MouseLeftButtonDown += Window_MouseLeftButtonDown;
+			Closed += Window_Closed;
+			StateChanged += Catalog_StateChanged;
 
 			songGrid.Sorting += ListData_Sorting;
 			songGrid.PreviewMouseDoubleClick += ListData_MouseDoubleClick;
